@@ -1,0 +1,340 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+namespace Sky.Privirex
+{
+	/// <summary>
+	/// Singleton controller for choosing, buying and applying an avatar in the change-head view.
+	/// </summary>
+	public class ChangeHeadCtrl
+	{
+		public static readonly ChangeHeadCtrl Instance = new ChangeHeadCtrl();
+
+		private IMsg curHead;
+
+		private List<PropInv> hav_heads;
+
+		private static XLua.__Gen_Hotfix_Delegate1 _c__Hitfix0_ctor;
+
+		private static XLua.__Gen_Hotfix_Delegate176 __Hitfix0_get_mgr;
+
+		private static XLua.__Gen_Hotfix_Delegate177 __Hitfix0_get_view;
+
+		private static XLua.__Gen_Hotfix_Delegate1 __Hitfix0_ShowView;
+
+		private static XLua.__Gen_Hotfix_Delegate1 __Hitfix0_OutView;
+
+		private static XLua.__Gen_Hotfix_Delegate1 __Hitfix0_RegisterNotify;
+
+		private static XLua.__Gen_Hotfix_Delegate1 __Hitfix0_RemoveNotify;
+
+		private static XLua.__Gen_Hotfix_Delegate2 __Hitfix0_ChangeHeadReq;
+
+		private static XLua.__Gen_Hotfix_Delegate4 __Hitfix0_ChangeHeadResp;
+
+		private static XLua.__Gen_Hotfix_Delegate1 __Hitfix0_BackView;
+
+		private static XLua.__Gen_Hotfix_Delegate4 __Hitfix0_BuyHeadResp;
+
+		private static XLua.__Gen_Hotfix_Delegate4 __Hitfix0_SelectHeadItem;
+
+		private static XLua.__Gen_Hotfix_Delegate1 __Hitfix0_ChangeHead;
+
+		private static XLua.__Gen_Hotfix_Delegate19 __Hitfix0_SetHeadItemMsg;
+
+		private ChangeHeadCtrl()
+		{
+			bool flag = ChangeHeadCtrl._c__Hitfix0_ctor != null;
+			if (flag)
+			{
+				ChangeHeadCtrl._c__Hitfix0_ctor(this);
+			}
+		}
+
+		private ChangeHeadMgr mgr
+		{
+			get
+			{
+				bool flag = ChangeHeadCtrl.__Hitfix0_get_mgr != null;
+				ChangeHeadMgr result;
+				if (flag)
+				{
+					result = ChangeHeadCtrl.__Hitfix0_get_mgr(this);
+				}
+				else
+				{
+					result = ChangeHeadMgr.Instance;
+				}
+				return result;
+			}
+		}
+
+		private ChangeHeadView view
+		{
+			get
+			{
+				bool flag = ChangeHeadCtrl.__Hitfix0_get_view != null;
+				ChangeHeadView result;
+				if (flag)
+				{
+					result = ChangeHeadCtrl.__Hitfix0_get_view(this);
+				}
+				else
+				{
+					result = ChangeHeadView.Instance;
+				}
+				return result;
+			}
+		}
+
+		public void ShowView()
+		{
+			bool flag = ChangeHeadCtrl.__Hitfix0_ShowView != null;
+			if (flag)
+			{
+				ChangeHeadCtrl.__Hitfix0_ShowView(this);
+			}
+			else
+			{
+				// Subscribes to the change-head result; OutView removes it so the handler does not
+				// fire after the view is gone.
+				this.RegisterNotify();
+			}
+		}
+
+		public void OutView()
+		{
+			bool flag = ChangeHeadCtrl.__Hitfix0_OutView != null;
+			if (flag)
+			{
+				ChangeHeadCtrl.__Hitfix0_OutView(this);
+			}
+			else
+			{
+				this.RemoveNotify();
+				this.view.Out();
+			}
+		}
+
+		private void RegisterNotify()
+		{
+			bool flag = ChangeHeadCtrl.__Hitfix0_RegisterNotify != null;
+			if (flag)
+			{
+				ChangeHeadCtrl.__Hitfix0_RegisterNotify(this);
+			}
+			else
+			{
+				this.mgr.RegisterForNotify(IMgr.MgrNotify.ChangeHeadMgr_ChangeHead, new Action<object>(this.ChangeHeadResp));
+			}
+		}
+
+		private void RemoveNotify()
+		{
+			bool flag = ChangeHeadCtrl.__Hitfix0_RemoveNotify != null;
+			if (flag)
+			{
+				ChangeHeadCtrl.__Hitfix0_RemoveNotify(this);
+			}
+			else
+			{
+				// Removal passes a fresh delegate of the same method, so it depends on delegate
+				// equality by target and method.
+				this.mgr.RemoveNotify(IMgr.MgrNotify.ChangeHeadMgr_ChangeHead, new Action<object>(this.ChangeHeadResp));
+			}
+		}
+
+		private void ChangeHeadReq(int headId)
+		{
+			bool flag = ChangeHeadCtrl.__Hitfix0_ChangeHeadReq != null;
+			if (flag)
+			{
+				ChangeHeadCtrl.__Hitfix0_ChangeHeadReq(this, headId);
+			}
+			else
+			{
+				this.mgr.ChangeHeadReq(headId);
+			}
+		}
+
+		private void ChangeHeadResp(object notifyPro)
+		{
+			bool flag = ChangeHeadCtrl.__Hitfix0_ChangeHeadResp != null;
+			if (flag)
+			{
+				ChangeHeadCtrl.__Hitfix0_ChangeHeadResp(this, notifyPro);
+			}
+			else
+			{
+				com.melretra.yangyang.protobuf.NotifyProtocol notifyProtocol = notifyPro as com.melretra.yangyang.protobuf.NotifyProtocol;
+				// A result of 200 means success; any other value shows the server message in a
+				// tip.
+				bool flag2 = notifyProtocol.result == 200;
+				if (flag2)
+				{
+					this.view.ShowFlyLbl("更换成功");
+					this.view.Exit();
+				}
+				else
+				{
+					this.view.PopupTips(string.Empty, notifyProtocol.msg, null, null, null, null);
+				}
+			}
+		}
+
+		private void BackView()
+		{
+			bool flag = ChangeHeadCtrl.__Hitfix0_BackView != null;
+			if (flag)
+			{
+				ChangeHeadCtrl.__Hitfix0_BackView(this);
+			}
+			else
+			{
+				this.view.BackView();
+			}
+		}
+
+		public void BuyHeadResp(object notifyPro)
+		{
+			bool flag = ChangeHeadCtrl.__Hitfix0_BuyHeadResp != null;
+			if (flag)
+			{
+				ChangeHeadCtrl.__Hitfix0_BuyHeadResp(this, notifyPro);
+			}
+			else
+			{
+				com.melretra.yangyang.protobuf.NotifyProtocol notifyProtocol = notifyPro as com.melretra.yangyang.protobuf.NotifyProtocol;
+				bool flag2 = notifyProtocol.result == 200;
+				if (flag2)
+				{
+					// On a successful purchase only the selected cell is refreshed, so curHead
+					// must be set before the buy resolves.
+					this.curHead.Refresh();
+				}
+				else
+				{
+					this.view.PopupTips(string.Empty, notifyProtocol.msg, null, null, null, null);
+				}
+			}
+		}
+
+		public void SelectHeadItem(IMsg im)
+		{
+			bool flag = ChangeHeadCtrl.__Hitfix0_SelectHeadItem != null;
+			if (flag)
+			{
+				ChangeHeadCtrl.__Hitfix0_SelectHeadItem(this, im);
+			}
+			else
+			{
+				// The cell index is used directly as a position in hav_heads, so cells and list
+				// must stay in the same order.
+				PropInv prop = this.hav_heads[im.index];
+				bool flag2 = !prop.isLock;
+				if (flag2)
+				{
+					bool flag3 = this.curHead != null;
+					if (flag3)
+					{
+						((PropItemMsg)((object)this.curHead)).setSelect(false);
+					}
+					((PropItemMsg)((object)im)).setSelect(true);
+					this.curHead = im;
+				}
+				else
+				{
+					// A locked avatar asks to confirm the price first, and it becomes selected
+					// only if the player confirms.
+					this.view.PopupTips(string.Empty, string.Concat(new object[]
+					{
+						"是否花费",
+						prop.PropPrice.Price,
+						prop.PropPrice.Name,
+						"购买头像\"",
+						prop.Name,
+						"\"吗？"
+					}), "确定", "取消", delegate
+					{
+						bool flag4 = this.curHead != null;
+						if (flag4)
+						{
+							((PropItemMsg)((object)this.curHead)).setSelect(false);
+						}
+						((PropItemMsg)((object)im)).setSelect(true);
+						this.curHead = im;
+					}, null);
+				}
+			}
+		}
+
+		public void ChangeHead()
+		{
+			bool flag = ChangeHeadCtrl.__Hitfix0_ChangeHead != null;
+			if (flag)
+			{
+				ChangeHeadCtrl.__Hitfix0_ChangeHead(this);
+			}
+			else
+			{
+				bool flag2 = this.curHead != null;
+				if (flag2)
+				{
+					// Sends the request for the selected avatar; a missing selection gives a
+					// prompt instead.
+					this.ChangeHeadReq(this.hav_heads[this.curHead.index].PropId);
+				}
+				else
+				{
+					this.view.PopupTips(string.Empty, "请选择一个头像", "确定", null, null, null);
+				}
+			}
+		}
+
+		public void SetHeadItemMsg(int index, IMsg im)
+		{
+			bool flag = ChangeHeadCtrl.__Hitfix0_SetHeadItemMsg != null;
+			if (flag)
+			{
+				ChangeHeadCtrl.__Hitfix0_SetHeadItemMsg(this, index, im);
+			}
+			else
+			{
+				// Cells past the end of the list are hidden so a larger grid can reuse them.
+				bool flag2 = index < 0 || index >= this.hav_heads.Count;
+				if (flag2)
+				{
+					im.gameObject.SetActive(false);
+				}
+				else
+				{
+					im.gameObject.SetActive(true);
+					bool flag3 = im.Notify == null;
+					if (flag3)
+					{
+						// The click handler is attached only once, because cells are rebound many
+						// times.
+						im.Notify = ((IMsg m) => this.SelectHeadItem(m));
+					}
+					im.setMsgToView(index, this.hav_heads[index]);
+					// Before any choice, the avatar matching the user's current head is selected
+					// automatically; after that, each rebound cell's frame follows curHead.
+					bool flag4 = this.curHead == null;
+					if (flag4)
+					{
+						bool flag5 = this.hav_heads[index].PropId == NetworkGameData.Users.headId;
+						if (flag5)
+						{
+							this.SelectHeadItem(im);
+						}
+					}
+					else
+					{
+						((PropItemMsg)((object)im)).setSelect(this.curHead == im);
+					}
+				}
+			}
+		}
+	}
+}

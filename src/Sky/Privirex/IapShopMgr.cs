@@ -1,0 +1,53 @@
+using assetloadsystem;
+using com.melretra.yangyang.protobuf;
+using Spine.Unity;
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+namespace Sky.Privirex
+{
+    public class IapShopMgr : IMgr
+    {
+        public static readonly IapShopMgr Instance = new IapShopMgr();
+
+        private IapShopMgr()
+        {
+            Notify = new Dictionary<IMgr.MgrNotify, Action<System.Object>>();
+        }
+
+        public void Purchase(string productId, bool useSMS = false)
+        {
+            PurchaseSuccess(productId);
+        }
+
+        public void OnPurchaseResult(string json)
+        {
+            Dictionary<string, string> dic = MiniJSON.Json.Deserialize(json) as Dictionary<string, string>;
+            string productId = dic["productId"].ToString();
+            string result = dic["result"].ToString();
+            switch (result)
+            {
+                case "OK":
+                    PurchaseSuccess(productId);
+                    break;
+                case "FAILED":
+                case "CANCEL":
+                    PurchaseFailed(productId);
+                    break;
+            }
+        }
+
+        public void PurchaseSuccess(string productId)
+        {
+            if (Notify.ContainsKey(IMgr.MgrNotify.IapShopMgr_purchaseSuccess))
+                Notify[IMgr.MgrNotify.IapShopMgr_purchaseSuccess](productId);
+        }
+
+        public void PurchaseFailed(string productId)
+        {
+            if (Notify.ContainsKey(IMgr.MgrNotify.IapShopMgr_purchaseFailed))
+                Notify[IMgr.MgrNotify.IapShopMgr_purchaseFailed](productId);
+        }
+    }
+}

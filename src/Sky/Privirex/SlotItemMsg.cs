@@ -1,0 +1,114 @@
+using com.next.comm;
+using QFramework;
+using UnityEngine;
+
+namespace Sky.Privirex
+{
+	/// <summary>
+	/// Inventory slot cell bound to a PropHole; prop holds the bag entry, or null for an empty
+	/// slot.
+	/// </summary>
+	public class SlotItemMsg : IMsg
+	{
+		public PropInv prop;
+
+		private UILabel lbl_havNum;
+
+		private UIButton icon_btn;
+
+		private UISprite icon_bg;
+
+		private GameObject icon_select;
+
+		private static XLua.__Gen_Hotfix_Delegate1 _c__Hitfix0_ctor;
+
+		private static XLua.__Gen_Hotfix_Delegate1 __Hitfix0_Awake;
+
+		private static XLua.__Gen_Hotfix_Delegate19 __Hitfix0_setMsgToView;
+
+		private static XLua.__Gen_Hotfix_Delegate27 __Hitfix0_setSelect;
+
+		public SlotItemMsg()
+		{
+			bool flag = SlotItemMsg._c__Hitfix0_ctor != null;
+			if (flag)
+			{
+				SlotItemMsg._c__Hitfix0_ctor(this);
+			}
+		}
+
+		protected override void Awake()
+		{
+			bool flag = SlotItemMsg.__Hitfix0_Awake != null;
+			if (flag)
+			{
+				SlotItemMsg.__Hitfix0_Awake(this);
+			}
+			else
+			{
+				base.Awake();
+				this.lbl_havNum = base.transform.FindChild("lbl_num").GetComponent<UILabel>();
+				this.icon_btn = base.transform.FindChild("icon").GetComponent<UIButton>();
+				this.icon_select = base.transform.Find("icon_select").gameObject;
+				this.icon_bg = base.transform.GetComponent<UISprite>();
+			}
+		}
+
+		public override void setMsgToView(int index, object body)
+		{
+			bool flag = SlotItemMsg.__Hitfix0_setMsgToView != null;
+			if (flag)
+			{
+				SlotItemMsg.__Hitfix0_setMsgToView(this, index, body);
+			}
+			else
+			{
+				base.setMsgToView(index, body);
+				PropHole hole = body as PropHole;
+				// A filled slot looks its prop up in the bag by id, which throws if the bag has no
+				// entry for that id.
+				bool flag2 = hole.propnum > 0;
+				if (flag2)
+				{
+					this.prop = QSingleton<PropManager>.Instance.myPropBag[hole.propId];
+					string icon_id = SkyTools.getPropIcon(this.prop.PropId);
+					this.icon_btn.GetComponent<UISprite>().spriteName = icon_id;
+					this.icon_btn.normalSprite = icon_id;
+					this.lbl_havNum.text = hole.propnum.ToString();
+					this.lbl_havNum.gameObject.SetActive(true);
+					this.icon_btn.gameObject.SetActive(true);
+					this.icon_select.gameObject.SetActive(true);
+				}
+				else
+				{
+					this.lbl_havNum.gameObject.SetActive(false);
+					this.icon_select.gameObject.SetActive(false);
+					// An empty slot shows its icon only when locked, and then with the lock
+					// sprite, so unlocked empty slots show nothing.
+					this.icon_btn.gameObject.SetActive(hole.isLock);
+					bool isLock = hole.isLock;
+					if (isLock)
+					{
+						this.icon_btn.GetComponent<UISprite>().spriteName = "prop_lock";
+						this.icon_btn.normalSprite = "prop_lock";
+					}
+					this.prop = null;
+				}
+			}
+		}
+
+		public void setSelect(bool flag)
+		{
+			bool flag2 = SlotItemMsg.__Hitfix0_setSelect != null;
+			if (flag2)
+			{
+				SlotItemMsg.__Hitfix0_setSelect(this, flag);
+			}
+			else
+			{
+				// Only toggles the selection frame; it does not change prop.
+				this.icon_select.gameObject.SetActive(flag);
+			}
+		}
+	}
+}
