@@ -1,4 +1,3 @@
-using UnityEngine;
 
 //多语言json数据解析
 [System.Serializable]

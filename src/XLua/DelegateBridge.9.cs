@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using UnityEngine;
 using XLua;
 
 namespace XLua
@@ -371,7 +370,7 @@ namespace XLua
 			
         }
 		
-	    public com.melretra.solratra.protobuf.PlayerInfo __Gen_Delegate_Imp428(System.Int64 info)
+	    public com.melretra.yangyang.protobuf.PlayerInfo __Gen_Delegate_Imp428(System.Int64 info)
         {
 			lock (luaEnv.luaEnvLock)
 			{
@@ -390,7 +389,7 @@ namespace XLua
 			
                 // The returned value is expected to be a PlayerInfo. A nil result comes back as
                 // null.
-                com.melretra.solratra.protobuf.PlayerInfo __gen_ret = (com.melretra.solratra.protobuf.PlayerInfo)translator_.GetObject(L, errFunc + 1, typeof(com.melretra.solratra.protobuf.PlayerInfo));
+                com.melretra.yangyang.protobuf.PlayerInfo __gen_ret = (com.melretra.yangyang.protobuf.PlayerInfo)translator_.GetObject(L, errFunc + 1, typeof(com.melretra.yangyang.protobuf.PlayerInfo));
                     
                 LuaDLL.Lua.lua_settop(L, errFunc-1);
                 return __gen_ret;

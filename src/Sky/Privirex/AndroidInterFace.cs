@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using Ywsdk;
 using System.Collections.Generic;
 using MiniJSON;
 using com.melretra.yangyang.protobuf;

@@ -2,7 +2,6 @@ using UnityEngine;
 using UniEventDispatcher;
 using IMgr;
 using System.Collections.Generic;
-using UnityEngine.SceneManagement;
 using QFramework;
 
 namespace Sky.Privirex

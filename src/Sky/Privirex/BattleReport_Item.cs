@@ -1,6 +1,5 @@
 using QFramework;
 using UnityEngine;
-using UnityEngine.UI;
 using UniEventDispatcher;
 namespace Sky.Privirex
 {

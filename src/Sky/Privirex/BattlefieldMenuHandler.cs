@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using UnityEngine;
 using com.melretra.yangyang.protobuf;
+using com.melretra.server.yangyang.pub.util.consts;
 using QFramework;
 
 
@@ -35,7 +36,7 @@ namespace Sky.Privirex
         {
             RefreshMenu();
             ModeInfo modeinfo = ModelChooseCtrl.Instance.getCurrentMode();
-            if (RuntimeGameData.Room.roomType == GameRoomType.GRASS)
+            if (RuntimeGameData.Room.roomType == Consts_Fields.ROOM_TYPE_GRASS)
             {
                 maxScore = 500;
                 // The 500 default is lost because TryParse writes 0 to maxScore when the config
@@ -48,7 +49,7 @@ namespace Sky.Privirex
                 int.TryParse(SysConfigHelper.Instance.getValue("game.over.ko.classic"), out maxScore);
             }
 
-            if (RoomChooseMgr.Instance.curRoom.playMode.Contains((int)GameMode.GAME_ITEM))
+            if (RoomChooseMgr.Instance.curRoom.playMode.Contains(Consts_Fields.PLAY_MODE_WITH_PROP))
             {
                 ShowPropBag();
             }

@@ -36,7 +36,7 @@ public class CdlayerCtrl : MonoBehaviour {
         {
             // In crazy mode the cooldown runs twice as fast outside the normal state, for example
             // 3 seconds finish in 1.5.
-            speedMultiple = (gameManager.GetInstance().Mode_fsm.State == ModularFsmState.NORMAL)? 1 : 2;
+            speedMultiple = (gameManager.GetInstance().Mode_fsm.State == GameMode.Normal)? 1 : 2;
         }
         // A lock penalty freezes the cooldown entirely; the normal cooldown resumes only once the
         // lock has run out.

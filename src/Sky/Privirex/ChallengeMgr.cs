@@ -4,8 +4,6 @@ using System.Collections.Generic;
 using QFramework;
 using System;
 using com.melretra.yangyang.protobuf;
-using DG.Tweening;
-using keleyi.com.SocialNetworks.DataServices;
 
 namespace Sky.Privirex
 {

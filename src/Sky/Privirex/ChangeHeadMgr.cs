@@ -1,8 +1,5 @@
 using System.Collections.Generic;
-using UniRx;
 using QFramework;
-using UnityEngine;
-using UnityEngine.Assertions;
 using UniEventDispatcher;
 using System;
 using com.melretra.yangyang.protobuf;

@@ -2,8 +2,8 @@ using System;
 using UnityEngine;
 using QFramework;
 using com.melretra.yangyang.protobuf;
+using com.melretra.server.yangyang.pub.util.consts;
 using ProtoBuf;
-using PureMVC.Patterns;
 
 namespace Sky.Privirex
 {
@@ -109,18 +109,18 @@ namespace Sky.Privirex
 
             // Any result other than the three codes handled here is shown as a lack of the paid
             // currency.
-            if (notify.result == (int)ResponseCode.SUCCESS)
+            if (notify.result == ErrorCodes_Fields.SUCCESS)
             {
                 UmengHelper.ChangeNameSuccessful();
                 ShowFlyLbl("改名成功");
                 // The view closes only on success; on failure it stays open with the entered name.
                 Exit();
             }
-            else if (notify.result == (int)ResponseCode.FORBIDDEN_MZ)
+            else if (notify.result == ErrorCodes_Fields.NAME_NOT_CORRECT_RULE)
             {
                 PopupTips("修改失败", "名字不符合规范", "确认");
             }
-            else if (notify.result == (int)ResponseCode.CHANGE_NAME_DUPLICATED)
+            else if (notify.result == ErrorCodes_Fields.NAME_REPEAT)
             {
                 PopupTips("修改失败", "名字重复", "确认");
             }

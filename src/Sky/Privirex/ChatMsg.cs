@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 using com.melretra.yangyang.protobuf;
+using com.melretra.server.yangyang.pub.util.consts;
 
 namespace Sky.Privirex
 {
@@ -40,8 +41,8 @@ namespace Sky.Privirex
             SendChatMsgReq proto = new SendChatMsgReq();
             proto.tagUserid = (int)tagUserid;
             proto.text = chatText;
-            // Only one-to-one messages are sent from here; the target is always SINGLE.
-            proto.target = (int)MsgTargetType.SINGLE;
+            // Only one-to-one messages are sent from here; the target is always private.
+            proto.target = Consts_Fields.CHAT_TARGET_PRIVATE;
 
             NetWorkManager.GetInstance ().SendMessage (proto, SendChatMsgResp);
 
@@ -87,7 +88,7 @@ namespace Sky.Privirex
             if (notifyProtocol.result == 200)
             {
                 SendChatMsgBDC sendChatMsgBDC = notifyProtocol.sendChatMsgBDC;
-                if ((MsgTargetType)sendChatMsgBDC.msg.target == MsgTargetType.SINGLE)
+                if (sendChatMsgBDC.msg.target == Consts_Fields.CHAT_TARGET_PRIVATE)
                 {
                     // History is updated first so the unread scan below includes the new message.
                     ChatHandler.Instance.SendChatMsgBDC(sendChatMsgBDC);

@@ -2,16 +2,11 @@ namespace Sky.Privirex
 {
 	using System;
 	using System.Collections.Generic;
-	using DataModel;
-	using QOperation;
 	using UnityEngine;
 	using UniEventDispatcher;
 
-	using yangyang;
-	using Protocol;
+	using com.melretra.server.yangyang.client;
 	using ProtoBuf;
-	using LitJson;
-	using HighlightingSystem;
 	using QFramework;
 	using com.melretra.yangyang.protobuf;
 
@@ -88,7 +83,7 @@ namespace Sky.Privirex
 		private void ChestInfoResp(object notify)
 		{
 			NotifyProtocol noti = notify as NotifyProtocol;
-			if (noti.result == SysProto.AckResult.kAckOK)
+			if (noti.result == ProtocolConsts_Fields.SUCCESS)
 			{
 				view.InitAndCacheChestItemMsg(mgr.ChestList.Count);
 				view.RefreshChestItemData();
@@ -105,7 +100,7 @@ namespace Sky.Privirex
 		private void OpenChestResp(object notify)
 		{
 			NotifyProtocol noti = notify as NotifyProtocol;
-			if (noti.result == SysProto.AckResult.kAckOK)
+			if (noti.result == ProtocolConsts_Fields.SUCCESS)
 			{
 				// The mask stays up until the opening animation callback hides it, which blocks
 				// further taps during the animation.
@@ -160,7 +155,7 @@ namespace Sky.Privirex
 		private void BuyChestResp(object notify)
 		{
 			NotifyProtocol noti = notify as NotifyProtocol;
-			if (noti.result == SysProto.AckResult.kAckOK)
+			if (noti.result == ProtocolConsts_Fields.SUCCESS)
 			{
 				Singleton2Mono<FlyLblStack>.GetInstance().StackPush("购买成功", 0, 1, 50,
 																	position: new Vector3(0f, 0f, 0f),

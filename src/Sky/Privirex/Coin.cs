@@ -1,6 +1,5 @@
 using System;
 using yangyang.Type;
-using UnityEngine;
 namespace Sky.Privirex
 {
     public class Coin

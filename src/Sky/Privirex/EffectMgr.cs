@@ -1,8 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using Spine.Unity;
-using UnityEngine;
-using Spine;
 
 namespace Sky.Privirex
 {

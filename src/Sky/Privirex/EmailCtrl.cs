@@ -2,18 +2,11 @@ namespace Sky.Privirex
 {
 	using System;
 	using System.Collections.Generic;
-	using DataModel;
 	using QFramework;
-	using QOperation;
-	using UnityEngine;
 	using UniEventDispatcher;
 
-	using yangyang;
-	using Protocol;
+	using com.melretra.server.yangyang.client;
 	using ProtoBuf;
-	using LitJson;
-	using yyProto;
-	using UnityEngine.UI;
 	using com.melretra.yangyang.protobuf;
 
 	/// <summary>
@@ -68,7 +61,7 @@ namespace Sky.Privirex
 		private void NotifiEmailResp(object notification)
 		{
 			NotifyProtocol noti = ( notification as Notification ).param as NotifyProtocol;
-			if (noti.result == SysProto.AckResult.kAckOK)
+			if (noti.result == ProtocolConsts_Fields.SUCCESS)
 			{
 				InitView();
 			}
@@ -80,7 +73,7 @@ namespace Sky.Privirex
 		private void RemoveEmailResp(object notification)
 		{
 			NotifyProtocol noti = ( notification as Notification ).param as NotifyProtocol;
-			if (noti.result == SysProto.AckResult.kAckOK)
+			if (noti.result == ProtocolConsts_Fields.SUCCESS)
 			{
 				view.setWrapLimit(0, mgr.EmailList.Count);
 				view.refreshEmailList();
@@ -93,7 +86,7 @@ namespace Sky.Privirex
 		private void NotifiEmailBDC(object notification)
 		{
 			NotifyProtocol noti = ( notification as Notification ).param as NotifyProtocol;
-			if (noti.result == SysProto.AckResult.kAckOK)
+			if (noti.result == ProtocolConsts_Fields.SUCCESS)
 			{
 				// Mail is re-requested only while the mailbox is open and the manager reports new
 				// mail.

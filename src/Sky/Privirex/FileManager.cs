@@ -1,5 +1,4 @@
 using UnityEngine;
-using Zebra;
 using System.Net.Sockets;
 using System.IO;
 

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Collections;
-using LitJson;
 using System;
 using UnityEngine;
 

@@ -1,10 +1,8 @@
 using UnityEngine;
-using Zebra;
 using System.Net.Sockets;
 using System;
 using System.Net.NetworkInformation;
 using com.melretra.yangyang.protobuf;
-using UI.Helper;
 
 namespace Sky.Privirex
 {

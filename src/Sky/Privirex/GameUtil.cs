@@ -2,7 +2,6 @@ namespace Sky.Privirex
 {
 	using System;
 	using System.Collections.Generic;
-	using UnityEngine;
 	using yangyang.Type;
 	using XLua;
 

@@ -1,7 +1,5 @@
 using UnityEngine;
-using UI.Helper;
 using com.melretra.yangyang.protobuf;
-using Zebra;
 
 namespace Sky.Privirex
 {

@@ -5,7 +5,6 @@ namespace Sky.Privirex {
     using System.Linq;
     using QFramework;
     using UnityEngine;
-    using UnityEngine.Events;
     using XLua;
     
     

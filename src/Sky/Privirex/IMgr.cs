@@ -6,7 +6,6 @@ using XLua;
 
 
 namespace Sky.Privirex {
-    using UnityEngine;
 
     /// <summary>
     /// Base for managers that send numbered events to subscribers.

@@ -1,7 +1,6 @@
 namespace Sky.Privirex
 {
     using System.Collections.Generic;
-    using UnityEngine;
     using XLua;
 
     /// <summary>

@@ -1,9 +1,6 @@
-using assetloadsystem;
 using com.melretra.yangyang.protobuf;
-using Spine.Unity;
 using System;
 using System.Collections.Generic;
-using UnityEngine;
 
 namespace Sky.Privirex
 {

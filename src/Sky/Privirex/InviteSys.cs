@@ -1,5 +1,6 @@
 using UnityEngine;
 using com.melretra.yangyang.protobuf;
+using com.melretra.server.yangyang.client;
 using System;
 using System.Collections.Generic;
 using yangyang.Type;
@@ -56,12 +57,12 @@ namespace Sky.Privirex
 			inviteUserID.Clear();
 			// Server pushes for invites arrive through the command manager; OnDestroy unregisters
 			// the same id so a destroyed instance is not called back.
-			MSG_CommndManager.getInstance().registerCommndType((int)PROTO_ID.INVITEMSG_BDC, typeof(InvitemessageBDC), receiveInvitemessageBDC);
+			MSG_CommndManager.getInstance().registerCommndType(ProtocolConsts_Fields.PROTOCOL_GAME_INVITE_FIGHT_BDC, typeof(InvitemessageBDC), receiveInvitemessageBDC);
 		}
 
 		void OnDestroy()
 		{
-			MSG_CommndManager.getInstance().unRegisterCommndType((int)PROTO_ID.INVITEMSG_BDC);
+			MSG_CommndManager.getInstance().unRegisterCommndType(ProtocolConsts_Fields.PROTOCOL_GAME_INVITE_FIGHT_BDC);
 		}
 
 		// Update is called once per frame
@@ -92,7 +93,7 @@ namespace Sky.Privirex
 		private bool receiveInvitemessageResp(object resp)
 		{
 			var _resp = resp as NotifyProtocol;
-			if(_resp.result == (int)STATES.Success)
+			if(_resp.result == ProtocolConsts_Fields.SUCCESS)
 			{
 				var Resq = _resp.invitemessageResq;
 				// The list records this player's own id while its invite is outstanding; the
@@ -133,7 +134,7 @@ namespace Sky.Privirex
 		private bool receiveCancelInvitemessageResp(object resp)
 		{
 			var _resp = resp as NotifyProtocol;
-			if(_resp.result == (int)STATES.Success)
+			if(_resp.result == ProtocolConsts_Fields.SUCCESS)
 			{
 				var Resq = _resp.cancelInvitemessageResp;
 				inviteUserID.Remove(NetworkGameData.Users.userId);
@@ -160,7 +161,7 @@ namespace Sky.Privirex
 		private bool receiveAgreeInvitemessageResp(object resp)
 		{
 			var _resp = resp as NotifyProtocol;
-			if(_resp.result == (int)STATES.Success)
+			if(_resp.result == ProtocolConsts_Fields.SUCCESS)
 			{
 				var Resq = _resp.agreeInvitemessageResp;
 				switch((HandleMsg)Resq.handleMsg)
@@ -188,7 +189,7 @@ namespace Sky.Privirex
 		private bool receiveInvitemessageBDC(NotifyProtocol _msg)
 		{
 			if(MSG_CommndManager.getInstance().commndType.ContainsKey(_msg.protocolId) 
-			   && _msg.result == (int)STATES.Success)
+			   && _msg.result == ProtocolConsts_Fields.SUCCESS)
 			{
 				var Resq = _msg.invitemessageBDC;
 				switch((HandleMsg)Resq.handleMsg)

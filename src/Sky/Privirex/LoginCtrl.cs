@@ -26,7 +26,8 @@ namespace Sky.Privirex
             /// <summary>
             /// 第三方登入
             /// </summary>
-            Third
+            Third,
+            QuickGame
         }
 
         public UILabel uidLable;

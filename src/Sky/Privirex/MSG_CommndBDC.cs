@@ -1,4 +1,3 @@
-using UnityEngine;
 using System;
 using com.melretra.yangyang.protobuf;
 using System.Reflection;

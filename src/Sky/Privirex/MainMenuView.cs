@@ -1,8 +1,6 @@
 using UnityEngine;
-using UnityEngine.UI;
 using System;
 using Sky.Privirex;
-using PureMVC.UI;
 using QFramework;
 using System.Collections.Generic;
 using com.melretra.yangyang.protobuf;

@@ -150,14 +150,14 @@ namespace Sky.Privirex
             if (result == 200)
             {
                 setMatchState(MatchStateEnum.InTable);
-                VolumeList team1 = notifyProtocol.enterTableResp.team1;
-                VolumeList team2 = notifyProtocol.enterTableResp.team2;
+                var team1 = notifyProtocol.enterTableResp.team1;
+                var team2 = notifyProtocol.enterTableResp.team2;
                 view.EnterRoom(team1, team2);
                 // Only the first entry of ViceTeam is shown as the teammate; a null or empty list
                 // leaves the panel as it was.
                 if (RuntimeGameData.ViceTeam != null && RuntimeGameData.ViceTeam.Count > 0)
                 {
-                    PlayerInfoRespWithPassport playerInfoRespWithPassport = RuntimeGameData.ViceTeam[0].playerInfo;
+                    PlayerInfo playerInfoRespWithPassport = RuntimeGameData.ViceTeam[0].playerInfo;
                     view.Refresh(playerInfoRespWithPassport);
                 }
             }
@@ -231,7 +231,7 @@ namespace Sky.Privirex
                 // current ViceTeam.
                 if (RuntimeGameData.ViceTeam != null && RuntimeGameData.ViceTeam.Count > 0)
                 {
-                    PlayerInfoRespWithPassport playerInfoRespWithPassport = RuntimeGameData.ViceTeam[0].playerInfo;
+                    PlayerInfo playerInfoRespWithPassport = RuntimeGameData.ViceTeam[0].playerInfo;
                     view.Refresh(playerInfoRespWithPassport);
                 }
             }

@@ -1,4 +1,3 @@
-using UnityEngine;
 using com.melretra.yangyang.protobuf;
 using System.Collections.Generic;
 using XLua;

@@ -1,5 +1,4 @@
 using System;
-using Sky.Carbon;
 using UnityEngine;
 
 namespace Sky.Privirex

@@ -9,7 +9,6 @@ using LuaCSFunction = XLua.LuaDLL.lua_CSFunction;
 #endif
 
 using XLua;
-using UnityEngine;
 using System.Collections.Generic;
 
 namespace Sky.Privirex

@@ -1,7 +1,6 @@
 using QFramework;
 using System.Collections.Generic;
 using com.melretra.yangyang.protobuf;
-using UnityEngine;
 namespace Sky.Privirex
 {
     /// <summary>

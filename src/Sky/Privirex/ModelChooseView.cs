@@ -1,6 +1,5 @@
 using System.Threading;
 using com.melretra.yangyang.protobuf;
-using UnityEngine;
 using System.Collections.Generic;
 using QFramework;
 

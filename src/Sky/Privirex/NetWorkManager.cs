@@ -8,7 +8,6 @@ using System.Net.Sockets;
 using System.Threading;
 using ProtoBuf;
 using com.melretra.yangyang.protobuf;
-using MiniJSON;
 using UniEventDispatcher;
 using UnityEngine;
 using ProtocolConsts_Fields = com.melretra.server.yangyang.client.ProtocolConsts_Fields;
@@ -261,6 +260,9 @@ namespace Sky.Privirex{
             addlink("MsgReGetCommndReq", (int)ProtocolConsts.PROTOCOL_MESSAGE_BOX_REQ);
             addlink("MsgReGetCommndResp", ProtocolConsts_Fields.PROTOCOL_MESSAGE_BOX_RESP);
 
+            addlink("EmailReq", ProtocolConsts_Fields.PROTOCOL_EMAIL_NEW_GET_REQ);
+            addlink("RemoveEmailReq", ProtocolConsts_Fields.PROTOCOL_EMAIL_DELETE_REQ);
+
             addlink("BuyMallPropReq", (int)ProtocolConsts.PROTOCOL_PROP_BUY_MALL_PROP_REQ);
             addlink("BuyMallPropResp", ProtocolConsts_Fields.PROTOCOL_PROP_BUY_MALL_PROP_RESP);
 
@@ -364,15 +366,23 @@ namespace Sky.Privirex{
 
         void ConnectionCallback(IAsyncResult asy)
         {
-            var ns = (TcpClient)(asy.AsyncState);
-            ns.EndConnect(asy);
-            connectDone.Set();
+            try
+            {
+                var ns = (TcpClient)(asy.AsyncState);
+                ns.EndConnect(asy);
+                connectDone.Set();
 
 
-            Debuger.Log("ConnectionCallback");
-            data = new byte[_client.ReceiveBufferSize];
-            _client.GetStream().BeginRead(data, 0, readBuffSize, new AsyncCallback(ReceiveMessage), null);
-            dataReceive = new byte[0];
+                Debuger.Log("ConnectionCallback");
+                data = new byte[_client.ReceiveBufferSize];
+                dataReceive = new byte[0];
+                _client.GetStream().BeginRead(data, 0, readBuffSize, new AsyncCallback(ReceiveMessage), null);
+                waitForCmdEvent.Set();
+            }
+            catch (System.Exception e)
+            {
+                Debuger.LogError(e.ToString());
+            }
         }
 
         #endregion
@@ -427,7 +437,6 @@ namespace Sky.Privirex{
                         NetId++;
                     }
                     var strm = sendNet(reqProt, Option.PrototDes);
-                    var ns = _client.GetStream();
 
                     byte[] b = new byte[strm.Length + 4];
 
@@ -505,6 +514,7 @@ namespace Sky.Privirex{
                     if (sendMessageWorkThread == null)
                     {
                         sendMessageWorkThread = new Thread(new ThreadStart(SendMessageWork));
+                        sendMessageWorkThread.IsBackground = true;
                         sendMessageWorkThread.Start();
                     }
                     if (tryForceSendMessage)
@@ -543,6 +553,7 @@ namespace Sky.Privirex{
                 waitForCmdEvent.WaitOne();
                 lock (netCmdList)
                 {
+                    waitForCmdEvent.Reset();
                     if (netCmdList.Count > 0)
                     {
                         if (Option.LogDebug)
@@ -559,7 +570,6 @@ namespace Sky.Privirex{
                             tryForceSendMessage = true;
                         }
                     }
-                    waitForCmdEvent.Reset();
                 }
                 Thread.Sleep(5);
             }
@@ -588,15 +598,15 @@ namespace Sky.Privirex{
 
                     
                 }
-            }
 
-            if (netCmdList.Count > 0)
-            {
-                Debug.Log("netCmdList rest size => " + netCmdList.Count);
-                waitForCmdEvent.Set();
-            } else
-            {
-                waitForCmdEvent.Reset();
+                if (netCmdList.Count > 0)
+                {
+                    Debug.Log("netCmdList rest size => " + netCmdList.Count);
+                    waitForCmdEvent.Set();
+                } else
+                {
+                    waitForCmdEvent.Reset();
+                }
             }
         }
         #endregion
@@ -644,7 +654,7 @@ namespace Sky.Privirex{
                         }
                     }
                         else
-                            nps.Insert(0,proto);
+                            lock (nps) nps.Insert(0,proto);
             
 					System.Array.Resize<byte>(ref dataReceive,0);
                 }
@@ -660,7 +670,8 @@ namespace Sky.Privirex{
 					if (proto.protocolId == 0)
 					{
 						UnityEngine.Debug.LogError("proto.protocolId==0 ERROR");
-						MSG_CommndManager.getInstance().commndfun[proto.protocolId] (proto);
+						if (MSG_CommndManager.getInstance().commndfun.ContainsKey(proto.protocolId))
+							MSG_CommndManager.getInstance().commndfun[proto.protocolId] (proto);
 					}
 					//收到广播协议
 					else 
@@ -672,7 +683,7 @@ namespace Sky.Privirex{
 						}
 					}
 					else
-						nps.Insert(0,proto);
+						lock (nps) nps.Insert(0,proto);
 
 
 					Array.Copy(dataReceive, byteLength + length, dataReceive, 0, bytesRead - (byteLength + length));
@@ -803,7 +814,7 @@ namespace Sky.Privirex{
                 if (!string.IsNullOrEmpty(PlayerPrefs.GetString("UserID" + LoginMgr.Instance.Loginmode)))
                 {
 
-                    LoginMgr.Instance.Login((uint)(LoginCtrl.LoginMode.QuickGame), 
+                    LoginMgr.Instance.Login((int)(LoginCtrl.LoginMode.QuickGame), 
                         long.Parse(PlayerPrefs.GetString("UserID"+LoginMgr.Instance.Loginmode))
                         , PlayerPrefs.GetString("Token"+LoginMgr.Instance.Loginmode));
                 }
@@ -874,6 +885,7 @@ namespace Sky.Privirex{
                 }
             }
 
+            lock (nps)
             if (nps.Count > 0)
             {
                 int id = nps[nps.Count - 1].protocolId - 900000;

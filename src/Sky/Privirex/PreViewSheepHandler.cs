@@ -1,7 +1,5 @@
 using System;
-using LitJson;
 using UnityEngine;
-using UnityEngine.UI;
 using com.melretra.yangyang.protobuf;
 using com.melretra.yangyang;
 using QFramework;

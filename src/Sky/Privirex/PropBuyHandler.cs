@@ -2,7 +2,6 @@ using System;
 using UnityEngine;
 using com.melretra.yangyang.protobuf;
 
-using yangyang;
 using yangyang.Type;
 using NotifyProtocol = com.melretra.yangyang.protobuf.NotifyProtocol;
 

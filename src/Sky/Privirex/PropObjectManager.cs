@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 using yangyang.Type;
 using com.melretra.yangyang.protobuf;
-using RuleInterface;
 
 namespace Sky.Privirex
 {

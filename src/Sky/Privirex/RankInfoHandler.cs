@@ -6,7 +6,6 @@ namespace Sky.Privirex
 	using UnityEngine;
 
 	using com.melretra.yangyang.protobuf;
-	using com.google.protobuf;
 
 	/// <summary>
 	/// 段位赛界面

@@ -1,9 +1,6 @@
 using System;
 using com.melretra.yangyang.protobuf;
 
-using SimpleJson;
-using Sky.util;
-using Sky.util.disposable;
 using QFramework;
 
 namespace Sky.Privirex

@@ -2,7 +2,6 @@ namespace Sky.Privirex {
     using com.melretra.yangyang.protobuf;
     using Sky;
     using System;
-    using UnityEngine;
     using XLua;
 
     /// <summary>

@@ -2,9 +2,7 @@ using com.melretra.yangyang.protobuf;
 using System.Collections.Generic;
 using UnityEngine;
 using QFramework; 
-using com.melretra.player;
 using XLua;
-using Client;
 namespace Sky.Privirex
 {
     /// <summary>
@@ -74,7 +72,7 @@ namespace Sky.Privirex
             // reaches the server.
             if (room.matchRoomInfo.isSignUpOver)
             {
-                AppEntry.UIMgr.ShowFloatMsg("报名已截至");
+                FlyLblCtrl.Show("报名已截至", IView.Root);
                 return;
             }
 
@@ -130,7 +128,7 @@ namespace Sky.Privirex
                     curRoom.matchRoomInfo.isEntry = true;
                 }
 
-                AppEntry.UIMgr.ShowFloatMsg(LanguageManager.Instance.GetStringById(9101));
+                FlyLblCtrl.Show(localization.getValue(9101), IView.Root);
             }
             else
             {
@@ -141,7 +139,7 @@ namespace Sky.Privirex
                     // shown as messages.
                     if (code > 0)
                     {
-                        AppEntry.UIMgr.ShowFloatMsg(LanguageManager.Instance.GetStringById(code));
+                        FlyLblCtrl.Show(localization.getValue(code), IView.Root);
                     }
                 }
             }

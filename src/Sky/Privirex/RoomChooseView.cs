@@ -1,4 +1,3 @@
-using Sky.SkyUI;
 using UnityEngine;
 
 namespace Sky.Privirex

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using com.melretra.yangyang.protobuf;
+using com.melretra.server.yangyang.pub.util.consts;
 
 namespace Sky.Privirex
 {
@@ -167,11 +168,11 @@ namespace Sky.Privirex
             // otherwise the sides swap.
             if (team1 == NetworkGameData.Users.userId) {
 
-                Room.team1.Add(new PlayerInGame(){ playerInfo=NetworkGameData.Users,gameStatus=(int)gameStatus.playing });
-                Room.team2.Add(new PlayerInGame(){ playerInfo=enemy,gameStatus=(int)gameStatus.playing });
+                Room.team1.Add(new PlayerInGame(){ playerInfo=NetworkGameData.Users,gameStatus=Consts_Fields.GAME_STATUS_GAMING });
+                Room.team2.Add(new PlayerInGame(){ playerInfo=enemy,gameStatus=Consts_Fields.GAME_STATUS_GAMING });
             } else {
-                Room.team2.Add(new PlayerInGame(){ playerInfo=NetworkGameData.Users,gameStatus=(int)gameStatus.playing });
-                Room.team1.Add(new PlayerInGame(){ playerInfo=enemy,gameStatus=(int)gameStatus.playing });
+                Room.team2.Add(new PlayerInGame(){ playerInfo=NetworkGameData.Users,gameStatus=Consts_Fields.GAME_STATUS_GAMING });
+                Room.team1.Add(new PlayerInGame(){ playerInfo=enemy,gameStatus=Consts_Fields.GAME_STATUS_GAMING });
             }
         }
     }

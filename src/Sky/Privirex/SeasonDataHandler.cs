@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections.Generic;
 using System;
 using com.melretra.yangyang.protobuf;
-using Hotfix_LibSkyTest;
 
 namespace Sky.Privirex
 {

@@ -1,9 +1,7 @@
-using UnityEngine;
 
 using com.melretra.yangyang.protobuf;
-using UnityEngine.Assertions;
 using QFramework;
-using com.melretra.player;
+using com.melretra.server.yangyang.client;
 using XLua;
 
 namespace Sky.Privirex
@@ -22,7 +20,7 @@ namespace Sky.Privirex
         {
             BDCProccesser.Instance.RegisterRefreshListener("SEASON_CHANGE", SeasonChangeAlarm);
 
-            MSG_CommndManager.getInstance().registerCommndType((int)BDCCommand.NEW_PLAYER_MATCH_SEASON_BONUS, typeof(NewPlayerMatchSeasonBonusBDC), this.NewSeasonBDC);
+            MSG_CommndManager.getInstance().registerCommndType(ProtocolConsts_Fields.PROTOCOL_MATCH_NEW_BONUS_BDC, typeof(NewPlayerMatchSeasonBonusBDC), this.NewSeasonBDC);
         }
         private bool NewSeasonBDC(object notify)
         {

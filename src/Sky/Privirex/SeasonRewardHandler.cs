@@ -1,8 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using System;
-using Sky.Logic.Handle;
-using Hotfix_LibSkyTest;
 
 namespace Sky.Privirex
 {

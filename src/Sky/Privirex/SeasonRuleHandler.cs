@@ -1,4 +1,3 @@
-using Hotfix_LibSkyTest;
 
 namespace Sky.Privirex
 {

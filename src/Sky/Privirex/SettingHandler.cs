@@ -1,8 +1,6 @@
 using com.melretra.yangyang.protobuf;
 using UnityEngine;
-using Sky.Sky3rdPPPlatform;
 using System.Collections.Generic;
-using Util;
 using QFramework;
 namespace Sky.Privirex
 {

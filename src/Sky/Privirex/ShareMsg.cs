@@ -1,5 +1,4 @@
 using com.melretra.yangyang.protobuf;
-using com.melretra.yangyang.sample;
 using System;
 using UnityEngine;
 

@@ -87,7 +87,7 @@ namespace Sky.Privirex
         /// </summary>
         private void RegisterNotify()
         {
-            UniEventDispatcher.NotificationCenter.GetInstance().AddEventListener(EVENT_TYPE.EVENT_USERINFO_REFRESH, RefreshUserInfoBDC);
+            UniEventDispatcher.NotificationCenter.GetInstance().AddEventListener(NetworkGameData.EVENT_USERINFO_REFELSH, RefreshUserInfoBDC);
             FashionMgr.Instance.RegisterForNotify(IMgr.MgrNotify.FashionMgr_clothRefreshBDC, RefreshFashionBDC);
             PropManager.Instance.RegisterUpdateNotify(PropRefreshBDC);
             //头像换装成功
@@ -100,7 +100,7 @@ namespace Sky.Privirex
 
         private void RemoveNotify()
         {
-            UniEventDispatcher.NotificationCenter.GetInstance().RemoveEventListener(EVENT_TYPE.EVENT_USERINFO_REFRESH, RefreshUserInfoBDC);
+            UniEventDispatcher.NotificationCenter.GetInstance().RemoveEventListener(NetworkGameData.EVENT_USERINFO_REFELSH, RefreshUserInfoBDC);
             FashionMgr.Instance.RemoveNotify(IMgr.MgrNotify.FashionMgr_clothRefreshBDC, RefreshFashionBDC);
             PropManager.Instance.RemoveUpdateNotify(PropRefreshBDC);
 

@@ -1,7 +1,5 @@
 using UnityEngine;
-using UnityEngine.UI;
 using System.Collections.Generic;
-using UnityEngine.EventSystems;
 using QFramework;
 
 namespace Sky.Privirex

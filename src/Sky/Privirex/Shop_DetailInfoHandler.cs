@@ -2,7 +2,7 @@ using System;
 using QFramework;
 using UnityEngine;
 using System.Collections.Generic;
-using Util;
+using com.melretra.server.yangyang.pub.util.consts;
 
 namespace Sky.Privirex
 {
@@ -109,7 +109,7 @@ namespace Sky.Privirex
 			lbl_desc.text = data ["product_desc"] as string;
 			int priceTypePropID = (int)(long)data ["price_type"];
 			Dictionary<string, object> propConfig = PropHelper.Instance.GetPropInfoWithPropId (priceTypePropID); 
-			if ((int)(long)propConfig ["prop_type"] == (int)PropTypeEnum.Coupon) 
+			if ((int)(long)propConfig ["prop_type"] == Consts_Fields.PROP_TYPE_PIECE) 
 			{
 				int  havCouponCount = 0;
 				if(QSingleton<PropManager>.Instance.PropsDic.ContainsKey(priceTypePropID))

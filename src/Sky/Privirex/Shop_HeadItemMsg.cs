@@ -1,5 +1,3 @@
-using com.next.comm;
-using MTFramework.Common;
 using QFramework;
 using System;
 using System.Collections.Generic;

@@ -1,6 +1,4 @@
-using com.next.comm;
 using System.Collections.Generic;
-using UnityEngine;
 
 namespace Sky.Privirex
 {

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Security.Cryptography;
 using UnityEngine;
-using yq.common;
 using com.melretra.yangyang.protobuf;
 
 namespace Sky.Privirex

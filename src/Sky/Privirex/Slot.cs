@@ -1,4 +1,3 @@
-using Sky.Lua;
 using System;
 using System.Collections;
 using UnityEngine;

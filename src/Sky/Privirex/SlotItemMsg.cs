@@ -1,4 +1,3 @@
-using com.next.comm;
 using QFramework;
 using UnityEngine;
 

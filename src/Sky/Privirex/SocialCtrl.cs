@@ -1,7 +1,5 @@
 using System;
-using GameMessage;
 using UnityEngine;
-using DG.Tweening;
 using XLua;
 
 namespace Sky.Privirex

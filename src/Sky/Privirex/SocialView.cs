@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using UnityEngine;
 
 namespace Sky.Privirex {
 	public class SocialView : IView {

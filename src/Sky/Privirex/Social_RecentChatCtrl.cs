@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using com.melretra.yangyang.protobuf;
 using UniEventDispatcher;
-using UnityEngine;
 using XLua;
 
 namespace Sky.Privirex

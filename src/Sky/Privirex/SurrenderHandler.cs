@@ -1,6 +1,5 @@
 using com.melretra.yangyang.protobuf;
 
-using UnityEngine;
 
 namespace Sky.Privirex
 {

@@ -1,4 +1,3 @@
-using Sky.Lua;
 using UnityEngine;
 using XLua;
 

@@ -1,4 +1,3 @@
-using UnityEngine;
 using Umeng;
 
 namespace Sky.Privirex

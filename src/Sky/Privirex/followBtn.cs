@@ -1,4 +1,3 @@
-using SimpleFramework.Manager;
 using UnityEngine;
 using UniEventDispatcher;
 

@@ -4,7 +4,6 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using com.melretra.yangyang.protobuf;
-using yangyang.Type;
 using QFramework;
 using Sky.Privirex;
 using UniEventDispatcher;

@@ -1,4 +1,3 @@
-using Sky.Carbon;
 using UnityEngine;
 
 namespace Sky.Privirex

@@ -1,4 +1,3 @@
-using UnityEngine;
 using System.Collections.Generic;
 using com.melretra.yangyang.protobuf;
 using System;

@@ -3,11 +3,6 @@ using System.Collections.Generic;
 using UnityEngine;
 namespace Sky.Privirex
 {
-	public enum GETCARDTYPE
-	{
-		GETCARD_HEAD,
-		GETCARD_END
-	}
 
 	
 	/// <summary>

@@ -1,5 +1,4 @@
 using UnityEngine;
-using UI.Helper;
 using com.melretra.yangyang.protobuf;
 
 namespace Sky.Privirex

@@ -1,6 +1,3 @@
-using yq.common;
-using UnityEngine;
-using yq.control;
 namespace Assets.script.yq
 {
     /// <summary>

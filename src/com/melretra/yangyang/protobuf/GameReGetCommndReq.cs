@@ -1,5 +1,4 @@
 using System;
-using LitJson;
 using ProtoBuf;
 
 namespace com.melretra.yangyang.protobuf {

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using LitJson;
 using ProtoBuf;
 
 namespace com.melretra.yangyang.protobuf {

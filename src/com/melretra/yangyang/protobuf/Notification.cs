@@ -458,6 +458,13 @@ namespace com.melretra.yangyang.protobuf {
       get { return _gameTime; }
       set { _gameTime = value; }
     }
+    private int _isMatchRoom;
+    [global::ProtoBuf.ProtoMember(14, IsRequired = false, Name=@"isMatchRoom", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int isMatchRoom
+    {
+      get { return _isMatchRoom; }
+      set { _isMatchRoom = value; }
+    }
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       => global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing);
   }
@@ -570,6 +577,13 @@ namespace com.melretra.yangyang.protobuf {
     {
       get { return _restFightNum; }
       set { _restFightNum = value; }
+    }
+    private bool _isSignUpOver;
+    [global::ProtoBuf.ProtoMember(16, IsRequired = false, Name=@"isSignUpOver", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public bool isSignUpOver
+    {
+      get { return _isSignUpOver; }
+      set { _isSignUpOver = value; }
     }
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       => global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing);
