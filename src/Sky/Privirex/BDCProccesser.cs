@@ -1,6 +1,6 @@
 using UnityEngine;
 using UniEventDispatcher;
-using IMgr;
+using static Sky.Privirex.IMgr;
 using System.Collections.Generic;
 using QFramework;
 

@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 using System.Linq;
+using com.melretra.yangyang.protobuf;
 namespace Sky.Privirex
 {
     [System.Serializable]

@@ -158,8 +158,8 @@ namespace Sky.Privirex
 			if (noti.result == ProtocolConsts_Fields.SUCCESS)
 			{
 				Singleton2Mono<FlyLblStack>.GetInstance().StackPush("购买成功", 0, 1, 50,
-																	position: new Vector3(0f, 0f, 0f),
-																	scale: new Vector3(1.5f, 1.5f, 1.5f),
+																	localpostion: new Vector3(0f, 0f, 0f),
+																	localscale: new Vector3(1.5f, 1.5f, 1.5f),
 																	parent: IView.Root);
 			}
 			else

@@ -24,7 +24,8 @@ namespace Sky.Privirex
 		free,
 		matching,
 		fighting,
-		settlement
+		settlement,
+		urs_Prepare
 	}
 
 //个人信息显示的类型

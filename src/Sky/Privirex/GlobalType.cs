@@ -111,6 +111,10 @@ namespace Sky.Privirex
 		withFortune = 8,
 		withHead = 16,
 		withBackBtn = 32,
+		full = 64,
+		fortune = 128,
+		slide = 256,
+		joinToHistory = 512,
 		/// <summary>
 		/// The base values are powers of two so they can be OR'd into combinations.
 		/// </summary>

@@ -638,6 +638,21 @@ namespace Sky.Privirex {
                 }
             }
             
+            public Renews(object json) {
+                Dictionary<string, object> data = json as Dictionary<string, object>;
+                if (data != null) {
+                    isNew = (bool)data["isNew"];
+                    renews = new Dictionary<string, ShopMgr.RenewItem>();
+                    foreach (KeyValuePair<string, object> pair in data["renews"] as Dictionary<string, object>) {
+                        Dictionary<string, object> item = pair.Value as Dictionary<string, object>;
+                        renews.Add(pair.Key, new ShopMgr.RenewItem((int)(long)item["propId"], (long)item["time"]));
+                    }
+                }
+                if ((_c__Hitfix1_ctor != null)) {
+                    _c__Hitfix1_ctor.Invoke(this, json);
+                }
+            }
+            
             public override string ToString() {
                 if ((__Hitfix0_ToString != null)) {
                     return __Hitfix0_ToString.Invoke(this);
@@ -652,7 +667,7 @@ namespace Sky.Privirex {
                     renewsDic = new Dictionary<string, object>();
                     foreach (KeyValuePair<string, ShopMgr.RenewItem> pair in renews) {
                         // Each stored entry keeps only propId and time, and the key is the prop id
-                        // as a string. Renews(json), which reads this back, is not shown here.
+                        // as a string; Renews(object) reads this back.
                         renewsDic.Add(pair.Key, new Dictionary<string, object>(){
                                 {
                                     "propId", 

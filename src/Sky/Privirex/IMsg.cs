@@ -46,6 +46,14 @@ namespace Sky.Privirex
             this.body = body;
         }
 
+        /// <summary>
+        /// Several values arrive as one object[] body.
+        /// </summary>
+        public virtual void setMsgToView(int index, params object[] bodys)
+        {
+            setMsgToView(index, (object)bodys);
+        }
+
         public void onClickBtn() {
             if (Notify != null) {
                 Notify(this);

@@ -72,7 +72,7 @@ namespace Sky.Privirex
             CacheMenu();
 
             // The mode list is requested when the view is created, before it is first entered.
-            ModelChooseCtrl.Instance.sendModeReqInEnter();
+            ModelChooseCtrl.Instance.sendModeReqInEnter(null);
 
             setPosition = true;
 

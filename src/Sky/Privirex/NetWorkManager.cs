@@ -262,6 +262,9 @@ namespace Sky.Privirex{
 
             addlink("EmailReq", ProtocolConsts_Fields.PROTOCOL_EMAIL_NEW_GET_REQ);
             addlink("RemoveEmailReq", ProtocolConsts_Fields.PROTOCOL_EMAIL_DELETE_REQ);
+            addlink("EntryReq", (int)ProtocolConsts.PROTOCOL_ROOM_ENTRY_REQ);
+            addlink("MatchLeaderboardReq", (int)ProtocolConsts.PROTOCOL_MATCH_LEADERBOARD_REQ);
+            addlink("PropPreparedReq", (int)ProtocolConsts.PROTOCOL_GAME_PROP_PREPARED_REQ);
 
             addlink("BuyMallPropReq", (int)ProtocolConsts.PROTOCOL_PROP_BUY_MALL_PROP_REQ);
             addlink("BuyMallPropResp", ProtocolConsts_Fields.PROTOCOL_PROP_BUY_MALL_PROP_RESP);

@@ -74,7 +74,7 @@ namespace Sky.Privirex
                         if (poptip == null)
                         {
                             poptip = PopupTip.Show(rootPanel, "提示", "是否退出游戏？",
-                                "确定", "取消", ExitGame, null, blockBackground: true);
+                                "确定", "取消", ExitGame, null);
                             // Depth 101 keeps the quit dialog above ordinary panels.
                             poptip.GetComponent<UIPanel>().depth = 101;
                         }

@@ -134,12 +134,12 @@ namespace Sky.Privirex
 
             // A null price or price type in the record falls back to 0, so a missing unit price
             // reads as free in currency type 0.
-            propInfo.price = new Coin()
+            propInfo.price = new com.melretra.yangyang.protobuf.Coin()
             {
                 type = (int)((long)(prop[KEY_UNIT_PRICE_TYPE] ?? 0L)),
                 price = (int)((long)(prop[KEY_UNIT_PRICE] ?? 0L))
             };
-            propInfo.unLockPrice = new Coin()
+            propInfo.unLockPrice = new com.melretra.yangyang.protobuf.Coin()
             {
                 type = (int)((long)(prop[KEY_UNLOCK_PRICE_TYPE] ?? 0L)),
                 price = (int)((long)(prop[KEY_UNLOCK_PRICE] ?? 0L))

@@ -2,7 +2,7 @@
  * 道具系统控制器
  */
 using com.melretra.yangyang.protobuf;
-using yangyang;
+using yangyang.Type;
 
 namespace Sky.Privirex
 {
@@ -164,7 +164,7 @@ namespace Sky.Privirex
 			// The coin check covers the whole quantity, not one unit.
 			if(GameUtil.CheckCoinEnough(propInv.PropPrice.Type,propInv.PropPrice.Price * this.buyNum)){
 					mgr.BuyPropReq(mgr.m_PropList[this.curPIndex].PropId,buyNum);
-			}else if(propInv.PropPrice.Type == Type.CoinType.GOLD){
+			}else if(propInv.PropPrice.Type == CoinType.GOLD){
 				view.PopupTips("金币不足","对战结束会获得金币\n也可前往商店直接购买","前往商城",null,
 					() =>
 					{
@@ -172,7 +172,7 @@ namespace Sky.Privirex
 						IapShopView.Instance.onClickTab_Gold();
 					},
 					null);
-			}else if(propInv.PropPrice.Type == Type.CoinType.JEW){
+			}else if(propInv.PropPrice.Type == CoinType.JEW){
 				view.PopupTips("嫩草不足","嫩草不足,商城购买\n也可分享获得免费嫩草","前往分享","前往商城",
 					() =>
 					{
@@ -194,7 +194,7 @@ namespace Sky.Privirex
 			PropInv propInv = mgr.m_PropList [this.curPIndex];
 			if (GameUtil.CheckCoinEnough(propInv.UnlockPrice))
 				mgr.UnLockPropReq (mgr.m_PropList [this.curPIndex].PropId);
-			else if(propInv.UnlockPrice.Type == Type.CoinType.GOLD){
+			else if(propInv.UnlockPrice.Type == CoinType.GOLD){
 				view.PopupTips("金币不足","对战结束会获得金币\n也可前往商店直接购买","前往商城",null,
 					() =>
 				{
@@ -202,7 +202,7 @@ namespace Sky.Privirex
 					IapShopView.Instance.onClickTab_Gold();
 				},
 					null);
-			}else if(propInv.UnlockPrice.Type == Type.CoinType.JEW){
+			}else if(propInv.UnlockPrice.Type == CoinType.JEW){
 				view.PopupTips("嫩草不足","嫩草不足,商城购买\n也可分享获得免费嫩草","前往分享","前往商城",
 					() =>
 				{

@@ -105,6 +105,11 @@ namespace Sky.Privirex
             JumpTo(curView.scene, viewName, type);
         }
 
+        public static void JumpTo(string scene, string viewName)
+        {
+            JumpTo(scene, viewName, ViewType.fortune);
+        }
+
         /// <summary>
         /// 跳转到指定场景及相应视图
         /// </summary>

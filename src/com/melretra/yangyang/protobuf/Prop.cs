@@ -34,6 +34,18 @@ namespace com.melretra.yangyang.protobuf {
   [Serializable, ProtoContract(Name=@"PropBagResp")]
   public class PropBagResp : IExtensible
   {
+    private readonly List<Prop> _props = new List<Prop>();
+    [ProtoMember(1, Name=@"props", DataFormat = DataFormat.Default)]
+    public List<Prop> props
+    {
+      get { return _props; }
+    }
+    private readonly List<int> _lockPropIds = new List<int>();
+    [ProtoMember(2, Name=@"lockPropIds", DataFormat = DataFormat.TwosComplement)]
+    public List<int> lockPropIds
+    {
+      get { return _lockPropIds; }
+    }
     private IExtension extensionObject;
 
     IExtension IExtensible.GetExtensionObject(bool createIfMissing)
@@ -43,6 +55,13 @@ namespace com.melretra.yangyang.protobuf {
   [Serializable, ProtoContract(Name=@"UnLockSkillReq")]
   public class UnLockSkillReq : IExtensible
   {
+    private int _propId;
+    [ProtoMember(1, IsRequired = false, Name=@"propId", DataFormat = DataFormat.TwosComplement)]
+    public int propId
+    {
+      get { return _propId; }
+      set { _propId = value; }
+    }
     private IExtension extensionObject;
 
     IExtension IExtensible.GetExtensionObject(bool createIfMissing)
@@ -76,6 +95,12 @@ namespace com.melretra.yangyang.protobuf {
   [Serializable, ProtoContract(Name=@"BuyPropResp")]
   public class BuyPropResp : IExtensible
   {
+    private readonly List<Prop> _prop = new List<Prop>();
+    [ProtoMember(1, Name=@"prop", DataFormat = DataFormat.Default)]
+    public List<Prop> prop
+    {
+      get { return _prop; }
+    }
     private IExtension extensionObject;
 
     IExtension IExtensible.GetExtensionObject(bool createIfMissing)
@@ -94,6 +119,25 @@ namespace com.melretra.yangyang.protobuf {
   [Serializable, ProtoContract(Name=@"PropHoleResp")]
   public class PropHoleResp : IExtensible
   {
+    private readonly List<Prop> _holes = new List<Prop>();
+    [ProtoMember(1, Name=@"holes", DataFormat = DataFormat.Default)]
+    public List<Prop> holes
+    {
+      get { return _holes; }
+    }
+    private int _unLockNum;
+    [ProtoMember(2, IsRequired = false, Name=@"unLockNum", DataFormat = DataFormat.TwosComplement)]
+    public int unLockNum
+    {
+      get { return _unLockNum; }
+      set { _unLockNum = value; }
+    }
+    private readonly List<Coin> _unLockPrice = new List<Coin>();
+    [ProtoMember(3, Name=@"unLockPrice", DataFormat = DataFormat.Default)]
+    public List<Coin> unLockPrice
+    {
+      get { return _unLockPrice; }
+    }
     private IExtension extensionObject;
 
     IExtension IExtensible.GetExtensionObject(bool createIfMissing)
@@ -103,6 +147,12 @@ namespace com.melretra.yangyang.protobuf {
   [Serializable, ProtoContract(Name=@"SavePropHoleReq")]
   public class SavePropHoleReq : IExtensible
   {
+    private readonly List<Prop> _holes = new List<Prop>();
+    [ProtoMember(1, Name=@"holes", DataFormat = DataFormat.Default)]
+    public List<Prop> holes
+    {
+      get { return _holes; }
+    }
     private IExtension extensionObject;
 
     IExtension IExtensible.GetExtensionObject(bool createIfMissing)
@@ -121,6 +171,13 @@ namespace com.melretra.yangyang.protobuf {
   [Serializable, ProtoContract(Name=@"BuyPropHoleReq")]
   public class BuyPropHoleReq : IExtensible
   {
+    private int _num;
+    [ProtoMember(1, IsRequired = false, Name=@"num", DataFormat = DataFormat.TwosComplement)]
+    public int num
+    {
+      get { return _num; }
+      set { _num = value; }
+    }
     private IExtension extensionObject;
 
     IExtension IExtensible.GetExtensionObject(bool createIfMissing)
@@ -148,6 +205,12 @@ namespace com.melretra.yangyang.protobuf {
   [Serializable, ProtoContract(Name=@"GetAllUserPropInfosResp")]
   public class GetAllUserPropInfosResp : IExtensible
   {
+    private readonly List<Prop> _props = new List<Prop>();
+    [ProtoMember(1, Name=@"props", DataFormat = DataFormat.Default)]
+    public List<Prop> props
+    {
+      get { return _props; }
+    }
     private IExtension extensionObject;
 
     IExtension IExtensible.GetExtensionObject(bool createIfMissing)
@@ -175,6 +238,12 @@ namespace com.melretra.yangyang.protobuf {
   [Serializable, ProtoContract(Name=@"ChangeUserPropBDC")]
   public class ChangeUserPropBDC : IExtensible
   {
+    private readonly List<Prop> _props = new List<Prop>();
+    [ProtoMember(1, Name=@"props", DataFormat = DataFormat.Default)]
+    public List<Prop> props
+    {
+      get { return _props; }
+    }
     private IExtension extensionObject;
 
     IExtension IExtensible.GetExtensionObject(bool createIfMissing)

@@ -1,0 +1,71 @@
+// Stand-in for NGUI's EventDelegate and UIEventListener (no NGUI here): callbacks run by buttons, tweens and inputs.
+using System.Collections.Generic;
+using UnityEngine;
+
+public class EventDelegate
+{
+	public delegate void Callback();
+
+	Callback mCallback;
+	public bool oneShot;
+
+	public EventDelegate(Callback call) { mCallback = call; }
+
+	public void Execute()
+	{
+		if (mCallback != null) mCallback();
+	}
+
+	// Handlers may add, remove or clear entries of the list while it runs.
+	public static void Execute(List<EventDelegate> list)
+	{
+		if (list == null) return;
+		for (int i = 0; i < list.Count; )
+		{
+			EventDelegate del = list[i];
+			if (del == null) { list.RemoveAt(i); continue; }
+			del.Execute();
+			if (i >= list.Count) break;
+			if (list[i] != del) continue;
+			if (del.oneShot) { list.RemoveAt(i); continue; }
+			++i;
+		}
+	}
+
+	public static EventDelegate Add(List<EventDelegate> list, Callback callback)
+	{
+		return Add(list, callback, false);
+	}
+
+	public static EventDelegate Add(List<EventDelegate> list, Callback callback, bool oneShot)
+	{
+		if (list == null) return null;
+		foreach (EventDelegate d in list)
+			if (d != null && d.mCallback == callback) return d;
+		EventDelegate del = new EventDelegate(callback);
+		del.oneShot = oneShot;
+		list.Add(del);
+		return del;
+	}
+
+	public static void Set(List<EventDelegate> list, Callback callback)
+	{
+		if (list == null) return;
+		list.Clear();
+		list.Add(new EventDelegate(callback));
+	}
+}
+
+public class UIEventListener : MonoBehaviour
+{
+	public delegate void VoidDelegate(GameObject go);
+
+	public VoidDelegate onClick;
+
+	public static UIEventListener Get(GameObject go)
+	{
+		UIEventListener listener = go.GetComponent<UIEventListener>();
+		if (listener == null) listener = go.AddComponent<UIEventListener>();
+		return listener;
+	}
+}
