@@ -47,6 +47,9 @@ namespace UnityEngine
 			LastOpenedUrl = null;
 		}
 
+		// The live objects that have no parent, in creation order.
+		public static GameObject[] Roots() { return Array.FindAll(Engine.SceneObjects(), go => go && go.transform.parent == null); }
+
 		// Input.GetKeyDown(key) is true during the next frame.
 		public static void SetKey(KeyCode key) { Input.QueueKey(key); }
 

@@ -141,7 +141,7 @@ namespace Sky.Privirex
         /// </summary>
         public void sendUsePropReq(int propId, int slot)
         {
-            Send(new UsePropReq(), null, np =>
+            Send(new UsePropReq { propId = propId, slotId = slot }, null, np =>
             {
                 if (myInGamePropHole[slot].propnum > 0)
                     myInGamePropHole[slot].propnum--;

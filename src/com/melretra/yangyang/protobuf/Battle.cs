@@ -402,6 +402,20 @@ namespace com.melretra.yangyang.protobuf {
   [Serializable, ProtoContract(Name=@"UsePropReq")]
   public class UsePropReq : IExtensible
   {
+    private int _propId;
+    [ProtoMember(1, IsRequired = false, Name=@"propId", DataFormat = DataFormat.TwosComplement)]
+    public int propId
+    {
+      get { return _propId; }
+      set { _propId = value; }
+    }
+    private int _slotId;
+    [ProtoMember(2, IsRequired = false, Name=@"slotId", DataFormat = DataFormat.TwosComplement)]
+    public int slotId
+    {
+      get { return _slotId; }
+      set { _slotId = value; }
+    }
     private IExtension extensionObject;
 
     IExtension IExtensible.GetExtensionObject(bool createIfMissing)

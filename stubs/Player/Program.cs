@@ -1,0 +1,147 @@
+// Stand-in for the Unity player (no engine here): starts the first scene, drives frames and feeds typed input, one command a line.
+using System;
+using System.Globalization;
+using System.IO;
+using System.IO.Compression;
+using System.Text;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+namespace Player
+{
+	public static class Program
+	{
+		public const float FrameTime = 1f / 30f;
+
+		// Player [--dev HOST:PORT] — then commands on standard input: frames N, wait SECONDS, click PATH, type PATH TEXT, key NAME, dump, quit.
+		public static int Main(string[] args)
+		{
+			for (int i = 0; i + 1 < args.Length; i++)
+				if (args[i] == "--dev") WriteDev(args[i + 1]);
+			Start();
+			string line;
+			while (!EngineHost.QuitRequested && (line = Console.ReadLine()) != null)
+			{
+				string reply = Run(line);
+				if (reply == null) break;
+				if (reply.Length > 0) Console.WriteLine(reply);
+			}
+			return 0;
+		}
+
+		public static void Start()
+		{
+			EngineHost.SceneBuilder = Scenes.Build;
+			SceneManager.LoadScene(Scenes.First);
+			EngineHost.Frame(FrameTime);
+		}
+
+		// The client's server setting: a bundle "dev" in persistentDataPath whose TextAsset "dev" names the address.
+		public static void WriteDev(string hostAndPort)
+		{
+			string[] parts = hostAndPort.Split(':');
+			string path = Path.Combine(Application.persistentDataPath, "dev");
+			File.Delete(path);
+			using (ZipArchive zip = ZipFile.Open(path, ZipArchiveMode.Create))
+			using (StreamWriter w = new StreamWriter(zip.CreateEntry("dev").Open()))
+				w.Write("{\"ip\":\"" + parts[0] + "\",\"port\":" + parts[1] + "}");
+		}
+
+		// Runs one command; null means quit.
+		public static string Run(string line)
+		{
+			string[] words = line.Trim().Split(new[] { ' ' }, 3, StringSplitOptions.RemoveEmptyEntries);
+			if (words.Length == 0) return "";
+			string arg = words.Length > 1 ? words[1] : "";
+			switch (words[0])
+			{
+				case "frames":
+					Frames(int.Parse(arg));
+					return "";
+				case "wait":
+					Frames((int)Math.Ceiling(float.Parse(arg, CultureInfo.InvariantCulture) / FrameTime));
+					return "";
+				case "click":
+					GameObject target = Find(arg);
+					if (target == null) return "no object " + arg;
+					UICamera.Click(target);
+					Frames(1);
+					return "";
+				case "type":
+					GameObject field = Find(arg);
+					if (field == null || field.GetComponent<UIInput>() == null) return "no input " + arg;
+					field.GetComponent<UIInput>().value = words.Length > 2 ? words[2] : "";
+					Frames(1);
+					return "";
+				case "key":
+					EngineHost.SetKey((KeyCode)Enum.Parse(typeof(KeyCode), arg, true));
+					Frames(1);
+					return "";
+				case "dump":
+					return Dump();
+				case "quit":
+					return null;
+				default:
+					return "commands: frames N, wait SECONDS, click PATH, type PATH TEXT, key NAME, dump, quit";
+			}
+		}
+
+		public static void Frames(int count)
+		{
+			for (int i = 0; i < count && !EngineHost.QuitRequested; i++)
+			{
+				EngineHost.Frame(FrameTime);
+				System.Threading.Thread.Sleep(1);
+			}
+		}
+
+		// The active object at a path "Root/child/..." from a root object.
+		public static GameObject Find(string path)
+		{
+			int slash = path.IndexOf('/');
+			string rootName = slash < 0 ? path : path.Substring(0, slash);
+			foreach (GameObject root in EngineHost.Roots())
+			{
+				if (root.name != rootName || !root.activeInHierarchy) continue;
+				if (slash < 0) return root;
+				Transform t = root.transform.Find(path.Substring(slash + 1));
+				if (t != null && t.gameObject.activeInHierarchy) return t.gameObject;
+			}
+			return null;
+		}
+
+		// The active UI: each active object's path with its label text, sprite name and input value.
+		public static string Dump()
+		{
+			StringBuilder sb = new StringBuilder();
+			foreach (GameObject root in EngineHost.Roots())
+				Dump(root.transform, root.name, sb);
+			return sb.ToString().TrimEnd();
+		}
+
+		static void Dump(Transform t, string path, StringBuilder sb)
+		{
+			if (!t.gameObject.activeSelf) return;
+			sb.Append(path);
+			UILabel label = Peek<UILabel>(t);
+			if (label != null && !string.IsNullOrEmpty(label.text)) sb.Append(" text=\"").Append(label.text.Replace("\n", "\\n")).Append('"');
+			UISprite sprite = Peek<UISprite>(t);
+			if (sprite != null && !string.IsNullOrEmpty(sprite.spriteName)) sb.Append(" sprite=").Append(sprite.spriteName);
+			UIInput input = Peek<UIInput>(t);
+			if (input != null) sb.Append(" input=\"").Append(input.value).Append('"');
+			sb.AppendLine();
+			for (int i = 0; i < t.childCount; i++)
+			{
+				Transform c = t.GetChild(i);
+				Dump(c, path + "/" + c.name, sb);
+			}
+		}
+
+		// A component the object really has (GetComponent on a placeholder would add one).
+		static T Peek<T>(Transform t) where T : Component
+		{
+			T[] found = t.GetComponents<T>();
+			return found.Length > 0 ? found[0] : null;
+		}
+	}
+}
