@@ -2,6 +2,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Net;
 using System.Net.Http;
 using System.Reflection;
 using System.Security.Cryptography;
@@ -132,10 +133,9 @@ namespace UnityEngine
 		internal static void Reset() { lock (gate) store = null; }
 	}
 
-	// Downloads through HttpClient, which honours the http_proxy environment variable.
+	// Downloads through HttpClient, through the proxy that the http_proxy environment variable names at the time of the request.
 	public class WWW : CustomYieldInstruction
 	{
-		static readonly HttpClient client = new HttpClient();
 		volatile bool done;
 		byte[] data = new byte[0];
 		string failure;
@@ -150,11 +150,16 @@ namespace UnityEngine
 					if (url.StartsWith("file://"))
 						data = await File.ReadAllBytesAsync(new Uri(url).LocalPath);
 					else
+					{
+						string proxy = Environment.GetEnvironmentVariable("http_proxy");
+						HttpClientHandler handler = new HttpClientHandler { UseProxy = !string.IsNullOrEmpty(proxy), Proxy = string.IsNullOrEmpty(proxy) ? null : new WebProxy(proxy) };
+						using (HttpClient client = new HttpClient(handler))
 						using (HttpResponseMessage r = await client.GetAsync(url))
 						{
 							data = await r.Content.ReadAsByteArrayAsync();
 							if (!r.IsSuccessStatusCode) failure = (int)r.StatusCode + " " + r.ReasonPhrase;
 						}
+					}
 				}
 				catch (Exception e) { failure = e.Message; }
 				finally { done = true; }
