@@ -50,7 +50,7 @@ namespace Player
 		// Runs one command; null means quit.
 		public static string Run(string line)
 		{
-			string[] words = line.Trim().Split(new[] { ' ' }, 3, StringSplitOptions.RemoveEmptyEntries);
+			string[] words = line.Trim().Split(new[] { ' ' }, 2, StringSplitOptions.RemoveEmptyEntries);
 			if (words.Length == 0) return "";
 			string arg = words.Length > 1 ? words[1] : "";
 			switch (words[0])
@@ -68,11 +68,16 @@ namespace Player
 					Frames(1);
 					return "";
 				case "type":
-					GameObject field = Find(arg);
-					if (field == null || field.GetComponent<UIInput>() == null) return "no input " + arg;
-					field.GetComponent<UIInput>().value = words.Length > 2 ? words[2] : "";
-					Frames(1);
-					return "";
+					// The path is the longest start of the argument that names an object (paths may hold spaces).
+					for (int cut = arg.Length; cut > 0; cut = arg.LastIndexOf(' ', cut - 1))
+					{
+						UIInput input = Find(arg.Substring(0, cut))?.GetComponent<UIInput>();
+						if (input == null) continue;
+						input.value = cut < arg.Length ? arg.Substring(cut + 1) : "";
+						Frames(1);
+						return "";
+					}
+					return "no input " + arg;
 				case "key":
 					EngineHost.SetKey((KeyCode)Enum.Parse(typeof(KeyCode), arg, true));
 					Frames(1);

@@ -197,13 +197,14 @@ namespace UnityEngine
 		public static string ToJson(object obj) { return obj == null ? "" : JsonSerializer.Serialize(obj, obj.GetType(), options); }
 	}
 
+	// The player log: every line goes to standard error, standard output is left to the host.
 	public static class Debug
 	{
 		static string Text(object message) { return message == null ? "Null" : message.ToString(); }
 
-		public static void Log(object message) { Console.Out.WriteLine(Text(message)); }
+		public static void Log(object message) { Console.Error.WriteLine(Text(message)); }
 		public static void Log(object message, Object context) { Log(message); }
-		public static void LogWarning(object message) { Console.Out.WriteLine("Warning: " + Text(message)); }
+		public static void LogWarning(object message) { Console.Error.WriteLine("Warning: " + Text(message)); }
 		public static void LogWarning(object message, Object context) { LogWarning(message); }
 		public static void LogError(object message) { Console.Error.WriteLine("Error: " + Text(message)); }
 		public static void LogError(object message, Object context) { LogError(message); }
