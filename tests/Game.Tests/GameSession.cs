@@ -1,0 +1,107 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using com.melretra.yangyang.protobuf;
+using Sky.Privirex;
+using UnityEngine;
+using Xunit;
+using PlayerProgram = Player.Program;
+
+namespace Game.Tests
+{
+	// The program as a user runs it: the server stand-in and the Player's scenes in this process, on loopback.
+	sealed class GameSession : IDisposable
+	{
+		public readonly Stubs.GameServer Server;
+		public readonly int TcpPort = FreePort(), HttpPort = FreePort();
+		readonly string proxy = Environment.GetEnvironmentVariable("http_proxy");
+
+		// returning: this device already holds a guest account that has been through the guide, so no tutorial starts.
+		public GameSession(bool returning = true)
+		{
+			TestEnv.Fresh();
+			Server = new Stubs.GameServer(TcpPort, HttpPort, null);
+			Server.Start();
+			Environment.SetEnvironmentVariable("http_proxy", "http://127.0.0.1:" + HttpPort);
+			PlayerProgram.WriteDev("127.0.0.1:" + TcpPort);
+			if (returning)
+			{
+				PlayerInfo guest = Register("seed-device");
+				PlayerPrefs.SetString("UserIDguest", guest.userId.ToString());
+				PlayerPrefs.SetString("Tokenguest", guest.token);
+				PlayerPrefs.SetInt(guest.userId + "#FirstGuide", 0);
+			}
+			PlayerProgram.Start();
+			Until(() => Find("UI Root/Login/btn_left/Login_local") != null && UnityEngine.Object.FindObjectOfType<NetWorkManager>() != null && UnityEngine.Object.FindObjectOfType<NetWorkManager>().Connected);
+		}
+
+		public void LoginAsGuest()
+		{
+			Click("UI Root/Login/btn_left/Login_local");
+			Until(() => Find("UI Root/MainMenu") != null && Find("UI Root/Title/Content/head/userName") != null);
+		}
+
+		public GameObject Find(string path) { return PlayerProgram.Find(path); }
+
+		public string Text(string path) { return Find(path).GetComponent<UILabel>().text; }
+
+		// What a tap on the object does, then one frame.
+		public void Click(string path)
+		{
+			GameObject go = Find(path);
+			Assert.True(go != null, "no active object " + path);
+			UICamera.Click(go);
+			PlayerProgram.Frames(1);
+		}
+
+		// Runs the Player's frames until done() holds, for at most 20 s.
+		public static void Until(Func<bool> done)
+		{
+			Stopwatch wait = Stopwatch.StartNew();
+			while (!done() && wait.ElapsedMilliseconds < 20000)
+				PlayerProgram.Frames(1);
+		}
+
+		// A guest account made on the server by another device's register request.
+		PlayerInfo Register(string phoneId)
+		{
+			ProtoBuf.Meta.RuntimeTypeModel ser = ProtoBuf.Meta.TypeModel.Create();
+			using (TcpClient client = new TcpClient("127.0.0.1", TcpPort))
+			{
+				MemoryStream plain = new MemoryStream();
+				ser.Serialize(plain, new ReqProtocol { protocolId = (int)ProtocolConsts.PROTOCOL_REGISTER_REQ, messageId = 1, registerReq = new RegisterReq { type = 1, phoneID = phoneId } });
+				byte[] body = DesUtil.Encrypt(plain.ToArray());
+				NetworkStream stream = client.GetStream();
+				stream.Write(new[] { (byte)(body.Length >> 24), (byte)(body.Length >> 16), (byte)(body.Length >> 8), (byte)body.Length }, 0, 4);
+				stream.Write(body, 0, body.Length);
+				byte[] head = new byte[4];
+				while (true)
+				{
+					stream.ReadExactly(head);
+					byte[] answer = new byte[head[0] << 24 | head[1] << 16 | head[2] << 8 | head[3]];
+					stream.ReadExactly(answer);
+					NotifyProtocol np = (NotifyProtocol)ser.Deserialize(new MemoryStream(DesUtil.Decrypt(answer)), null, typeof(NotifyProtocol));
+					if (np.messageId == 1) return np.registerResp.player;
+				}
+			}
+		}
+
+		static int FreePort()
+		{
+			TcpListener l = new TcpListener(IPAddress.Loopback, 0);
+			l.Start();
+			int port = ((IPEndPoint)l.LocalEndpoint).Port;
+			l.Stop();
+			return port;
+		}
+
+		public void Dispose()
+		{
+			Environment.SetEnvironmentVariable("http_proxy", proxy);
+			Server.Stop();
+			EngineHost.Reset();
+		}
+	}
+}
