@@ -39,8 +39,16 @@ namespace Player
 			ctrl.uidLable = Child(login, "uidLable").AddComponent<UILabel>();
 			Button(Child(login, "btn_left/Login_local"), ctrl.onClickLoginLocalBtn);
 			Button(Child(login, "btn_right/Login_third"), ctrl.onClickLoginThirdBtn).gameObject.AddComponent<UISprite>();
-			UIPlayTween reveal = login.AddComponent<UIPlayTween>();
+			// The login buttons stay hidden until the opening animation reveals them.
+			login.SetActive(false);
+			TweenAlpha fadeIn = login.AddComponent<TweenAlpha>();
+			fadeIn.from = 0f;
+			fadeIn.to = 1f;
+			fadeIn.duration = 0.3f;
+			fadeIn.enabled = false;
+			UIPlayTween reveal = root.AddComponent<UIPlayTween>();
 			reveal.tweenTarget = login;
+			reveal.ifDisabledOnPlay = AnimationOrTween.EnableCondition.EnableThenPlay;
 
 			Loading(root);
 			LoadingToLoginAnim anim = Child(root, "LoadingToLogin").AddComponent<LoadingToLoginAnim>();

@@ -731,7 +731,7 @@ namespace Sky.Privirex{
             catch (System.Exception e)
             {
                 var r1 = _client.Connected;
-                Debug.LogError(r1.ToString() +_client.Client.Connected.ToString() +_client.Available.ToString() +  _client.Client.ToString());
+                Debug.LogError(r1.ToString() +_client.Client?.Connected.ToString() +_client.Available.ToString() +  _client.Client);
                 Debuger.LogError(e.ToString());
             }
             Debuger.LogError("ReceiveMessage1");
