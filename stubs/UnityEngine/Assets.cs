@@ -146,10 +146,13 @@ namespace UnityEngine
 		}
 
 		// A placeholder prefab: one line per object, "path: Component, Component key=Class.method";
-		// the root is "." (or an empty path); lines starting with # are comments.
+		// the root is "." (or an empty path); lines starting with # are comments. An inspector reference
+		// is "field=@path" (";" between the elements of an array): the object at that path in the prefab,
+		// or its component of the field's type.
 		static GameObject Placeholder(string name, string text)
 		{
 			GameObject root = new GameObject(name, true) { placeholder = true };
+			List<(Component, string, string)> references = new List<(Component, string, string)>();
 			foreach (string raw in text.Split('\n'))
 			{
 				string line = raw.Trim();
@@ -168,9 +171,25 @@ namespace UnityEngine
 					foreach (string binding in tokens.Skip(1))
 					{
 						int eq = binding.IndexOf('=');
-						if (eq > 0) target.placeholderBindings[tokens[0] + "." + binding.Substring(0, eq)] = binding.Substring(eq + 1);
+						if (eq > 0 && binding[eq + 1] == '@' && type != null) references.Add((target.components.Find(c => type.IsInstanceOfType(c)), binding.Substring(0, eq), binding.Substring(eq + 1)));
+						else if (eq > 0) target.placeholderBindings[tokens[0] + "." + binding.Substring(0, eq)] = binding.Substring(eq + 1);
 					}
 				}
+			}
+			foreach ((Component comp, string field, string paths) in references)
+			{
+				System.Reflection.FieldInfo f = comp.GetType().GetField(field);
+				Type element = f == null ? null : f.FieldType.IsArray ? f.FieldType.GetElementType() : f.FieldType;
+				if (element == null) { Debug.LogWarning("Placeholder prefab " + name + ": no field " + comp.GetType().Name + "." + field); continue; }
+				string[] parts = paths.Split(';');
+				Array values = Array.CreateInstance(element, parts.Length);
+				for (int i = 0; i < parts.Length; i++)
+				{
+					string path = parts[i].Substring(1);
+					GameObject at = path == "." ? root : root.transform.Find(path).gameObject;
+					values.SetValue(element == typeof(GameObject) ? at : (object)at.GetComponent(element), i);
+				}
+				f.SetValue(comp, f.FieldType.IsArray ? values : values.GetValue(0));
 			}
 			return root;
 		}
