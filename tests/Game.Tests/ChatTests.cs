@@ -74,6 +74,8 @@ namespace Game.Tests
 
 				ChatHandler.Instance.onClickBtn_Send();
 				ReqProtocol req = server.Read();
+				while (req.sendChatMsgReq == null)
+					req = server.Read();
 
 				Assert.Equal(new[] { "them: hi", "me: hello" }, Texts(7));
 				Assert.Equal(new[] { "them: yo" }, Texts(9));
