@@ -64,7 +64,9 @@ namespace Player
 				case "click":
 					GameObject target = Find(arg);
 					if (target == null) return "no object " + arg;
-					UICamera.Click(target);
+					// As in the engine's loop, a failing handler is logged and the game goes on.
+					try { UICamera.Click(target); }
+					catch (Exception e) { Debug.LogException(e); }
 					Frames(1);
 					return "";
 				case "type":

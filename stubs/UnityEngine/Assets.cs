@@ -147,8 +147,8 @@ namespace UnityEngine
 
 		// A placeholder prefab: one line per object, "path: Component, Component key=Class.method";
 		// the root is "." (or an empty path); lines starting with # are comments. An inspector reference
-		// is "field=@path" (";" between the elements of an array): the object at that path in the prefab,
-		// or its component of the field's type.
+		// is "field=@path" (";" between the elements of an array): the object at that path in the prefab
+		// ("./path" from the line's object), or its component of the field's type.
 		static GameObject Placeholder(string name, string text)
 		{
 			GameObject root = new GameObject(name, true) { placeholder = true };
@@ -186,7 +186,7 @@ namespace UnityEngine
 				for (int i = 0; i < parts.Length; i++)
 				{
 					string path = parts[i].Substring(1);
-					GameObject at = path == "." ? root : root.transform.Find(path).gameObject;
+					GameObject at = path == "." ? root : (path.StartsWith("./") ? comp.transform.Find(path.Substring(2)) : root.transform.Find(path)).gameObject;
 					values.SetValue(element == typeof(GameObject) ? at : (object)at.GetComponent(element), i);
 				}
 				f.SetValue(comp, f.FieldType.IsArray ? values : values.GetValue(0));

@@ -352,7 +352,7 @@ namespace UnityEngine
 			return g;
 		}
 
-		static bool Serialized(FieldInfo f)
+		internal static bool Serialized(FieldInfo f)
 		{
 			return !f.IsStatic && !f.IsInitOnly && !f.IsLiteral && !f.IsDefined(typeof(NonSerializedAttribute))
 				&& (f.IsPublic || f.IsDefined(typeof(SerializeField)))
