@@ -317,10 +317,11 @@ namespace Stubs
 
 		int ChangeSetting(Account a, ReqProtocol r, NotifyProtocol np)
 		{
+			// The client sends only the setting it changed; 0 keeps the other.
 			ChangeMyGameSettingReq q = r.changeMyGameSettingReq;
-			if (q.inviteSet < Consts_Fields.SET_ALL || q.inviteSet > Consts_Fields.SET_FANS || q.chatSet < Consts_Fields.SET_ALL || q.chatSet > Consts_Fields.SET_FANS) return FAIL;
-			a.InviteSet = q.inviteSet;
-			a.ChatSet = q.chatSet;
+			if (q.inviteSet < 0 || q.inviteSet > Consts_Fields.SET_FANS || q.chatSet < 0 || q.chatSet > Consts_Fields.SET_FANS) return FAIL;
+			if (q.inviteSet != 0) a.InviteSet = q.inviteSet;
+			if (q.chatSet != 0) a.ChatSet = q.chatSet;
 			np.ChangeMyGameSettingResp = new ChangeMyGameSettingResp();
 			return OK;
 		}
