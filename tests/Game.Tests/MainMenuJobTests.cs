@@ -1,0 +1,149 @@
+using System;
+using System.IO;
+using System.Net.Sockets;
+using com.melretra.server.yangyang.pub.util.consts;
+using com.melretra.yangyang.protobuf;
+using Sky.Privirex;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+	public class MainMenuJobTests
+	{
+		// Another player's device: its own connection to the server stand-in, a new guest account on it.
+		internal sealed class OtherPlayer : IDisposable
+		{
+			readonly TcpClient client;
+			readonly ProtoBuf.Meta.RuntimeTypeModel ser = ProtoBuf.Meta.TypeModel.Create();
+			int nextId = 1;
+			public readonly PlayerInfo Info;
+
+			public OtherPlayer(GameSession game)
+			{
+				client = new TcpClient("127.0.0.1", game.TcpPort);
+				Info = Ask(new ReqProtocol { protocolId = (int)ProtocolConsts.PROTOCOL_REGISTER_REQ, registerReq = new RegisterReq { type = 1, phoneID = "other" } }).registerResp.player;
+			}
+
+			// Sends the request and reads past the pushes to its answer.
+			public NotifyProtocol Ask(ReqProtocol req)
+			{
+				req.messageId = nextId++;
+				MemoryStream plain = new MemoryStream();
+				ser.Serialize(plain, req);
+				byte[] body = DesUtil.Encrypt(plain.ToArray());
+				NetworkStream stream = client.GetStream();
+				stream.Write(new[] { (byte)(body.Length >> 24), (byte)(body.Length >> 16), (byte)(body.Length >> 8), (byte)body.Length }, 0, 4);
+				stream.Write(body, 0, body.Length);
+				byte[] head = new byte[4];
+				while (true)
+				{
+					stream.ReadExactly(head);
+					byte[] answer = new byte[head[0] << 24 | head[1] << 16 | head[2] << 8 | head[3]];
+					stream.ReadExactly(answer);
+					NotifyProtocol np = (NotifyProtocol)ser.Deserialize(new MemoryStream(DesUtil.Decrypt(answer)), null, typeof(NotifyProtocol));
+					if (np.messageId == req.messageId) return np;
+				}
+			}
+
+			public void Dispose() { client.Close(); }
+		}
+
+		static bool Active(GameSession game, string path) { return game.Find(path) != null; }
+
+		[Fact]
+		public void OnShowTheMenuHoldsTheModesTheMissionDotAndTheTitleBar()
+		{
+			using (GameSession game = new GameSession())
+			{
+				game.LoginAsGuest();
+				GameSession.Until(() => ModelChooseCtrl.ModeInfos.Count > 0 && Active(game, "UI Root/MainMenu/Right/Menu/menu_achive/redpoint"));
+
+				Assert.Equal(new[] { "Classic", "Match", "Grass", "Prop" }, ModelChooseCtrl.ModeInfos.ConvertAll(m => m.name));
+				Assert.True(MissionMgr.Instance.RedPoint);
+				Assert.Equal(NetworkGameData.Users.nickName, game.Text("UI Root/Title/Content/head/userName"));
+				Assert.Equal("100", game.Text("UI Root/Title/Content/fortune/diamond/lbl_num"));
+				Assert.Equal(GameUtil.GetNowDateTime().Month + "月", game.Text("UI Root/Title/Content/head/season/lbl_time"));
+				Assert.Equal(SkyTools.getPropIcon(NetworkGameData.Users.headId), game.Find("UI Root/Title/Content/head").GetComponent<UIButton>().normalSprite);
+			}
+		}
+
+		[Fact]
+		public void AFollowAndAChatFromAnotherPlayerLightTheSocialDotAndBubble()
+		{
+			using (GameSession game = new GameSession())
+			using (OtherPlayer other = new OtherPlayer(game))
+			{
+				game.LoginAsGuest();
+				long me = NetworkGameData.Users.userId;
+				other.Ask(new ReqProtocol { protocolId = (int)ProtocolConsts.PROTOCOL_FRIEND_FOLLOW_REQ, followReq = new FollowReq { taguserid = me } });
+				GameSession.Until(() => Active(game, "UI Root/MainMenu/Bottom/Menu/menu_social/redpoint/lbl_num"));
+				other.Ask(new ReqProtocol { protocolId = (int)ProtocolConsts.PROTOCOL_CHAT_SEND_MSG_REQ,
+					sendChatMsgReq = new SendChatMsgReq { target = Consts_Fields.CHAT_TARGET_PRIVATE, tagUserid = (int)me, text = "hi" } });
+				GameSession.Until(() => Active(game, "UI Root/MainMenu/Bottom/Menu/menu_social/bubble") && game.Text("UI Root/MainMenu/Bottom/Menu/menu_social/bubble/lbl_content") == "hi");
+
+				Assert.Equal("1", game.Text("UI Root/MainMenu/Bottom/Menu/menu_social/redpoint/lbl_num"));
+				Assert.Equal(other.Info.nickName, game.Text("UI Root/MainMenu/Bottom/Menu/menu_social/bubble/lbl_title"));
+			}
+		}
+
+		[Fact]
+		public void MenuAndTitleButtonsOpenTheirViews()
+		{
+			using (GameSession game = new GameSession())
+			{
+				game.LoginAsGuest();
+				string[,] buttons = {
+					{ "UI Root/MainMenu/Left/Menu/menu_setting", SettingHandler.PrefabName }, { "UI Root/MainMenu/Left/Menu/menu_share", ShareHandler.PrefabName },
+					{ "UI Root/MainMenu/Right/Menu/menu_rule", RuleHandler.PrefabName }, { "UI Root/MainMenu/Right/Menu/menu_achive", MissionView.PrefabName },
+					{ "UI Root/MainMenu/Right/Menu/menu_renew", RenewHandler.PrefabName }, { "UI Root/MainMenu/Right/Menu/menu_challenge", ChallengeView.PrefabName },
+					{ "UI Root/MainMenu/Bottom/Menu/menu_social", SocialView.PrefabName }, { "UI Root/Title/Content/head/season", RankInfoHandler.PrefabName },
+					{ "UI Root/Title/Content/fortune/diamond", IapShopView.PrefabName }, { "UI Root/Title/Content/fortune/gold", IapShopView.PrefabName },
+				};
+				for (int i = 0; i < buttons.GetLength(0); i++)
+				{
+					game.Click(buttons[i, 0]);
+					GameSession.Until(() => Active(game, "UI Root/" + buttons[i, 1]));
+					Assert.Equal(buttons[i, 1], ViewManager.GetCurView().name);
+					game.Click("UI Root/Title/Content/backbtn");
+					GameSession.Until(() => !Active(game, "UI Root/" + buttons[i, 1]));
+					Assert.Equal(MainMenuView.PrefabName, ViewManager.GetCurView().name);
+				}
+			}
+		}
+
+		[Fact]
+		public void BackKeyWalksTheHistoryAndOnTheMenuAsksToQuit()
+		{
+			using (GameSession game = new GameSession())
+			{
+				game.LoginAsGuest();
+				game.Click("UI Root/MainMenu/Right/Menu/menu_achive");
+				GameSession.Until(() => Active(game, "UI Root/Mission/daily/grid/mission_obj (2)/btn"));
+				game.Click(MissionJobTests.Row(game, "Share once") + "/btn");
+				GameSession.Until(() => Active(game, "UI Root/Share"));
+
+				Back();
+				Assert.Equal(MissionView.PrefabName, ViewManager.GetCurView().name);
+				Assert.False(Active(game, "UI Root/Share"));
+				Back();
+				Assert.Equal(MainMenuView.PrefabName, ViewManager.GetCurView().name);
+				Assert.False(Active(game, "UI Root/Mission"));
+				Back();
+				Assert.Equal("是否退出游戏？", game.Text("UI Root/PopupTip/Content/lbl_content"));
+				game.Click("UI Root/PopupTip/btn_cancel");
+				Player.Program.Frames(1);
+				Assert.False(Active(game, "UI Root/PopupTip"));
+				Back();
+				game.Click("UI Root/PopupTip/btn_confirm");
+				Assert.True(EngineHost.QuitRequested);
+			}
+		}
+
+		static void Back()
+		{
+			EngineHost.SetKey(KeyCode.Escape);
+			Player.Program.Frames(2);
+		}
+	}
+}
