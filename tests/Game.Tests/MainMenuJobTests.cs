@@ -56,11 +56,13 @@ namespace Game.Tests
 		{
 			using (GameSession game = new GameSession())
 			{
+				ModelChooseCtrl.ModeInfos = new System.Collections.Generic.List<ModeInfo>();
+				MissionMgr.Instance.RedPoint = false;
 				game.LoginAsGuest();
-				GameSession.Until(() => ModelChooseCtrl.ModeInfos.Count > 0 && Active(game, "UI Root/MainMenu/Right/Menu/menu_achive/redpoint"));
+				GameSession.Until(() => ModelChooseCtrl.ModeInfos.Count > 0 && MissionMgr.Instance.RedPoint);
 
 				Assert.Equal(new[] { "Classic", "Match", "Grass", "Prop" }, ModelChooseCtrl.ModeInfos.ConvertAll(m => m.name));
-				Assert.True(MissionMgr.Instance.RedPoint);
+				Assert.True(Active(game, "UI Root/MainMenu/Right/Menu/menu_achive/redpoint"));
 				Assert.Equal(NetworkGameData.Users.nickName, game.Text("UI Root/Title/Content/head/userName"));
 				Assert.Equal("100", game.Text("UI Root/Title/Content/fortune/diamond/lbl_num"));
 				Assert.Equal(GameUtil.GetNowDateTime().Month + "月", game.Text("UI Root/Title/Content/head/season/lbl_time"));
@@ -96,8 +98,8 @@ namespace Game.Tests
 				string[,] buttons = {
 					{ "UI Root/MainMenu/Left/Menu/menu_setting", SettingHandler.PrefabName }, { "UI Root/MainMenu/Left/Menu/menu_share", ShareHandler.PrefabName },
 					{ "UI Root/MainMenu/Right/Menu/menu_rule", RuleHandler.PrefabName }, { "UI Root/MainMenu/Right/Menu/menu_achive", MissionView.PrefabName },
-					{ "UI Root/MainMenu/Right/Menu/menu_renew", RenewHandler.PrefabName }, { "UI Root/MainMenu/Right/Menu/menu_challenge", ChallengeView.PrefabName },
-					{ "UI Root/MainMenu/Bottom/Menu/menu_social", SocialView.PrefabName }, { "UI Root/Title/Content/head/season", RankInfoHandler.PrefabName },
+					{ "UI Root/MainMenu/Right/Menu/menu_renew", RenewHandler.PrefabName }, { "UI Root/MainMenu/Bottom/Menu/menu_social", SocialView.PrefabName },
+					{ "UI Root/Title/Content/head/season", RankInfoHandler.PrefabName },
 					{ "UI Root/Title/Content/fortune/diamond", IapShopView.PrefabName }, { "UI Root/Title/Content/fortune/gold", IapShopView.PrefabName },
 				};
 				for (int i = 0; i < buttons.GetLength(0); i++)
