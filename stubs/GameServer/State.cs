@@ -103,7 +103,7 @@ namespace Stubs
 
 			string[] names = { "Classic", "Match", "Grass", "Prop" };
 			for (int i = 0; i < names.Length; i++)
-				Modes.Add(new ModeInfo { id = i + 1, name = names[i], type = i == 1 ? 1 : 2, picUrl = "", instruction = names[i] + " battle" });
+				Modes.Add(new ModeInfo { id = i + 1, name = names[i], type = i == 1 ? 1 : 2, picUrl = "", instruction = names[i] + " battle", pointsMinLimit = i == 1 ? MatchMinExp : 0 });
 			Rooms.Add(NewRoom(Consts_Fields.ROOM_TYPE_CLASSIC, 1, 10, 20));
 			Rooms.Add(NewRoom(Consts_Fields.ROOM_TYPE_GRASS, 3, 20, 40, Consts_Fields.PLAY_MODE_WITH_GRASS));
 			Rooms.Add(NewRoom(Consts_Fields.ROOM_TYPE_PROP, 4, 20, 40, Consts_Fields.PLAY_MODE_WITH_PROP));
@@ -113,7 +113,7 @@ namespace Stubs
 			Rooms.Add(challenge);
 		}
 
-		public const int ChallengeFee = 100;
+		public const int ChallengeFee = 100, MatchMinExp = 100;
 
 		static RoomInfo NewRoom(int id, int mode, int ticket, int chip, params int[] playMode)
 		{

@@ -14,6 +14,12 @@ namespace Sky.Privirex
         protected override void Awake()
         {
             base.Awake();
+            Bind();
+        }
+
+        // Also from setMsgToView: a list may fill its cells while the view is still inactive, before Awake.
+        void Bind()
+        {
             icon = transform.Find("icon").GetComponent<UISprite>();
             lbl_name = transform.Find("lbl_name").GetComponent<UILabel>();
             lbl_num = transform.Find("lbl_num").GetComponent<UILabel>();
@@ -26,6 +32,8 @@ namespace Sky.Privirex
         /// </summary>
         public override void setMsgToView(int index, object body)
         {
+            if (icon == null)
+                Bind();
             gameObject.SetActive(true);
             base.setMsgToView(index, body);
             PropInv prop = body as PropInv;

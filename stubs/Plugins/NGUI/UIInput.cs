@@ -33,7 +33,9 @@ public class UIToggle : MonoBehaviour
 
 	public List<EventDelegate> onChange = new List<EventDelegate>();
 	[SerializeField] bool mValue;
+	bool started;
 
+	// Before Start a new value is only kept; Start reports the starting value once, as NGUI does.
 	public bool value
 	{
 		get { return mValue; }
@@ -41,14 +43,25 @@ public class UIToggle : MonoBehaviour
 		{
 			if (mValue == value) return;
 			mValue = value;
-			UIToggle prev = current;
-			current = this;
-			try { EventDelegate.Execute(onChange); }
-			finally { current = prev; }
+			if (started) Notify();
 		}
 	}
 
 	void Awake() { NGUITools.ApplyPrefabLine(this); }
+
+	void Start()
+	{
+		started = true;
+		Notify();
+	}
+
+	void Notify()
+	{
+		UIToggle prev = current;
+		current = this;
+		try { EventDelegate.Execute(onChange); }
+		finally { current = prev; }
+	}
 
 	void OnClick() { if (enabled) value = !value; }
 }
