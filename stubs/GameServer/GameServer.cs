@@ -26,7 +26,7 @@ namespace Stubs
 	public partial class GameServer
 	{
 		const int KeepAliveMs = 5000;
-		readonly int tcpPort, httpPort;
+		readonly int tcpPort, httpPort, currentVersion;
 		readonly string resourcesDir;
 		readonly object gate = new object();
 		readonly RuntimeTypeModel model = TypeModel.Create();
@@ -37,11 +37,13 @@ namespace Stubs
 		Timer timer;
 		long lastAlive;
 
-		public GameServer(int tcpPort, int httpPort, string resourcesDir)
+		// version: the current client version, e.g. "1.1.0" (none: every client is up to date).
+		public GameServer(int tcpPort, int httpPort, string resourcesDir, string version = null)
 		{
 			this.tcpPort = tcpPort;
 			this.httpPort = httpPort;
 			this.resourcesDir = resourcesDir ?? FindResources();
+			currentVersion = string.IsNullOrEmpty(version) ? 0 : int.Parse(version.Replace(".", "") + "000");
 		}
 
 		/// <summary>

@@ -109,16 +109,20 @@ namespace Stubs
 			if (result != NoReply && (r.messageId != 0 || id == (int)ProtocolConsts.PROTOCOL_CHECK_VERSION_REQ))
 			{
 				np.result = result;
-				if (result != OK && np.msg == null)
+				if (result != OK && string.IsNullOrEmpty(np.msg))
 					np.msg = typeof(ErrorCodes_Fields).GetFields().Where(f => (int)f.GetValue(null) == result).Select(f => f.Name).FirstOrDefault();
 				Send(c, np);
 			}
 			later?.Invoke();
 		}
 
+		// Up to date unless a current version is set: an older client is sent the update page, a newer one is refused.
 		int Version(Account a, ReqProtocol r, NotifyProtocol np)
 		{
-			np.versionResp = new VersionResp { netVersion = r.versionReq == null ? 0 : r.versionReq.localVersion, bUpdate = false, url = "" };
+			int local = r.versionReq == null ? 0 : r.versionReq.localVersion;
+			if (currentVersion != 0 && local > currentVersion) return ErrorCodes_Fields.VERSION_OVER_MAX;
+			bool old = local < currentVersion;
+			np.versionResp = new VersionResp { netVersion = Math.Max(local, currentVersion), bUpdate = old, url = old ? "http://127.0.0.1:" + httpPort + "/download" : "" };
 			return OK;
 		}
 

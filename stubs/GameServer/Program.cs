@@ -8,12 +8,15 @@ namespace Stubs
 	{
 		static void Main(string[] args)
 		{
+			int v = Array.IndexOf(args, "--version");
+			string version = v >= 0 && v + 1 < args.Length ? args[v + 1] : null;
+			if (v >= 0) args = args[..v];
 			if (args.Length < 2)
 			{
-				Console.Error.WriteLine("usage: GameServer <tcpPort> <httpPort> [resourcesDir]");
+				Console.Error.WriteLine("usage: GameServer <tcpPort> <httpPort> [resourcesDir] [--version CURRENT_CLIENT_VERSION]");
 				Environment.Exit(2);
 			}
-			new GameServer(int.Parse(args[0]), int.Parse(args[1]), args.Length > 2 ? args[2] : null).Start();
+			new GameServer(int.Parse(args[0]), int.Parse(args[1]), args.Length > 2 ? args[2] : null, version).Start();
 			Thread.Sleep(Timeout.Infinite);
 		}
 	}

@@ -109,7 +109,16 @@ namespace Player
 			{
 				if (root.name != rootName || !root.activeInHierarchy) continue;
 				if (slash < 0) return root;
-				Transform t = root.transform.Find(path.Substring(slash + 1));
+				// Child by child: Transform.Find would make a missing child of a placeholder.
+				Transform t = root.transform;
+				foreach (string name in path.Substring(slash + 1).Split('/'))
+				{
+					Transform at = t;
+					t = null;
+					for (int i = 0; i < at.childCount && t == null; i++)
+						if (at.GetChild(i).name == name) t = at.GetChild(i);
+					if (t == null) break;
+				}
 				if (t != null && t.gameObject.activeInHierarchy) return t.gameObject;
 			}
 			return null;

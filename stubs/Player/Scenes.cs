@@ -24,6 +24,8 @@ namespace Player
 		static void StartLoading()
 		{
 			GameObject root = UiRoot();
+			// The prefab cache, for the start's popups (no network, carrier network).
+			new GameObject("MemoryPool").AddComponent<MemoryPool>();
 			new GameObject("GameLoadResource").AddComponent<GameLoadResource>();
 			Loading(root);
 		}

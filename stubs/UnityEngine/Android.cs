@@ -49,14 +49,16 @@ namespace UnityEngine
 			return null;
 		}
 
-		// Stand-in for the host app's config: the default channel, this client's version, device ids from this machine.
+		// Stand-in for the host app's config: the channel that SKY_CHANNEL names (else "default"), this client's version, device ids from this machine.
 		static string SkyConfig()
 		{
 			string id = SystemInfo.deviceUniqueIdentifier;
+			string channel = Environment.GetEnvironmentVariable("SKY_CHANNEL");
+			if (string.IsNullOrEmpty(channel)) channel = "default";
 			return MiniJson(new Dictionary<string, string>
 			{
-				["channelId"] = "default",
-				["channelName"] = "default",
+				["channelId"] = channel,
+				["channelName"] = channel,
 				["version"] = Application.version,
 				["payPlat"] = "default",
 				["showexit"] = "true",

@@ -36,10 +36,18 @@ namespace UnityEngine
 		public static string version { get { return "1.0.0"; } }
 		public static bool isPlaying { get { return true; } }
 		public static int targetFrameRate { get; set; } = -1;
-		public static NetworkReachability internetReachability { get { return NetworkReachability.ReachableViaLocalAreaNetwork; } }
+		// The network as the environment variable UNITY_INTERNET_REACHABILITY names it (e.g. NotReachable), else a LAN.
+		public static NetworkReachability internetReachability
+		{
+			get { return Enum.TryParse(Environment.GetEnvironmentVariable("UNITY_INTERNET_REACHABILITY"), out NetworkReachability n) ? n : NetworkReachability.ReachableViaLocalAreaNetwork; }
+		}
 
-		// Opens nothing: the host reads EngineHost.LastOpenedUrl.
-		public static void OpenURL(string url) { EngineHost.LastOpenedUrl = url; }
+		// Opens nothing: the log tells of it and the host reads EngineHost.LastOpenedUrl.
+		public static void OpenURL(string url)
+		{
+			EngineHost.LastOpenedUrl = url;
+			Debug.Log("OpenURL " + url);
+		}
 
 		// Ends nothing: the host reads EngineHost.QuitRequested.
 		public static void Quit() { EngineHost.QuitRequested = true; }

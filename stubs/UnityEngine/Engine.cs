@@ -367,7 +367,12 @@ namespace UnityEngine
 				bool builtIn = t.Namespace == typeof(Engine).Namespace;
 				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 					if ((builtIn && !f.IsInitOnly) || Serialized(f))
-						if (TryCopy(f.GetValue(from), map, 0, out object v)) f.SetValue(to, v);
+					{
+						object value = f.GetValue(from);
+						// Unity's serializer never leaves a serialized array null: an unset one is empty.
+						if (value == null && f.FieldType.IsArray && Serialized(f)) value = Array.CreateInstance(f.FieldType.GetElementType(), 0);
+						if (TryCopy(value, map, 0, out object v)) f.SetValue(to, v);
+					}
 			}
 			if (from is Behaviour b) ((Behaviour)to).enabledFlag = b.enabledFlag;
 		}
@@ -436,8 +441,18 @@ namespace UnityEngine
 				{
 					lock (gate) operations.Remove(op);
 					op.Finish();
+					ResumeWaiting(op);
 				}
 			}
+		}
+
+		// Unity resumes a coroutine that waits on an operation as the operation completes: after a scene load's Awake calls, before its Start calls.
+		static void ResumeWaiting(AsyncOperation op)
+		{
+			Coroutine[] all;
+			lock (gate) all = coroutines.ToArray();
+			foreach (Coroutine c in all)
+				if (!c.done && c.wait == (object)op) c.Step(false);
 		}
 
 		internal static void LoadScene(string sceneName)

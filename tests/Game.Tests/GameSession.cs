@@ -19,10 +19,11 @@ namespace Game.Tests
 		readonly string proxy = Environment.GetEnvironmentVariable("http_proxy");
 
 		// returning: this device already holds a guest account that has been through the guide, so no tutorial starts.
-		public GameSession(bool returning = true)
+		// serverVersion: the server's current client version (none: the client is up to date).
+		public GameSession(bool returning = true, string serverVersion = null)
 		{
 			TestEnv.Fresh();
-			Server = new Stubs.GameServer(TcpPort, HttpPort, null);
+			Server = new Stubs.GameServer(TcpPort, HttpPort, null, serverVersion);
 			Server.Start();
 			Environment.SetEnvironmentVariable("http_proxy", "http://127.0.0.1:" + HttpPort);
 			PlayerProgram.WriteDev("127.0.0.1:" + TcpPort);
@@ -67,25 +68,37 @@ namespace Game.Tests
 		// A guest account made on the server by another device's register request.
 		PlayerInfo Register(string phoneId)
 		{
+			return OtherDevice(new ReqProtocol { protocolId = (int)ProtocolConsts.PROTOCOL_REGISTER_REQ, registerReq = new RegisterReq { type = 1, phoneID = phoneId } })[0].registerResp.player;
+		}
+
+		// Another device: sends the requests one after another on its own connection and returns the answers.
+		public NotifyProtocol[] OtherDevice(params ReqProtocol[] requests)
+		{
 			ProtoBuf.Meta.RuntimeTypeModel ser = ProtoBuf.Meta.TypeModel.Create();
+			NotifyProtocol[] answers = new NotifyProtocol[requests.Length];
 			using (TcpClient client = new TcpClient("127.0.0.1", TcpPort))
 			{
-				MemoryStream plain = new MemoryStream();
-				ser.Serialize(plain, new ReqProtocol { protocolId = (int)ProtocolConsts.PROTOCOL_REGISTER_REQ, messageId = 1, registerReq = new RegisterReq { type = 1, phoneID = phoneId } });
-				byte[] body = DesUtil.Encrypt(plain.ToArray());
 				NetworkStream stream = client.GetStream();
-				stream.Write(new[] { (byte)(body.Length >> 24), (byte)(body.Length >> 16), (byte)(body.Length >> 8), (byte)body.Length }, 0, 4);
-				stream.Write(body, 0, body.Length);
-				byte[] head = new byte[4];
-				while (true)
+				for (int i = 0; i < requests.Length; i++)
 				{
-					stream.ReadExactly(head);
-					byte[] answer = new byte[head[0] << 24 | head[1] << 16 | head[2] << 8 | head[3]];
-					stream.ReadExactly(answer);
-					NotifyProtocol np = (NotifyProtocol)ser.Deserialize(new MemoryStream(DesUtil.Decrypt(answer)), null, typeof(NotifyProtocol));
-					if (np.messageId == 1) return np.registerResp.player;
+					requests[i].messageId = i + 1;
+					MemoryStream plain = new MemoryStream();
+					ser.Serialize(plain, requests[i]);
+					byte[] body = DesUtil.Encrypt(plain.ToArray());
+					stream.Write(new[] { (byte)(body.Length >> 24), (byte)(body.Length >> 16), (byte)(body.Length >> 8), (byte)body.Length }, 0, 4);
+					stream.Write(body, 0, body.Length);
+					byte[] head = new byte[4];
+					while (answers[i] == null)
+					{
+						stream.ReadExactly(head);
+						byte[] answer = new byte[head[0] << 24 | head[1] << 16 | head[2] << 8 | head[3]];
+						stream.ReadExactly(answer);
+						NotifyProtocol np = (NotifyProtocol)ser.Deserialize(new MemoryStream(DesUtil.Decrypt(answer)), null, typeof(NotifyProtocol));
+						if (np.messageId == i + 1) answers[i] = np;
+					}
 				}
 			}
+			return answers;
 		}
 
 		static int FreePort()

@@ -15,6 +15,8 @@ namespace Game.Tests
 				Assert.StartsWith("Guest", NetworkGameData.Users.nickName);
 				Assert.Equal(NetworkGameData.Users.nickName, game.Text("UI Root/Title/Content/head/userName"));
 				Assert.Equal(NetworkGameData.Users.gold.ToString(), game.Text("UI Root/Title/Content/fortune/gold/lbl_num"));
+				Assert.Equal(NetworkGameData.Users.userId.ToString(), UnityEngine.PlayerPrefs.GetString("UserIDguest"));
+				Assert.Equal(NetworkGameData.Users.token, UnityEngine.PlayerPrefs.GetString("Tokenguest"));
 			}
 		}
 

@@ -87,13 +87,17 @@ namespace Sky.Privirex
         }
 
         /// <summary>
-        /// callback becomes the request's endCall after the load starts: a load that ends at once leaves it to the
-        /// caller, which runs endCall when isDone.
+        /// callback becomes the request's endCall after the load starts: a load that ends at once (a bundle already
+        /// in AssetBundlePool) leaves it to the caller, which runs endCall when isDone.
         /// </summary>
         public AssetBundleLocalFileRequest GetLoadAssetFromLocalAsync<T>(string platform, string name, string savePath, Action callback)
         {
             AssetBundleLocalFileRequest req = gameObject.AddComponent<AssetBundleLocalFileRequest>();
-            req.StartCoroutine(req.GetLoadAssetFromLocalFileAsync_IEnumerator<T>(platform, name, savePath));
+            UnityEngine.Object[] pooled = QFramework.QSingleton<AssetBundlePool>.Instance.getAssetBundleLocalFileRequestFromPool(name);
+            if (pooled != null)
+                req.setLoadingEnd(pooled);
+            else
+                req.StartCoroutine(req.GetLoadAssetFromLocalFileAsync_IEnumerator<T>(platform, name, savePath));
             req.endCall = callback;
             return req;
         }

@@ -22,11 +22,14 @@ namespace Sky.Privirex
 
         IEnumerator LoadScene(string scene, Action callBack)
         {
-            LoadingHandler.Instance.Show();
+            LoadingHandler loading = LoadingHandler.Instance;
+            loading.Show();
             yield return SceneManager.LoadSceneAsync(scene);
             if (callBack != null)
                 callBack();
-            LoadingHandler.Instance.Out();
+            // The callback may have destroyed "ctrl" and the overlay with it (NetWorkManager.replay).
+            if (loading)
+                loading.Out();
         }
     }
 }
