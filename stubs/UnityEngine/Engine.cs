@@ -436,8 +436,18 @@ namespace UnityEngine
 				{
 					lock (gate) operations.Remove(op);
 					op.Finish();
+					ResumeWaiting(op);
 				}
 			}
+		}
+
+		// Unity resumes a coroutine that waits on an operation as the operation completes: after a scene load's Awake calls, before its Start calls.
+		static void ResumeWaiting(AsyncOperation op)
+		{
+			Coroutine[] all;
+			lock (gate) all = coroutines.ToArray();
+			foreach (Coroutine c in all)
+				if (!c.done && c.wait == (object)op) c.Step(false);
 		}
 
 		internal static void LoadScene(string sceneName)
