@@ -148,7 +148,8 @@ namespace UnityEngine
 		// A placeholder prefab: one line per object, "path: Component, Component key=Class.method";
 		// the root is "." (or an empty path); lines starting with # are comments. An inspector reference
 		// is "field=@path" (";" between the elements of an array): the object at that path in the prefab,
-		// or its component of the field's type.
+		// or its component of the field's type. The word "inactive" in place of a component: the object is
+		// saved inactive (its components wake when it is first shown).
 		static GameObject Placeholder(string name, string text)
 		{
 			GameObject root = new GameObject(name, true) { placeholder = true };
@@ -165,6 +166,7 @@ namespace UnityEngine
 				{
 					string[] tokens = item.Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
 					if (tokens.Length == 0) continue;
+					if (tokens[0] == "inactive") { target.activeSelfFlag = false; continue; }
 					Type type = ComponentType(tokens[0]);
 					if (type == null) Debug.LogWarning("Placeholder prefab " + name + ": no component type " + tokens[0]);
 					else if (!target.components.Exists(c => type.IsInstanceOfType(c))) target.AddComponent(type);

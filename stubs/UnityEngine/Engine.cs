@@ -367,7 +367,8 @@ namespace UnityEngine
 				bool builtIn = t.Namespace == typeof(Engine).Namespace;
 				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 					if ((builtIn && !f.IsInitOnly) || Serialized(f))
-						if (TryCopy(f.GetValue(from), map, 0, out object v)) f.SetValue(to, v);
+						// Unity's serializer never leaves a serialized array null.
+						if (TryCopy(f.GetValue(from) ?? (f.FieldType.IsArray && !builtIn ? Array.CreateInstance(f.FieldType.GetElementType(), 0) : null), map, 0, out object v)) f.SetValue(to, v);
 			}
 			if (from is Behaviour b) ((Behaviour)to).enabledFlag = b.enabledFlag;
 		}

@@ -76,8 +76,8 @@ namespace Sky.Privirex
         /// </summary>
         private void RegisterNotify()
         {
-            mgr.RegisterForNotify(IMgr.MgrNotify.ShopMgr_purchaseFailed, PurchaseFailed);
-            mgr.RegisterForNotify(IMgr.MgrNotify.ShopMgr_purchaseSuccess, PurchaseSuccess);
+            IapShopMgr.Instance.RegisterForNotify(IMgr.MgrNotify.IapShopMgr_purchaseFailed, PurchaseFailed);
+            IapShopMgr.Instance.RegisterForNotify(IMgr.MgrNotify.IapShopMgr_purchaseSuccess, PurchaseSuccess);
             mgr.RegisterForNotify(IMgr.MgrNotify.ShopMgr_buyProduct, BuyProductResp);
         }
 
@@ -86,8 +86,8 @@ namespace Sky.Privirex
         /// </summary>
         private void RemoveNotify()
         {
-            mgr.RemoveNotify(IMgr.MgrNotify.ShopMgr_purchaseFailed, PurchaseFailed);
-            mgr.RemoveNotify(IMgr.MgrNotify.ShopMgr_purchaseSuccess, PurchaseSuccess);
+            IapShopMgr.Instance.RemoveNotify(IMgr.MgrNotify.IapShopMgr_purchaseFailed, PurchaseFailed);
+            IapShopMgr.Instance.RemoveNotify(IMgr.MgrNotify.IapShopMgr_purchaseSuccess, PurchaseSuccess);
             mgr.RemoveNotify(IMgr.MgrNotify.ShopMgr_buyProduct, BuyProductResp);
         }
 

@@ -20,7 +20,7 @@ namespace Sky.Privirex
 
         public void OnPurchaseResult(string json)
         {
-            Dictionary<string, string> dic = MiniJSON.Json.Deserialize(json) as Dictionary<string, string>;
+            Dictionary<string, object> dic = MiniJSON.Json.Deserialize(json) as Dictionary<string, object>;
             string productId = dic["productId"].ToString();
             string result = dic["result"].ToString();
             switch (result)

@@ -48,6 +48,7 @@ namespace Sky.Privirex {
 			unHavTab = transform.Find("content/Container/havTab/unHavTab");
 
 			shopEmpty = transform.Find ("content/Container/buyHead/shop_empty").gameObject;
+			Shop_DetailInfoHandler.Instance = transform.Find ("content/DetailInfo").GetComponent<Shop_DetailInfoHandler> ();
 
 			poplist.onValueChanged = onPopListChanged;
 			wrap.onInitializeItem = onInitlizeMsgItem;

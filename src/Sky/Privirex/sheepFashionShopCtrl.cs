@@ -20,6 +20,7 @@ namespace Sky.Privirex
             InitProducts();
             PropManager.Instance.RegisterUpdateNotify(PropRefreshBDC);
             FashionMgr.Instance.RegisterForNotify(IMgr.MgrNotify.FashionMgr_changeCloth, RefreshBDC);
+            FashionMgr.Instance.RegisterForNotify(IMgr.MgrNotify.FashionMgr_clothRefreshBDC, RefreshBDC);
             ShopMgr.Instance.RegisterForNotify(IMgr.MgrNotify.ShopMgr_buyProduct, BuyProductResp);
             view.Show();
         }
@@ -28,6 +29,7 @@ namespace Sky.Privirex
         {
             PropManager.Instance.RemoveUpdateNotify(PropRefreshBDC);
             FashionMgr.Instance.RemoveNotify(IMgr.MgrNotify.FashionMgr_changeCloth, RefreshBDC);
+            FashionMgr.Instance.RemoveNotify(IMgr.MgrNotify.FashionMgr_clothRefreshBDC, RefreshBDC);
             ShopMgr.Instance.RemoveNotify(IMgr.MgrNotify.ShopMgr_buyProduct, BuyProductResp);
             view.Out();
         }
