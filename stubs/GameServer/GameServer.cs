@@ -149,6 +149,13 @@ namespace Stubs
 			}
 			try { BattleTick(now); }
 			catch (Exception e) { Console.WriteLine(e); }
+			foreach (Account a in st.Accounts.Values)
+				foreach (int id in a.Expires.Where(e => e.Value <= now).Select(e => e.Key).ToList())
+				{
+					a.Expires.Remove(id);
+					a.Props[id] = 0;
+					Push(a, new PropExpiredBDC { propId = id }, true);
+				}
 		}
 
 		static readonly Dictionary<Type, int> PushIds = new Dictionary<Type, int>
@@ -166,7 +173,7 @@ namespace Stubs
 			{ typeof(SettleRepotBDC), P.PROTOCOL_GAME_SETTLET_REPORT_BDC }, { typeof(PlayerGiveUpBDC), P.PROTOCOL_GAME_GIVE_UP_BDC },
 			{ typeof(GameModeChangeBDC), P.PROTOCOL_GAME_MODE_CHANGE_BDC }, { typeof(FollowBDC), P.PROTOCOL_FRIEND_FOLLOW_BDC },
 			{ typeof(CancelFollowBDC), P.PROTOCOL_FRIEND_UNFOLLOW_BDC }, { typeof(SendChatMsgBDC), P.PROTOCOL_CHAT_MSG_BDC },
-			{ typeof(FriendInfoChangeBDC), P.PROTOCOL_FRIEND_CHANGE_INFO_BDC },
+			{ typeof(FriendInfoChangeBDC), P.PROTOCOL_FRIEND_CHANGE_INFO_BDC }, { typeof(PropExpiredBDC), P.PROTOCOL_PROP_DELETE_BDC },
 		};
 
 		// A push: its protocolId, result 200, and a messageId that no callback of the client uses.
@@ -188,7 +195,7 @@ namespace Stubs
 		void Sync(Account a, IEnumerable<int> ids)
 		{
 			ChangeUserPropBDC bdc = new ChangeUserPropBDC();
-			bdc.props.AddRange(ids.Distinct().Select(id => new Prop { id = id, num = (int)st.Count(a, id) }));
+			bdc.props.AddRange(ids.Distinct().Select(id => st.PropOf(a, id)));
 			if (bdc.props.Count > 0) Push(a, bdc);
 			Push(a, new PlayerInfoChangeBDC { player = st.Public(a, true) });
 		}

@@ -510,7 +510,7 @@ namespace Stubs
 			np.getAllUserPropInfosResp = new GetAllUserPropInfosResp();
 			np.getAllUserPropInfosResp.props.Add(new Prop { id = Consts_Fields.GOLD, num = (int)a.Info.gold });
 			np.getAllUserPropInfosResp.props.Add(new Prop { id = Consts_Fields.DIAMOND, num = (int)a.Info.diamond });
-			np.getAllUserPropInfosResp.props.AddRange(a.Props.Where(p => p.Value > 0).Select(p => new Prop { id = p.Key, num = (int)p.Value }));
+			np.getAllUserPropInfosResp.props.AddRange(a.Props.Where(p => p.Value > 0).Select(p => st.PropOf(a, p.Key)));
 			return OK;
 		}
 
@@ -530,7 +530,7 @@ namespace Stubs
 			List<Prop> bought = rows.Select(m => new Prop { id = State.Int(m, "prop_id"), num = State.Int(m, "count") }).ToList();
 			Give(a, bought);
 			np.buyMallPropResp = new BuyMallPropResp();
-			np.buyMallPropResp.props.AddRange(bought.Select(p => new Prop { id = p.id, num = (int)st.Count(a, p.id) }));
+			np.buyMallPropResp.props.AddRange(bought.Select(p => st.PropOf(a, p.id)));
 			return OK;
 		}
 

@@ -17,6 +17,8 @@ namespace Stubs
 		public Conn Conn;
 		public Table Table;
 		public readonly Dictionary<int, long> Props = new Dictionary<int, long>();
+		// A timed prop's end (Unix ms), from its prop_attr expireSec.
+		public readonly Dictionary<int, long> Expires = new Dictionary<int, long>();
 		public readonly HashSet<int> Unlocked = new HashSet<int>();
 		public readonly List<Prop> Holes = new List<Prop>();
 		public int OpenHoles = 1;
@@ -180,12 +182,18 @@ namespace Stubs
 			return a.Props.GetValueOrDefault(id);
 		}
 
+		// A timed prop given again runs its time on from the later of now and its end.
 		public void Add(Account a, int id, long n)
 		{
 			if (id == Consts_Fields.GOLD) a.Info.gold += n;
 			else if (id == Consts_Fields.DIAMOND) a.Info.diamond += n;
 			else a.Props[id] = a.Props.GetValueOrDefault(id) + n;
+			string attr = Props.TryGetValue(id, out JsonElement p) ? Str(p, "prop_attr") : "";
+			int sec = attr.Length == 0 || n <= 0 ? 0 : Int(JsonDocument.Parse(attr).RootElement, "expireSec");
+			if (sec > 0) a.Expires[id] = Math.Max(Now, a.Expires.GetValueOrDefault(id)) + sec * 1000L;
 		}
+
+		public Prop PropOf(Account a, int id) { return new Prop { id = id, num = (int)Count(a, id), expireDate = a.Expires.GetValueOrDefault(id) }; }
 
 		// Takes price of currency (a prop id); SUCCESS or the shortage's error code.
 		public int Pay(Account a, int currency, long price)
