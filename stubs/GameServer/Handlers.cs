@@ -396,13 +396,19 @@ namespace Stubs
 			return OK;
 		}
 
-		// Adds the props, lists them in shown, and sends the new counts after the answer.
+		// Adds the props, lists them in shown, and sends the new counts (and the new chests) after the answer.
 		void Give(Account a, List<Prop> props, List<Prop> shown = null)
 		{
 			foreach (Prop p in props)
 				st.Add(a, p.id, p.num);
 			shown?.AddRange(props);
-			later += () => Sync(a, props.Select(p => p.id));
+			GetNewTreasureBDC got = new GetNewTreasureBDC();
+			got.treasureTypeId.AddRange(props.Where(p => p.num > 0 && st.PropType(p.id) == Consts_Fields.PROP_TYPE_TREASURE).Select(p => p.id));
+			later += () =>
+			{
+				Sync(a, props.Select(p => p.id));
+				if (got.treasureTypeId.Count > 0) Push(a, got, true);
+			};
 		}
 
 		// The chest's level gives the loot: treasure_rewards_level_view_<id>_<level> = [[min,max],[prop ids]].

@@ -238,7 +238,8 @@ namespace Stubs
 				if (Int(Props[battle], "unlock_price") == 0) a.Unlocked.Add(battle);
 			}
 			for (int i = 0; i < 3; i++) a.Holes.Add(new Prop());
-			foreach (int chest in PropsOfType(Consts_Fields.PROP_TYPE_TREASURE))
+			// The chests of the chest screen, the ones on sale (the challenge chest is only a reward).
+			foreach (int chest in PropsOfType(Consts_Fields.PROP_TYPE_TREASURE).Where(c => Int(Props[c], "unit_price_type") != 0))
 				a.Treasures[chest] = new UserTreasure { treasureTypeId = chest, treasureLevel = 1, nextLevelExp = NextLevelExp(chest, 1) };
 			a.Match.playerId = id;
 			a.Mails.Add(new Email { id = NextMail++, content = "Welcome to the meadow!" });
