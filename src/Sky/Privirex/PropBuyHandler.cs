@@ -243,6 +243,8 @@ namespace Sky.Privirex
             var nf = notify as NotifyProtocol;
             if (nf.result == 200)
             {
+                curImsg.Refresh();
+                RefreshDesc();
                 ShowFlyLbl("解锁成功");
             }
             else

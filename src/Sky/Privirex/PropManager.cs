@@ -212,10 +212,12 @@ namespace Sky.Privirex
         }
 
         /// <summary>
-        /// After login: the answer lists everything the player holds; the rest count 0.
+        /// After login: the answer lists everything the player holds; the rest count 0. The battle
+        /// bag is asked for too, as the prop shop reads it.
         /// </summary>
         void AllPropsReq(NotifyProtocol login)
         {
+            sendPropBagReq(null);
             Send(new GetAllUserPropInfosReq(), null, np =>
             {
                 foreach (PropInv prop in PropsDic.Values)

@@ -16,7 +16,7 @@ namespace Sky.Privirex{
 	/// </summary>
 	public class PropReadyMgr : IMgr {
 		//道具
-		public List<PropInv> m_Props;
+		public List<PropInv> m_Props = new List<PropInv>();
 		//道具槽
 		public List<PropHole> m_slots;
 		public Dictionary<int, PropInv> Props;
