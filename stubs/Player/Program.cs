@@ -100,17 +100,23 @@ namespace Player
 			}
 		}
 
-		// The active object at a path "Root/child/..." from a root object.
+		// The active object at a path "Root/child/..." from a root object (looked up without the blank
+		// children that Transform.Find makes on a placeholder prefab).
 		public static GameObject Find(string path)
 		{
-			int slash = path.IndexOf('/');
-			string rootName = slash < 0 ? path : path.Substring(0, slash);
+			string[] names = path.Split('/');
 			foreach (GameObject root in EngineHost.Roots())
 			{
-				if (root.name != rootName || !root.activeInHierarchy) continue;
-				if (slash < 0) return root;
-				Transform t = root.transform.Find(path.Substring(slash + 1));
-				if (t != null && t.gameObject.activeInHierarchy) return t.gameObject;
+				if (root.name != names[0] || !root.activeInHierarchy) continue;
+				Transform t = root.transform;
+				for (int i = 1; i < names.Length && t != null; i++)
+				{
+					Transform next = null;
+					foreach (Transform c in t)
+						if (c.name == names[i] && c.gameObject.activeSelf) { next = c; break; }
+					t = next;
+				}
+				if (t != null) return t.gameObject;
 			}
 			return null;
 		}
