@@ -46,17 +46,20 @@ namespace Game.Tests
 				Shows(game, Heads + "row0/0/lbl_name", "Shepherd head");
 				game.Click(Heads + "row0/0/btn_buy");
 				GameSession.Until(() => NetworkGameData.Users.headId == 6003);
+				Assert.Equal(6003, NetworkGameData.Users.headId);
 				Shows(game, Gold, "700");
 
 				Shows(game, Heads + "row0/0/lbl_name", "Farmer head (7 days)");
 				game.Click(Heads + "row0/0/btn_buy");
 				GameSession.Until(() => NetworkGameData.Users.headId == 6002);
+				Assert.Equal(6002, NetworkGameData.Users.headId);
 				Shows(game, Grass, "80");
 
 				game.Click("UI Root/Shop/content/Container/havTab/HavTab");
 				Shows(game, Heads + "row0/2/lbl_name", "Shepherd head");
 				game.Click(Heads + "row0/2/btn_equip");
 				GameSession.Until(() => NetworkGameData.Users.headId == 6003);
+				Assert.Equal(6003, NetworkGameData.Users.headId);
 
 				Assert.Equal("prop_6003", game.Find("UI Root/Title/Content/head").GetComponent<UISprite>().spriteName);
 				Shows(game, Heads + "row0/0/equiped_icon/lbl_desc", "已装扮");
@@ -128,7 +131,7 @@ namespace Game.Tests
 				Shows(game, Item + "btn_equip/lbl_equip", "装扮");
 
 				game.Click(Item + "btn_equip");
-				GameSession.Until(() => game.Text(Item + "btn_equip/lbl_equip") == "卸下");
+				Shows(game, Item + "btn_equip/lbl_equip", "卸下");
 				Assert.True(FashionMgr.Instance.CheckFashionIsUsing(5011));
 				game.Click("UI Root/ShopFashion/btn_exit");
 			}
@@ -177,10 +180,12 @@ namespace Game.Tests
 
 				game.Click(Renew + "/btn_renew");
 				GameSession.Until(() => game.Find(Renew) == null);
+				Assert.Null(game.Find(Renew));
 				Shows(game, Gold, "980");
 				Assert.False(PropManager.Instance.CheckExpire(6005));
 
 				GameSession.Until(() => game.Find(Renew) != null);
+				Assert.NotNull(game.Find(Renew));
 				game.Click("UI Root/Renew/btn_removeAll");
 				Assert.Null(game.Find(Renew));
 				Assert.Empty(ShopMgr.Instance.renews.renews);
@@ -226,7 +231,7 @@ namespace Game.Tests
 				Shows(game, Prop + "desc/lbl_name", "Speed up");
 				Shows(game, Prop + "Scroll View/grid/0/lbl_num", "2");
 				game.Click(Prop + "btn");
-				GameSession.Until(() => game.Text(Prop + "Scroll View/grid/0/lbl_num") == "3");
+				Shows(game, Prop + "Scroll View/grid/0/lbl_num", "3");
 				Shows(game, Gold, "980");
 
 				game.Click(Prop + "Scroll View/grid/1");
@@ -234,6 +239,7 @@ namespace Game.Tests
 				Shows(game, Popup + "lbl_content", "是否花费200Gold解锁道具:Trap");
 				game.Click("UI Root/PopupTip/btn_confirm");
 				GameSession.Until(() => game.Find(Prop + "Scroll View/grid/1/icon_lock") == null);
+				Assert.Null(game.Find(Prop + "Scroll View/grid/1/icon_lock"));
 
 				Shows(game, Gold, "780");
 				Assert.False(PropManager.Instance.myPropBag[2002].isLock);
