@@ -401,13 +401,19 @@ namespace Stubs
 			return OK;
 		}
 
-		// Adds the props, lists them in shown, and sends the new counts after the answer.
+		// Adds the props, lists them in shown, and sends the new counts (and the new chests) after the answer.
 		void Give(Account a, List<Prop> props, List<Prop> shown = null)
 		{
 			foreach (Prop p in props)
 				st.Add(a, p.id, p.num);
 			shown?.AddRange(props);
-			later += () => Sync(a, props.Select(p => p.id));
+			GetNewTreasureBDC got = new GetNewTreasureBDC();
+			got.treasureTypeId.AddRange(props.Where(p => p.num > 0 && st.PropType(p.id) == Consts_Fields.PROP_TYPE_TREASURE).Select(p => p.id));
+			later += () =>
+			{
+				Sync(a, props.Select(p => p.id));
+				if (got.treasureTypeId.Count > 0) Push(a, got, true);
+			};
 		}
 
 		// The chest's level gives the loot: treasure_rewards_level_view_<id>_<level> = [[min,max],[prop ids]].
@@ -515,7 +521,7 @@ namespace Stubs
 			np.getAllUserPropInfosResp = new GetAllUserPropInfosResp();
 			np.getAllUserPropInfosResp.props.Add(new Prop { id = Consts_Fields.GOLD, num = (int)a.Info.gold });
 			np.getAllUserPropInfosResp.props.Add(new Prop { id = Consts_Fields.DIAMOND, num = (int)a.Info.diamond });
-			np.getAllUserPropInfosResp.props.AddRange(a.Props.Where(p => p.Value > 0).Select(p => new Prop { id = p.Key, num = (int)p.Value }));
+			np.getAllUserPropInfosResp.props.AddRange(a.Props.Where(p => p.Value > 0).Select(p => st.PropOf(a, p.Key)));
 			return OK;
 		}
 
@@ -535,7 +541,7 @@ namespace Stubs
 			List<Prop> bought = rows.Select(m => new Prop { id = State.Int(m, "prop_id"), num = State.Int(m, "count") }).ToList();
 			Give(a, bought);
 			np.buyMallPropResp = new BuyMallPropResp();
-			np.buyMallPropResp.props.AddRange(bought.Select(p => new Prop { id = p.id, num = (int)st.Count(a, p.id) }));
+			np.buyMallPropResp.props.AddRange(bought.Select(p => st.PropOf(a, p.id)));
 			return OK;
 		}
 

@@ -102,7 +102,8 @@ namespace Player
 			}
 		}
 
-		// The active object at a path "Root/child/..." from a root object; of siblings with the same name, the first active one.
+		// The active object at a path "Root/child/..." from a root object; of siblings with the same name, the first active one
+		// (looked up without the blank children that Transform.Find makes on a placeholder prefab).
 		public static GameObject Find(string path)
 		{
 			string[] names = path.Split('/');

@@ -213,7 +213,7 @@ namespace Sky.Privirex
 
         /// <summary>
         /// After login: the answer lists everything the player holds; the rest count 0. The battle
-        /// bag is asked for too, as the loadout screens read it.
+        /// bag is asked for too, as the loadout screens and the prop shop read it.
         /// </summary>
         void AllPropsReq(NotifyProtocol login)
         {
