@@ -109,7 +109,7 @@ namespace Stubs
 			if (result != NoReply && (r.messageId != 0 || id == (int)ProtocolConsts.PROTOCOL_CHECK_VERSION_REQ))
 			{
 				np.result = result;
-				if (result != OK && np.msg == null)
+				if (result != OK && string.IsNullOrEmpty(np.msg))
 					np.msg = typeof(ErrorCodes_Fields).GetFields().Where(f => (int)f.GetValue(null) == result).Select(f => f.Name).FirstOrDefault();
 				Send(c, np);
 			}
@@ -554,10 +554,15 @@ namespace Stubs
 				return FAIL;
 			}
 			List<Account> found = st.Accounts.Values.Where(o => !o.Robot && (o.Info.userId.ToString() == key || o.Info.nickName.Contains(key, StringComparison.OrdinalIgnoreCase))).ToList();
-			if (found.Count == 1 && found[0] == a) return ErrorCodes_Fields.FAIL_SEARCH_SELF;
+			if (found.Count == 1 && found[0] == a)
+			{
+				np.msg = nameof(ErrorCodes_Fields.FAIL_SEARCH_SELF);
+				return ErrorCodes_Fields.FAIL_SEARCH_SELF;
+			}
 			found.Remove(a);
 			if (q.searchType == (int)yangyang.Type.SearchType.SearchFOLLOWER) found.RemoveAll(o => !a.Follows.Contains(o.Info.userId));
 			if (q.searchType == (int)yangyang.Type.SearchType.SearchFANS) found.RemoveAll(o => !o.Follows.Contains(a.Info.userId));
+			if (found.Count == 0) return ErrorCodes_Fields.USER_NOT_EXIST;
 			np.searchFriendResp = new SearchFriendResp { searchType = q.searchType };
 			np.searchFriendResp.friend.AddRange(found.Select(o => st.FriendOf(a, o)));
 			return OK;

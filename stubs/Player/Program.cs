@@ -64,7 +64,9 @@ namespace Player
 				case "click":
 					GameObject target = Find(arg);
 					if (target == null) return "no object " + arg;
-					UICamera.Click(target);
+					// As in Unity, an exception in a tap's handler is logged and the frame goes on.
+					try { UICamera.Click(target); }
+					catch (Exception e) { Debug.LogException(e); }
 					Frames(1);
 					return "";
 				case "type":
@@ -100,17 +102,27 @@ namespace Player
 			}
 		}
 
-		// The active object at a path "Root/child/..." from a root object.
+		// The active object at a path "Root/child/..." from a root object (looked up without making the blank children
+		// that Transform.Find makes on placeholder objects).
 		public static GameObject Find(string path)
 		{
-			int slash = path.IndexOf('/');
-			string rootName = slash < 0 ? path : path.Substring(0, slash);
+			string[] names = path.Split('/');
 			foreach (GameObject root in EngineHost.Roots())
 			{
-				if (root.name != rootName || !root.activeInHierarchy) continue;
-				if (slash < 0) return root;
-				Transform t = root.transform.Find(path.Substring(slash + 1));
-				if (t != null && t.gameObject.activeInHierarchy) return t.gameObject;
+				if (root.name != names[0] || !root.activeInHierarchy) continue;
+				Transform t = root.transform;
+				for (int i = 1; t != null && i < names.Length; i++)
+				{
+					Transform parent = t;
+					t = null;
+					for (int c = 0; c < parent.childCount; c++)
+						if (parent.GetChild(c).name == names[i] && parent.GetChild(c).gameObject.activeInHierarchy)
+						{
+							t = parent.GetChild(c);
+							break;
+						}
+				}
+				if (t != null) return t.gameObject;
 			}
 			return null;
 		}

@@ -148,7 +148,8 @@ namespace UnityEngine
 		// A placeholder prefab: one line per object, "path: Component, Component key=Class.method";
 		// the root is "." (or an empty path); lines starting with # are comments. An inspector reference
 		// is "field=@path" (";" between the elements of an array): the object at that path in the prefab,
-		// or its component of the field's type.
+		// or its component of the field's type. "Transform localPosition=x;y;z" places an object; "GameObject active=false
+		// tag=name" leaves it inactive and tags it.
 		static GameObject Placeholder(string name, string text)
 		{
 			GameObject root = new GameObject(name, true) { placeholder = true };
@@ -165,13 +166,20 @@ namespace UnityEngine
 				{
 					string[] tokens = item.Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
 					if (tokens.Length == 0) continue;
+					if (tokens[0] == "GameObject")
+					{
+						target.activeSelfFlag = !tokens.Contains("active=false");
+						target.tag = tokens.Skip(1).Where(t => t.StartsWith("tag=")).Select(t => t.Substring(4)).FirstOrDefault() ?? target.tag;
+						continue;
+					}
 					Type type = ComponentType(tokens[0]);
 					if (type == null) Debug.LogWarning("Placeholder prefab " + name + ": no component type " + tokens[0]);
 					else if (!target.components.Exists(c => type.IsInstanceOfType(c))) target.AddComponent(type);
 					foreach (string binding in tokens.Skip(1))
 					{
 						int eq = binding.IndexOf('=');
-						if (eq > 0 && binding[eq + 1] == '@' && type != null) references.Add((target.components.Find(c => type.IsInstanceOfType(c)), binding.Substring(0, eq), binding.Substring(eq + 1)));
+						if (eq > 0 && type == typeof(Transform)) target.transform.localPosition = Vector(binding.Substring(eq + 1));
+						else if (eq > 0 && binding[eq + 1] == '@' && type != null) references.Add((target.components.Find(c => type.IsInstanceOfType(c)), binding.Substring(0, eq), binding.Substring(eq + 1)));
 						else if (eq > 0) target.placeholderBindings[tokens[0] + "." + binding.Substring(0, eq)] = binding.Substring(eq + 1);
 					}
 				}
@@ -192,6 +200,12 @@ namespace UnityEngine
 				f.SetValue(comp, f.FieldType.IsArray ? values : values.GetValue(0));
 			}
 			return root;
+		}
+
+		static Vector3 Vector(string text)
+		{
+			float[] n = Array.ConvertAll((text + ";0;0").Split(';'), v => float.Parse(v, System.Globalization.CultureInfo.InvariantCulture));
+			return new Vector3(n[0], n[1], n[2]);
 		}
 
 		static Type ComponentType(string name)

@@ -40,7 +40,7 @@ namespace Sky.Privirex
 		private IMsg curChatImsg;
 		private string seachkey;
 
-		private List<long> ChatList; 
+		private List<long> ChatList = new List<long>();
 
 
 		private Social_RecentChatCtrl()

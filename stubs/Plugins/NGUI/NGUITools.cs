@@ -2,6 +2,7 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.Linq;
 using System.Reflection;
 using UnityEngine;
 using Object = UnityEngine.Object;
@@ -86,6 +87,11 @@ public static class NGUITools
 		}
 	}
 
+	static object Tapped(GameObject go, Type type)
+	{
+		return type == typeof(GameObject) ? go : typeof(Component).IsAssignableFrom(type) ? go.GetComponent(type) : null;
+	}
+
 	static void CallBound(GameObject go, string cls, string method)
 	{
 		for (Transform t = go.transform; t != null; t = t.parent)
@@ -93,9 +99,14 @@ public static class NGUITools
 				for (Type ty = mb.GetType(); ty != null; ty = ty.BaseType)
 				{
 					if (ty.Name != cls) continue;
-					MethodInfo m = ty.GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null);
+					// A handler that takes the tapped object (or its component) gets it, as its inspector parameter would name it.
+					MethodInfo m = ty.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
+						.Where(x => x.Name == method && (x.GetParameters().Length == 0 || x.GetParameters().Length == 1 && Tapped(go, x.GetParameters()[0].ParameterType) != null))
+						.OrderBy(x => x.GetParameters().Length).FirstOrDefault();
 					if (m == null) break;
-					((Action)Delegate.CreateDelegate(typeof(Action), mb, m))();
+					object[] args = m.GetParameters().Length == 0 ? null : new[] { Tapped(go, m.GetParameters()[0].ParameterType) };
+					try { m.Invoke(mb, args); }
+					catch (TargetInvocationException e) { System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw(); }
 					return;
 				}
 		Debug.LogWarning("No " + cls + "." + method + "() above " + go.name);
