@@ -36,6 +36,38 @@ namespace Game.Tests
 			return c;
 		}
 
+		// The returning guest of a GameSession (its saved id and token), signed in on this connection before the Player logs in.
+		public static RawClient Returning(int port)
+		{
+			return Login(port, long.Parse(UnityEngine.PlayerPrefs.GetString("UserIDguest")), UnityEngine.PlayerPrefs.GetString("Tokenguest"));
+		}
+
+		// from invites to, to accepts: the id of their table.
+		public static long Invite(RawClient from, RawClient to)
+		{
+			from.Ask(ProtocolConsts.PROTOCOL_GAME_INVITE_FIGHT_REQ, r => r.invitemessageReq = new InvitemessageReq { taguserid = to.Player.userId });
+			return to.Ask(ProtocolConsts.PROTOCOL_GAME_AGREE_FIGHT_REQ, r => r.agreeInvitemessageReq = new AgreeInvitemessageReq { inviterid = from.Player.userId, handleMsg = (int)yangyang.Type.HandleMsg.Accept }).agreeInvitemessageResp.roomId;
+		}
+
+		// The two sit at a table of the room (the invited table when table is set), load, and loser gives up: the table's id.
+		public static long Fight(RawClient loser, RawClient winner, int room, long table = 0)
+		{
+			RawClient[] both = { loser, winner };
+			foreach (RawClient c in both)
+				table = c.Ask(ProtocolConsts.PROTOCOL_ROOM_ENTER_ROOM_REQ, r => r.enterTableReq = new EnterTableReq { roomType = room, tableId = room == 4 ? table : 0 }).enterTableResp.roomId;
+			foreach (RawClient c in both)
+				c.Ask(ProtocolConsts.PROTOCOL_GAME_PREPARE_REQ, r => r.gamePrepareReq = new GamePrepareReq());
+			foreach (RawClient c in both)
+			{
+				c.Until(np => np.resourceLoadBDC != null);
+				c.Ask(ProtocolConsts.PROTOCOL_GAME_RESOURCSE_LOAD_REQ, r => r.resourceLoadedReq = new ResourceLoadedReq());
+			}
+			loser.Until(np => np.gameStartBDC != null);
+			loser.Ask(ProtocolConsts.PROTOCOL_GAME_PLAYER_PUT_DOWN_REQ, r => r.playerGiveUpReq = new PlayerGiveUpReq());
+			loser.Until(np => np.settleRepotBDC != null);
+			return table;
+		}
+
 		// Sends a request and returns its answer.
 		public NotifyProtocol Ask(ProtocolConsts id, Action<ReqProtocol> fill)
 		{

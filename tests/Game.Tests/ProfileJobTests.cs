@@ -1,0 +1,72 @@
+using com.melretra.server.yangyang.pub.util.consts;
+using com.melretra.yangyang.protobuf;
+using Sky.Privirex;
+using Xunit;
+
+namespace Game.Tests
+{
+	// The profile jobs as a user runs them; the battles behind the reports are played before the login by raw clients
+	// (the returning guest's own account and another player).
+	public class ProfileJobTests
+	{
+		const string Reports = "UI Root/UserInfo/report/Scroll View/Grid/item(Clone)";
+		const string Videos = "UI Root/UserInfo/video/Scroll View/Grid/item(Clone)";
+
+		// The returning guest loses an invited battle to another player (and keeps its video), then logs in and opens the profile.
+		static PlayerInfo LoseABattle(GameSession game, bool keepVideo)
+		{
+			PlayerInfo enemy;
+			using (RawClient me = RawClient.Returning(game.TcpPort))
+			using (RawClient other = RawClient.Guest(game.TcpPort, "other-device"))
+			{
+				long table = RawClient.Fight(me, other, Consts_Fields.ROOM_TYPE_INVITE, RawClient.Invite(other, me));
+				if (keepVideo)
+					me.Ask(ProtocolConsts.PROTOCOL_SAVE_VIDEO_REQ, r => r.setSaveGameRecordVideoReq = new SetSaveGameRecordVideoReq { roomId = table, saveRecordVideo = true });
+				enemy = other.Player;
+			}
+			game.LoginAsGuest();
+			game.Click("UI Root/Title/Content/head");
+			return enemy;
+		}
+
+		[Fact]
+		public void TheProfileListsALostBattleWhoseReportIsShared()
+		{
+			using (GameSession game = new GameSession())
+			{
+				PlayerInfo enemy = LoseABattle(game, false);
+				Assert.Equal(NetworkGameData.Users.nickName, game.Text("UI Root/UserInfo/content/Container/nick/lbl_name"));
+
+				game.Click("UI Root/UserInfo/tabs/report");
+				GameSession.Until(() => game.Find(Reports + "/enemyName") != null && game.Text(Reports + "/enemyName") == enemy.nickName);
+				Assert.Equal("battleReport_giveup", game.Find(Reports + "/state").GetComponent<UISprite>().spriteName);
+				Assert.Equal("Friend match", game.Text(Reports + "/mode"));
+
+				game.Click(Reports + "/share");
+				Assert.Equal(enemy.nickName, game.Text("UI Root/Battlefield_share/enemy/name"));
+				Assert.NotNull(game.Find("UI Root/Battlefield_share/escapeBg"));
+				game.Click("UI Root/Battlefield_share/btn_share");
+				Assert.NotNull(game.Find("UI Root/Battlefield_share"));
+			}
+		}
+
+		[Fact]
+		public void AKeptVideoIsListedAndWatchingItLoadsItsReplay()
+		{
+			using (GameSession game = new GameSession())
+			{
+				PlayerInfo enemy = LoseABattle(game, true);
+				game.Click("UI Root/UserInfo/tabs/video");
+				GameSession.Until(() => game.Find(Videos + "/enemyName") != null);
+				Assert.Equal(enemy.nickName, game.Text(Videos + "/enemyName"));
+				Assert.Equal("1/5", game.Text("UI Root/UserInfo/video/lbl_num"));
+
+				game.Click(Videos + "/watch");
+				GameSession.Until(() => replay.GetInstance().isreplay);
+
+				Assert.True(replay.GetInstance().isreplay);
+				Assert.Equal(Consts_Fields.ROOM_TYPE_INVITE, RoomChooseMgr.Instance.CurRoom.id);
+			}
+		}
+	}
+}
