@@ -88,7 +88,6 @@ namespace Game.Tests
 			using (Session session = new Session())
 			{
 				GameSession game = session.Game;
-				RawClient other = session.Other;
 				Search(game, 99999);
 
 				Assert.Equal("USER_NOT_EXIST", Fly(game));
