@@ -28,7 +28,7 @@ namespace Game.Tests
 				game.Click(Wood + "btn_buy");
 				Shows(game, Wood + "info/_num/num/lbl_val", "1");
 				Shows(game, "UI Root/Title/Content/fortune/gold/lbl_num", "900");
-				GameSession.Until(() => BDCProccesser.Instance.GetBunbbleData(BDCProccesser.CHEST_NEWCHEST) == "8001");
+				Shows(game, "UI Root/MainMenu/Bottom/Menu/menu_chest/bubble/lbl_content", "新宝箱开启");
 				Assert.Equal("8001", BDCProccesser.Instance.GetBunbbleData(BDCProccesser.CHEST_NEWCHEST));
 
 				game.Click(Wood + "info/icon");

@@ -42,6 +42,7 @@ namespace Game.Tests
 		{
 			Click("UI Root/Login/btn_left/Login_local");
 			Until(() => Find("UI Root/MainMenu") != null && Find("UI Root/Title/Content/head/userName") != null);
+			Assert.True(Find("UI Root/Title/Content/head/userName") != null, "no main menu after the login:\n" + PlayerProgram.Dump());
 		}
 
 		public GameObject Find(string path) { return PlayerProgram.Find(path); }

@@ -50,6 +50,7 @@ namespace Game.Tests
 
 				// The Player's tap, which logs what the match screen's own start throws, as Unity does.
 				Player.Program.Run("click " + Challenge + "/join/btn_join");
+				GameSession.Until(() => game.Find("UI Root/Match") != null);
 				Assert.NotNull(game.Find("UI Root/Match"));
 				Assert.Equal(Consts_Fields.ROOM_TYPE_CHALLENGE, RoomChooseMgr.Instance.CurRoom.id);
 			}

@@ -226,6 +226,7 @@ namespace Game.Tests
 			using (GameSession game = SignedIn())
 			{
 				const string Prop = "UI Root/PropBuy/content/";
+				GameSession.Until(() => PropManager.Instance.myPropBag.ContainsKey(2001));
 				game.Click("UI Root/MainMenu/Bottom/Menu/menu_propBuy");
 				GameSession.Until(() => game.Find(Prop + "Scroll View/grid/1") != null);
 				Shows(game, Prop + "desc/lbl_name", "Speed up");

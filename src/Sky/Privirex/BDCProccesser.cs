@@ -91,7 +91,7 @@ namespace Sky.Privirex
         }
 
         /// <summary>
-        /// Mirrors RegisterBDC; the chest notify registered there is not removed here.
+        /// Mirrors RegisterBDC.
         /// </summary>
         void RemoveBDC()
         {
@@ -101,6 +101,8 @@ namespace Sky.Privirex
 
             LoginMgr.Instance.SuccessNotify -= this.GetCommandReq;
             LoginMgr.Instance.RegisterSuccessNotify -= this.GetCommandReq;
+
+            ChestMgr.Instance.RemoveNotify(MgrNotify.ChestMgr_getNewChestBDC, Chest_NewChestBDC);
 
             SeasonMgr.Instance.RemoveNotify(MgrNotify.SeasonMgr_seasonChange, SeasonChangeBDC);
 
