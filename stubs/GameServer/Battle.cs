@@ -333,15 +333,16 @@ namespace Stubs
 			return OK;
 		}
 
-		// UsePropReq names no prop: the player's first filled slot is used.
+		// The prop in the slot the request names.
 		int UseProp(Account a, ReqProtocol r, NotifyProtocol np)
 		{
 			int err = Playing(a);
 			if (err != OK) return err;
 			Table t = a.Table;
 			long me = a.Info.userId;
-			Prop slot = t.Slots[me].FirstOrDefault(s => s.id != 0 && s.num > 0);
-			if (slot == null) return ErrorCodes_Fields.FAIL_PROP_COUNT_NOT_ENOUGH;
+			int at = r.usePropReq.slotId;
+			Prop slot = at >= 0 && at < t.Slots[me].Count ? t.Slots[me][at] : null;
+			if (slot == null || slot.id == 0 || slot.num <= 0) return ErrorCodes_Fields.FAIL_PROP_COUNT_NOT_ENOUGH;
 			int used = slot.id;
 			slot.num--;
 			if (st.Count(a, used) > 0) st.Add(a, used, -1);

@@ -13,7 +13,7 @@ namespace Player
 	{
 		public const float FrameTime = 1f / 30f;
 
-		// Player [--dev HOST:PORT] — then commands on standard input: frames N, wait SECONDS, click PATH, type PATH TEXT, key NAME, dump, quit.
+		// Player [--dev HOST:PORT] — then commands on standard input: frames N, wait SECONDS, click PATH, tap PATH, type PATH TEXT, key NAME, dump, quit.
 		public static int Main(string[] args)
 		{
 			for (int i = 0; i + 1 < args.Length; i++)
@@ -59,13 +59,25 @@ namespace Player
 					Frames(int.Parse(arg));
 					return "";
 				case "wait":
-					Frames((int)Math.Ceiling(float.Parse(arg, CultureInfo.InvariantCulture) / FrameTime));
+					// In step with the clock, as the server's battle runs on it.
+					System.Diagnostics.Stopwatch clock = System.Diagnostics.Stopwatch.StartNew();
+					int frames = (int)Math.Ceiling(float.Parse(arg, CultureInfo.InvariantCulture) / FrameTime);
+					for (int i = 1; i <= frames && !EngineHost.QuitRequested; i++)
+					{
+						Frames(1);
+						int ahead = (int)(i * FrameTime * 1000 - clock.ElapsedMilliseconds);
+						if (ahead > 0) System.Threading.Thread.Sleep(ahead);
+					}
 					return "";
 				case "click":
 					GameObject target = Find(arg);
 					if (target == null) return "no object " + arg;
 					UICamera.Click(target);
 					Frames(1);
+					return "";
+				case "tap":
+					if (Find(arg) == null) return "no object " + arg;
+					Tap(Find(arg));
 					return "";
 				case "type":
 					// The path is the longest start of the argument that names an object (paths may hold spaces).
@@ -87,8 +99,18 @@ namespace Player
 				case "quit":
 					return null;
 				default:
-					return "commands: frames N, wait SECONDS, click PATH, type PATH TEXT, key NAME, dump, quit";
+					return "commands: frames N, wait SECONDS, click PATH, tap PATH, type PATH TEXT, key NAME, dump, quit";
 			}
+		}
+
+		// A finger down and up on the object's point of the screen, for code that reads Input and casts rays (a frame each).
+		public static void Tap(GameObject target)
+		{
+			Vector3 at = UICamera.mainCamera.WorldToScreenPoint(target.transform.position);
+			EngineHost.SetMouse(at, true);
+			Frames(1);
+			EngineHost.SetMouse(at, false);
+			Frames(1);
 		}
 
 		public static void Frames(int count)

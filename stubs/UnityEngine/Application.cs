@@ -193,7 +193,8 @@ namespace UnityEngine
 		}
 
 		public static T FromJson<T>(string json) { return (T)FromJson(json, typeof(T)); }
-		public static object FromJson(string json, Type type) { return JsonSerializer.Deserialize(json, type, options); }
+		// Empty text gives null, as in Unity.
+		public static object FromJson(string json, Type type) { return string.IsNullOrEmpty(json) ? null : JsonSerializer.Deserialize(json, type, options); }
 		public static string ToJson(object obj) { return obj == null ? "" : JsonSerializer.Serialize(obj, obj.GetType(), options); }
 	}
 

@@ -261,7 +261,8 @@ namespace UnityEngine
 			return new Vector3(s.x != 0f ? p.x / s.x : 0f, s.y != 0f ? p.y / s.y : 0f, s.z != 0f ? p.z / s.z : 0f);
 		}
 
-		public void Translate(Vector3 d) { localPosition += localRotation * d; }
+		// Along the object's own axes, in world units (Space.Self).
+		public void Translate(Vector3 d) { position += rotation * d; }
 		public void Translate(float x, float y, float z) { Translate(new Vector3(x, y, z)); }
 
 		public Transform parent { get { return parentT; } set { SetParent(value, true); } }

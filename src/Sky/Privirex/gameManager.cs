@@ -1085,7 +1085,7 @@ public class gameManager : MonoBehaviour
 
     public bool PlayerSurrender(PlayerGiveUpBDC msg)
     {
-        return true;
+        return PlayerSurrender(new NotifyProtocol { result = 200, playerGiveUpBDC = msg });
     }
 
 
