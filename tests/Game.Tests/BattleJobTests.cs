@@ -29,20 +29,14 @@ namespace Game.Tests
 			IngameGuide.curGuideId = 0;
 		}
 
-		// Logged in, the mode guide switched off (its "don't show again"), the mode chosen: the room list sends the player on.
+		// The mode guide switched off (its "don't show again"), the mode chosen once the list is filled: the room list sends the player on.
 		static void Choose(GameSession game, string mode = "mode1")
 		{
-			game.LoginAsGuest();
 			Guide.setGuideUIActive(0);
 			game.Click("UI Root/MainMenu/btn_start");
-			Modes(game);
+			string label = "UI Root/ModelChoose/content/modes/mode4/lbl_name";
+			GameSession.Until(() => game.Find(label) != null && game.Text(label) != "");
 			game.Click("UI Root/ModelChoose/content/modes/" + mode);
-		}
-
-		// The mode list filled from the server's answer.
-		static void Modes(GameSession game)
-		{
-			GameSession.Until(() => game.Find("UI Root/ModelChoose/content/modes/mode4/lbl_name") != null && game.Text("UI Root/ModelChoose/content/modes/mode4/lbl_name") != "");
 		}
 
 		// Playing, and taking the player's input (from the first command after the start).
@@ -58,10 +52,7 @@ namespace Game.Tests
 		{
 			game.LoginAsGuest();
 			other.Join(Consts_Fields.ROOM_TYPE_CLASSIC);
-			Guide.setGuideUIActive(0);
-			game.Click("UI Root/MainMenu/btn_start");
-			Modes(game);
-			game.Click("UI Root/ModelChoose/content/modes/mode1");
+			Choose(game);
 			other.Load();
 			return Battle();
 		}
@@ -81,6 +72,7 @@ namespace Game.Tests
 		{
 			using (GameSession game = new GameSession())
 			{
+				game.LoginAsGuest();
 				Choose(game);
 				GameSession.Until(() => game.Find("UI Root/Match/btn_exit") != null && MatchCtrl.Instance.MatchState == MatchCtrl.MatchStateEnum.InTable);
 				long firstTable = RuntimeGameData.Room.roomId;
@@ -128,6 +120,7 @@ namespace Game.Tests
 		{
 			using (GameSession game = new GameSession())
 			{
+				game.LoginAsGuest();
 				Choose(game, "mode4");
 				GameSession.Until(() => RoomChooseMgr.Instance.CurRoom != null && RoomChooseMgr.Instance.CurRoom.id == Consts_Fields.ROOM_TYPE_PROP);
 				// What the prop loadout (another job's view) does: it reads the slots, and once they are saved, matching follows.
@@ -226,7 +219,7 @@ namespace Game.Tests
 				other.Join(Consts_Fields.ROOM_TYPE_CLASSIC);
 				game.Click(Over + "Btn/again");
 				other.Load();
-				GameSession.Until(() => gameManager.GetInstance() != null && gameManager.GetInstance().Fsm.State == GameStates.Play && !gameManager.GetInstance().BGameOver);
+				Battle();
 				game.Click(Level + "Battlefield/title/btn_surrender");
 				Assert.Equal("Give up this match?", game.Text(Level + "Surrender/content/lbl_desc"));
 				game.Click(Level + "Surrender/content/btn_confirm");
@@ -274,7 +267,7 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void ANewPlayersTutorialWaitsForTheTapsThenTheRealMatchFollowsToItsTimeLimit()
+		public void ANewPlayersTutorialWaitsForTheTapsThenTheRealMatchTurnsCrazyAndEndsAtItsTimeLimit()
 		{
 			using (GameSession game = new GameSession(returning: false))
 			{
@@ -296,8 +289,13 @@ namespace Game.Tests
 				gameManager battle = Battle();
 				Assert.Equal(Consts_Fields.ROOM_TYPE_GUIDE, RuntimeGameData.Room.roomType);
 				Stopwatch wait = Stopwatch.StartNew();
-				while (game.Find(Over + "tips") == null && wait.ElapsedMilliseconds < 80000)
+				bool crazy = false;
+				while (game.Find(Over + "tips") == null && wait.ElapsedMilliseconds < 100000)
+				{
+					crazy |= battle.Mode_fsm.State == GameMode.Crazy && battle.CrazyWord.activeSelf;
 					PlayerProgram.Frames(1);
+				}
+				Assert.True(crazy);
 				Assert.Equal(GameStates.Over, battle.Fsm.State);
 				Assert.NotNull(RuntimeGameData.SettleRepot);
 				game.Click(Over + "tips");
