@@ -29,11 +29,17 @@ namespace Game.Tests
 			IngameGuide.curGuideId = 0;
 		}
 
-		// The mode guide switched off (its "don't show again"), the mode chosen once the list is filled: the room list sends the player on.
-		static void Choose(GameSession game, string mode = "mode1")
+		// Logged in, from the main menu to the mode list, with the mode guide switched off (its "don't show again").
+		static void Modes(GameSession game)
 		{
+			game.LoginAsGuest();
 			Guide.setGuideUIActive(0);
 			game.Click("UI Root/MainMenu/btn_start");
+		}
+
+		// The mode chosen once the list is filled: the room list sends the player on.
+		static void Choose(GameSession game, string mode = "mode1")
+		{
 			string label = "UI Root/ModelChoose/content/modes/mode4/lbl_name";
 			GameSession.Until(() => game.Find(label) != null && game.Text(label) != "");
 			game.Click("UI Root/ModelChoose/content/modes/" + mode);
@@ -50,7 +56,7 @@ namespace Game.Tests
 		// The other player at the table waiting in the room, then this player matched with them into the battle.
 		static gameManager BattleWith(GameSession game, OtherPlayer other)
 		{
-			game.LoginAsGuest();
+			Modes(game);
 			other.Join(Consts_Fields.ROOM_TYPE_CLASSIC);
 			Choose(game);
 			other.Load();
@@ -68,18 +74,20 @@ namespace Game.Tests
 		static void Lane(GameSession game, int lane) { PlayerProgram.Tap(game.Find(Level + "Road/button_goSheep_black" + lane)); }
 
 		[Fact]
-		public void LeavingTheTableGoesBackAndTheRoomListMatchesAgainUntilTheServersOpponentCarriesBothIntoTheLevel()
+		public void LeavingTheTableGoesBackToTheModesAndMatchingAgainMeetsTheServersOpponentAndCarriesBothIntoTheLevel()
 		{
 			using (GameSession game = new GameSession())
 			{
-				game.LoginAsGuest();
+				Modes(game);
 				Choose(game);
 				GameSession.Until(() => game.Find("UI Root/Match/btn_exit") != null && MatchCtrl.Instance.MatchState == MatchCtrl.MatchStateEnum.InTable);
 				long firstTable = RuntimeGameData.Room.roomId;
 				game.Click("UI Root/Match/btn_exit");
-				GameSession.Until(() => RuntimeGameData.Room == null);
+				GameSession.Until(() => ViewManager.GetCurView().name == ModelChooseView.PrefabName);
 				Assert.Null(RuntimeGameData.Room);
+				Assert.Equal(MatchCtrl.MatchStateEnum.Free, MatchCtrl.Instance.MatchState);
 
+				Choose(game);
 				Battle();
 
 				Assert.NotEqual(firstTable, RuntimeGameData.Room.roomId);
@@ -120,7 +128,7 @@ namespace Game.Tests
 		{
 			using (GameSession game = new GameSession())
 			{
-				game.LoginAsGuest();
+				Modes(game);
 				Choose(game, "mode4");
 				GameSession.Until(() => RoomChooseMgr.Instance.CurRoom != null && RoomChooseMgr.Instance.CurRoom.id == Consts_Fields.ROOM_TYPE_PROP);
 				// What the prop loadout (another job's view) does: it reads the slots, and once they are saved, matching follows.

@@ -114,7 +114,7 @@ namespace Sky.Privirex
 		full = 64,
 		fortune = 128,
 		slide = 256,
-		joinToHistory = 512,
+		joinToHistory = cantBack,
 		/// <summary>
 		/// The base values are powers of two so they can be OR'd into combinations.
 		/// </summary>
