@@ -267,7 +267,7 @@ namespace Game.Tests
 				Assert.True(File.Exists(Path.Combine(Application.persistentDataPath, "Sceenshot.png")));
 
 				game.Click(Over + "Btn/exit");
-				GameSession.Until(() => game.Find("UI Root/Match") != null);
+				GameSession.Until(() => game.Find("UI Root/Match") != null && NetworkGameData.userStatus == UserStatus.free);
 				Assert.Equal("start", ViewManager.GetCurView().scene);
 				Assert.Equal(MatchView.PrefabName, ViewManager.GetCurView().name);
 				Assert.Equal(UserStatus.free, NetworkGameData.userStatus);
