@@ -76,8 +76,9 @@ namespace Player
 					Frames(1);
 					return "";
 				case "tap":
-					if (Find(arg) == null) return "no object " + arg;
-					Tap(Find(arg));
+					GameObject touched = Find(arg);
+					if (touched == null) return "no object " + arg;
+					Tap(touched);
 					return "";
 				case "type":
 					// The path is the longest start of the argument that names an object (paths may hold spaces).
