@@ -12,14 +12,14 @@ namespace Game.Tests
 		const string Reports = "UI Root/UserInfo/report/Scroll View/Grid/item(Clone)";
 		const string Videos = "UI Root/UserInfo/video/Scroll View/Grid/item(Clone)";
 
-		// The returning guest loses an invited battle to another player (and keeps its video), then logs in and opens the profile.
+		// The returning guest loses an invited battle to another player (putting a sheep in lane 3 and keeping its video when asked), then logs in and opens the profile.
 		static PlayerInfo LoseABattle(GameSession game, bool keepVideo)
 		{
 			PlayerInfo enemy;
 			using (RawClient me = RawClient.Returning(game.TcpPort))
 			using (RawClient other = RawClient.Guest(game.TcpPort, "other-device"))
 			{
-				long table = RawClient.Fight(me, other, Consts_Fields.ROOM_TYPE_INVITE, RawClient.Invite(other, me));
+				long table = RawClient.Fight(me, other, Consts_Fields.ROOM_TYPE_INVITE, RawClient.Invite(other, me), keepVideo ? 3 : 0);
 				if (keepVideo)
 					me.Ask(ProtocolConsts.PROTOCOL_SAVE_VIDEO_REQ, r => r.setSaveGameRecordVideoReq = new SetSaveGameRecordVideoReq { roomId = table, saveRecordVideo = true });
 				enemy = other.Player;
@@ -51,7 +51,7 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void AKeptVideoIsListedAndWatchingItLoadsItsReplay()
+		public void AKeptVideoIsListedAndWatchingItReplaysItsSheepInTheLevelAndReturnsToTheProfile()
 		{
 			using (GameSession game = new GameSession())
 			{
@@ -63,9 +63,12 @@ namespace Game.Tests
 
 				game.Click(Videos + "/watch");
 				GameSession.Until(() => replay.GetInstance().isreplay);
-
-				Assert.True(replay.GetInstance().isreplay);
 				Assert.Equal(Consts_Fields.ROOM_TYPE_INVITE, RoomChooseMgr.Instance.CurRoom.id);
+
+				GameSession.Until(() => sheep.sheepList.Exists(s => s.userId == NetworkGameData.Users.userId && s.ListId == 3));
+				Assert.Equal("level", ViewManager.GetCurView().scene);
+				GameSession.Until(() => !replay.GetInstance().isreplay && ViewManager.GetCurView().scene == "start");
+				Assert.Equal(UserInfoViewHandler.PrefabName, ViewManager.GetCurView().name);
 			}
 		}
 	}

@@ -49,8 +49,8 @@ namespace Game.Tests
 			return to.Ask(ProtocolConsts.PROTOCOL_GAME_AGREE_FIGHT_REQ, r => r.agreeInvitemessageReq = new AgreeInvitemessageReq { inviterid = from.Player.userId, handleMsg = (int)yangyang.Type.HandleMsg.Accept }).agreeInvitemessageResp.roomId;
 		}
 
-		// The two sit at a table of the room (the invited table when table is set), load, and loser gives up: the table's id.
-		public static long Fight(RawClient loser, RawClient winner, int room, long table = 0)
+		// The two sit at a table of the room (the invited table when table is set), load, loser puts a sheep in the lane (when set) and gives up: the table's id.
+		public static long Fight(RawClient loser, RawClient winner, int room, long table = 0, int lane = 0)
 		{
 			RawClient[] both = { loser, winner };
 			foreach (RawClient c in both)
@@ -63,6 +63,8 @@ namespace Game.Tests
 				c.Ask(ProtocolConsts.PROTOCOL_GAME_RESOURCSE_LOAD_REQ, r => r.resourceLoadedReq = new ResourceLoadedReq());
 			}
 			loser.Until(np => np.gameStartBDC != null);
+			if (lane != 0)
+				loser.Ask(ProtocolConsts.PROTOCOL_GAME_SET_DOWN_SHEEP_REQ, r => r.setDownSheepReq = new SetDownSheepReq { lineId = lane });
 			loser.Ask(ProtocolConsts.PROTOCOL_GAME_PLAYER_PUT_DOWN_REQ, r => r.playerGiveUpReq = new PlayerGiveUpReq());
 			loser.Until(np => np.settleRepotBDC != null);
 			return table;
