@@ -11,6 +11,7 @@ namespace Game.Tests
 	{
 		const string Reports = "UI Root/UserInfo/report/Scroll View/Grid/item(Clone)";
 		const string Videos = "UI Root/UserInfo/video/Scroll View/Grid/item(Clone)";
+		const string Owned = "UI Root/Shop/content/Container/buyHead/ScrollView/Grid/row0/";
 
 		// The returning guest loses an invited battle to another player (putting a sheep in lane 3 and keeping its video when asked), then logs in and opens the profile.
 		static PlayerInfo LoseABattle(GameSession game, bool keepVideo)
@@ -69,6 +70,28 @@ namespace Game.Tests
 				Assert.Equal("level", ViewManager.GetCurView().scene);
 				GameSession.Until(() => !replay.GetInstance().isreplay && ViewManager.GetCurView().scene == "start");
 				Assert.Equal(UserInfoViewHandler.PrefabName, ViewManager.GetCurView().name);
+			}
+		}
+
+		// The returning guest has bought the Shepherd head (mall item 7) on another device, and wears the Farmer head.
+		[Fact]
+		public void TheProfilesHeadOpensTheShopsHeadsWhereAnOwnedHeadIsPutOnAndTheTitleBarShowsIt()
+		{
+			using (GameSession game = new GameSession())
+			{
+				using (RawClient me = RawClient.Returning(game.TcpPort))
+					me.Ask(ProtocolConsts.PROTOCOL_PROP_BUY_MALL_PROP_REQ, r => r.buyMallPropReq = new BuyMallPropReq { mallId = { 7 } });
+				game.LoginAsGuest();
+				game.Click("UI Root/Title/Content/head");
+				game.Click("UI Root/UserInfo/content/Container/head");
+				Assert.Equal("Heads", game.Text("UI Root/Shop/content/Tabs/tab/_Checked/Label"));
+
+				game.Click("UI Root/Shop/content/Container/havTab/HavTab");
+				GameSession.Until(() => game.Find(Owned + "1/lbl_name") != null);
+				Assert.Equal("Shepherd head", game.Text(Owned + "1/lbl_name"));
+				game.Click(Owned + "1/btn_equip");
+				GameSession.Until(() => NetworkGameData.Users.headId == 6003);
+				Assert.Equal("prop_6003", game.Find("UI Root/Title/Content/head").GetComponent<UISprite>().spriteName);
 			}
 		}
 	}
