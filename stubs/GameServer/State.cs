@@ -76,7 +76,9 @@ namespace Stubs
 		public readonly List<Table> Tables = new List<Table>();
 		public readonly Dictionary<long, List<NotifyProtocol>> Videos = new Dictionary<long, List<NotifyProtocol>>();
 		public readonly HashSet<(long From, long To)> Invites = new HashSet<(long, long)>();
-		public long NextUser = 10001, NextTable = 1, NextMail = 1, NextOrder = 1;
+		// User ids are never given twice in one process, even by a later server in it (the tests run several).
+		static long lastUser = 10000;
+		public long NextTable = 1, NextMail = 1, NextOrder = 1;
 		public readonly Random Rnd = new Random();
 		public static long Now { get { return DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(); } }
 
@@ -210,7 +212,7 @@ namespace Stubs
 
 		public Account NewAccount(string name, bool robot)
 		{
-			long id = NextUser++;
+			long id = System.Threading.Interlocked.Increment(ref lastUser);
 			Account a = new Account { Robot = robot };
 			a.Info = new PlayerInfo { userId = id, token = Guid.NewGuid().ToString("N"), gold = 1000, diamond = 100, changeNameCard = 1,
 				nickName = string.IsNullOrEmpty(name) || Accounts.Values.Any(o => o.Info.nickName == name) ? (robot ? "Robot" : "Guest") + id : name,

@@ -23,6 +23,8 @@ namespace Game.Tests
 		public GameSession(bool returning = true, string serverVersion = null)
 		{
 			TestEnv.Fresh();
+			// What a new process starts with, where an earlier session in this one left other values.
+			NetworkGameData.userStatus = UserStatus.free;
 			Server = new Stubs.GameServer(TcpPort, HttpPort, null, serverVersion);
 			Server.Start();
 			Environment.SetEnvironmentVariable("http_proxy", "http://127.0.0.1:" + HttpPort);
