@@ -92,6 +92,7 @@ namespace Game.Tests
 				game.Click(Owned + "1/btn_equip");
 				GameSession.Until(() => NetworkGameData.Users.headId == 6003);
 				Assert.Equal("prop_6003", game.Find("UI Root/Title/Content/head").GetComponent<UISprite>().spriteName);
+				game.Click("UI Root/Shop/btn_exit");
 			}
 		}
 	}
