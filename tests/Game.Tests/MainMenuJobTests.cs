@@ -1,6 +1,3 @@
-using System;
-using System.IO;
-using System.Net.Sockets;
 using com.melretra.server.yangyang.pub.util.consts;
 using com.melretra.yangyang.protobuf;
 using Sky.Privirex;
@@ -11,44 +8,6 @@ namespace Game.Tests
 {
 	public class MainMenuJobTests
 	{
-		// Another player's device: its own connection to the server stand-in, a new guest account on it.
-		internal sealed class OtherPlayer : IDisposable
-		{
-			readonly TcpClient client;
-			readonly ProtoBuf.Meta.RuntimeTypeModel ser = ProtoBuf.Meta.TypeModel.Create();
-			int nextId = 1;
-			public readonly PlayerInfo Info;
-
-			public OtherPlayer(GameSession game)
-			{
-				client = new TcpClient("127.0.0.1", game.TcpPort);
-				Info = Ask(new ReqProtocol { protocolId = (int)ProtocolConsts.PROTOCOL_REGISTER_REQ, registerReq = new RegisterReq { type = 1, phoneID = "other" } }).registerResp.player;
-			}
-
-			// Sends the request and reads past the pushes to its answer.
-			public NotifyProtocol Ask(ReqProtocol req)
-			{
-				req.messageId = nextId++;
-				MemoryStream plain = new MemoryStream();
-				ser.Serialize(plain, req);
-				byte[] body = DesUtil.Encrypt(plain.ToArray());
-				NetworkStream stream = client.GetStream();
-				stream.Write(new[] { (byte)(body.Length >> 24), (byte)(body.Length >> 16), (byte)(body.Length >> 8), (byte)body.Length }, 0, 4);
-				stream.Write(body, 0, body.Length);
-				byte[] head = new byte[4];
-				while (true)
-				{
-					stream.ReadExactly(head);
-					byte[] answer = new byte[head[0] << 24 | head[1] << 16 | head[2] << 8 | head[3]];
-					stream.ReadExactly(answer);
-					NotifyProtocol np = (NotifyProtocol)ser.Deserialize(new MemoryStream(DesUtil.Decrypt(answer)), null, typeof(NotifyProtocol));
-					if (np.messageId == req.messageId) return np;
-				}
-			}
-
-			public void Dispose() { client.Close(); }
-		}
-
 		static bool Active(GameSession game, string path) { return game.Find(path) != null; }
 
 		[Fact]
@@ -74,18 +33,18 @@ namespace Game.Tests
 		public void AFollowAndAChatFromAnotherPlayerLightTheSocialDotAndBubble()
 		{
 			using (GameSession game = new GameSession())
-			using (OtherPlayer other = new OtherPlayer(game))
+			using (RawClient other = RawClient.Guest(game.TcpPort, "other"))
 			{
 				game.LoginAsGuest();
 				long me = NetworkGameData.Users.userId;
-				other.Ask(new ReqProtocol { protocolId = (int)ProtocolConsts.PROTOCOL_FRIEND_FOLLOW_REQ, followReq = new FollowReq { taguserid = me } });
+				other.Ask(ProtocolConsts.PROTOCOL_FRIEND_FOLLOW_REQ, r => r.followReq = new FollowReq { taguserid = me });
 				GameSession.Until(() => Active(game, "UI Root/MainMenu/Bottom/Menu/menu_social/redpoint/lbl_num"));
-				other.Ask(new ReqProtocol { protocolId = (int)ProtocolConsts.PROTOCOL_CHAT_SEND_MSG_REQ,
-					sendChatMsgReq = new SendChatMsgReq { target = Consts_Fields.CHAT_TARGET_PRIVATE, tagUserid = (int)me, text = "hi" } });
+				other.Ask(ProtocolConsts.PROTOCOL_CHAT_SEND_MSG_REQ,
+					r => r.sendChatMsgReq = new SendChatMsgReq { target = Consts_Fields.CHAT_TARGET_PRIVATE, tagUserid = (int)me, text = "hi" });
 				GameSession.Until(() => Active(game, "UI Root/MainMenu/Bottom/Menu/menu_social/bubble") && game.Text("UI Root/MainMenu/Bottom/Menu/menu_social/bubble/lbl_content") == "hi");
 
 				Assert.Equal("1", game.Text("UI Root/MainMenu/Bottom/Menu/menu_social/redpoint/lbl_num"));
-				Assert.Equal(other.Info.nickName, game.Text("UI Root/MainMenu/Bottom/Menu/menu_social/bubble/lbl_title"));
+				Assert.Equal(other.Player.nickName, game.Text("UI Root/MainMenu/Bottom/Menu/menu_social/bubble/lbl_title"));
 			}
 		}
 

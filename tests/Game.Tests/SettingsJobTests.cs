@@ -39,7 +39,7 @@ namespace Game.Tests
 		public void ChatPrivacyChosenInTheListIsReadBackAndHeldByTheServer()
 		{
 			using (GameSession game = new GameSession())
-			using (MainMenuJobTests.OtherPlayer stranger = new MainMenuJobTests.OtherPlayer(game))
+			using (RawClient stranger = RawClient.Guest(game.TcpPort, "other"))
 			{
 				game.LoginAsGuest();
 				OpenSettings(game);
@@ -50,8 +50,8 @@ namespace Game.Tests
 				OpenSettings(game);
 				GameSession.Until(() => game.Text(Social + "chatSwitch/lbl_value") == "仅和粉丝私聊");
 
-				NotifyProtocol refused = stranger.Ask(new ReqProtocol { protocolId = (int)ProtocolConsts.PROTOCOL_CHAT_SEND_MSG_REQ,
-					sendChatMsgReq = new SendChatMsgReq { target = Consts_Fields.CHAT_TARGET_PRIVATE, tagUserid = (int)NetworkGameData.Users.userId, text = "hi" } });
+				NotifyProtocol refused = stranger.Ask(ProtocolConsts.PROTOCOL_CHAT_SEND_MSG_REQ,
+					r => r.sendChatMsgReq = new SendChatMsgReq { target = Consts_Fields.CHAT_TARGET_PRIVATE, tagUserid = (int)NetworkGameData.Users.userId, text = "hi" });
 				Assert.Equal(ErrorCodes_Fields.CHAT_ONLY_WITH_FANS, refused.result);
 				Assert.Equal("和所有人约战", game.Text(Social + "inviteSwitch/lbl_value"));
 			}
