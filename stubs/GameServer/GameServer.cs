@@ -59,7 +59,8 @@ namespace Stubs
 
 		public void Start()
 		{
-			st = new State(resourcesDir);
+			// A restart in the same process (after Stop) keeps the accounts and their state.
+			st ??= new State(resourcesDir);
 			RegisterHandlers();
 			bundles = new BundleServer(httpPort, resourcesDir);
 			bundles.Start();

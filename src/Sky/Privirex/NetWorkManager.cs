@@ -343,6 +343,9 @@ namespace Sky.Privirex{
 
 
             msg_commndBDC = new MSG_CommndBDC (0);
+            ShowNetLoading = NetLoadingHandler.Show;
+            UnShowNetLoading = NetLoadingHandler.Out;
+            CanConnect = (back, retry) => PopupTip.Show(IView.Root, null, localization.getValue(51), localization.getValue(52), localization.getValue(53), retry, back, false);
 
 		
 
