@@ -15,7 +15,7 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void ARecordedShareLightsTheDotAndItsGrassIsTakenOnTheNextVisit()
+		public void ARecordedShareLightsTheDotAndTheOpenViewsTakeButtonWhichTakesItsGrass()
 		{
 			string before = Environment.GetEnvironmentVariable("UMENG_SHARE_RESULT");
 			Environment.SetEnvironmentVariable("UMENG_SHARE_RESULT", "success");
@@ -28,8 +28,6 @@ namespace Game.Tests
 					OpenShare(game);
 					game.Click("UI Root/Share/btn_share");
 					GameSession.Until(() => game.Find(MenuDot) != null);
-					game.Click("UI Root/Share/btn_exit");
-					OpenShare(game);
 					GameSession.Until(() => game.Find("UI Root/Share/btn_take").GetComponent<UIButton>().isEnabled);
 
 					game.Click("UI Root/Share/btn_take");

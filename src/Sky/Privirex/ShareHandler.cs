@@ -73,6 +73,7 @@ namespace Sky.Privirex
         {
             shareMsg.getShareInfo = getShareInfoSuccess;
             shareMsg.takeShare = TakeShareSuccess;
+            shareMsg.refreshBDC = ShareRewardInfoRefreshSuccess;
             ShowQR();
             shareMsg.getShareRewardInfoReq();
         }
@@ -99,7 +100,7 @@ namespace Sky.Privirex
 
         public void ShareRewardInfoRefreshSuccess(ShareRewardInfoRefreshBDC BDC)
         {
-
+            shareMsg.getShareRewardInfoReq();
         }
 
 

@@ -103,7 +103,7 @@ namespace Sky.Privirex
         }
         /// <summary>
         /// Server push saying share rewards changed; it sets the badge and, if the main menu
-        /// exists, shows its share red point.
+        /// exists, shows its share red point; refreshBDC then refreshes the share view.
         /// </summary>
         public bool ShareRewardInfoRefreshBDC(NotifyProtocol notifyPro)
         {
@@ -126,6 +126,11 @@ namespace Sky.Privirex
                         Menu.transform.Find("Left/Menu/menu_share").GetComponent<IMenu>().ShowRedPoint(null);
                     }
 
+                }
+                // Unset until the share view is first opened.
+                if (refreshBDC != null)
+                {
+                    refreshBDC(notifyProtocol.shareRewardInfoRefreshBDC);
                 }
             }
             return true;
