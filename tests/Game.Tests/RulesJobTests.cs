@@ -33,5 +33,23 @@ namespace Game.Tests
 				Assert.Equal(900, RoomChooseMgr.Instance.CurRoom.id);
 			}
 		}
+
+		[Fact]
+		public void TheHintSwitchTurnsTheHintsOffAndOn()
+		{
+			const string Switch = "UI Root/Rule/content/btn_guideSwitch";
+			using (GameSession game = new GameSession())
+			{
+				game.LoginAsGuest();
+				game.Click("UI Root/MainMenu/Right/Menu/menu_rule");
+				GameSession.Until(() => game.Find(Switch + "/moveBtn").transform.localPosition.x == -30);
+				game.Click(Switch);
+				Assert.Equal(0, Guide.getGuideUIActive());
+
+				GameSession.Until(() => game.Find(Switch + "/moveBtn").transform.localPosition.x == 30);
+				game.Click(Switch);
+				Assert.Equal(1, Guide.getGuideUIActive());
+			}
+		}
 	}
 }

@@ -1,5 +1,6 @@
 // Stand-in for NGUI's EventDelegate and UIEventListener (no NGUI here): callbacks run by buttons, tweens and inputs.
 using System.Collections.Generic;
+using System.Reflection;
 using UnityEngine;
 
 public class EventDelegate
@@ -53,6 +54,26 @@ public class EventDelegate
 		if (list == null) return;
 		list.Clear();
 		list.Add(new EventDelegate(callback));
+	}
+
+	// The inspector's arguments for the bound method, as NGUI's: each is obj's named property or field, read when the delegate runs.
+	public Parameter[] parameters = new Parameter[0];
+
+	public class Parameter
+	{
+		public Object obj;
+		public string field;
+
+		public Parameter(Object obj, string field) { this.obj = obj; this.field = field; }
+
+		public object value
+		{
+			get
+			{
+				PropertyInfo p = obj.GetType().GetProperty(this.field);
+				return p != null ? p.GetValue(obj, null) : obj.GetType().GetField(this.field).GetValue(obj);
+			}
+		}
 	}
 }
 

@@ -48,8 +48,9 @@ public static class NGUITools
 
 	// What a placeholder prefab line says of a component, e.g. "btn: UIButton onClick=PopupTip.onClickConfirm" or
 	// "Scroll View: UIScrollView movement=Vertical": an event list gets a handler that calls the named method of the nearest
-	// component of that class among the object and its parents (looked up when the event runs); a field or property of
-	// a plain type, enum or vector (numbers split by ';') gets the value.
+	// component of that class among the object and its parents (looked up when the event runs), with the handler's
+	// parameters if named, e.g. "onClick=Class.method(@./path.Component.member;...)" (a member of a component of an object
+	// below the line's object); a field or property of a plain type, enum or vector (numbers split by ';') gets the value.
 	internal static void ApplyPrefabLine(MonoBehaviour comp)
 	{
 		Type type = comp.GetType();
@@ -64,10 +65,14 @@ public static class NGUITools
 			object value = null;
 			if (t == typeof(List<EventDelegate>))
 			{
-				int dot = b.Value.LastIndexOf('.');
-				string cls = b.Value.Substring(0, Math.Max(dot, 0)), method = b.Value.Substring(dot + 1);
+				string[] call = b.Value.Split('(', ')');
+				int dot = call[0].LastIndexOf('.');
+				string cls = call[0].Substring(0, Math.Max(dot, 0)), method = call[0].Substring(dot + 1);
 				GameObject go = comp.gameObject;
-				((List<EventDelegate>)(f != null ? f.GetValue(comp) : p.GetValue(comp))).Add(new EventDelegate(() => CallBound(go, cls, method)));
+				EventDelegate del = null;
+				del = new EventDelegate(() => CallBound(go, cls, method, del.parameters));
+				if (call.Length > 1) del.parameters = Array.ConvertAll(call[1].Split(';'), a => Parameter(go, a.Substring(3)));
+				((List<EventDelegate>)(f != null ? f.GetValue(comp) : p.GetValue(comp))).Add(del);
 				continue;
 			}
 			if (t != null && t.IsEnum) value = Enum.Parse(t, b.Value);
@@ -87,24 +92,33 @@ public static class NGUITools
 		}
 	}
 
+	// "path.Component.member" from go.
+	static EventDelegate.Parameter Parameter(GameObject go, string text)
+	{
+		string[] parts = text.Split('.');
+		Component[] on = go.transform.Find(string.Join(".", parts, 0, parts.Length - 2)).GetComponents<Component>();
+		return new EventDelegate.Parameter(Array.Find(on, c => c.GetType().Name == parts[parts.Length - 2]), parts[parts.Length - 1]);
+	}
+
 	static object Tapped(GameObject go, Type type)
 	{
 		return type == typeof(GameObject) ? go : typeof(Component).IsAssignableFrom(type) ? go.GetComponent(type) : null;
 	}
 
-	static void CallBound(GameObject go, string cls, string method)
+	static void CallBound(GameObject go, string cls, string method, EventDelegate.Parameter[] parameters)
 	{
+		int n = parameters.Length;
 		for (Transform t = go.transform; t != null; t = t.parent)
 			foreach (MonoBehaviour mb in t.GetComponents<MonoBehaviour>())
 				for (Type ty = mb.GetType(); ty != null; ty = ty.BaseType)
 				{
 					if (ty.Name != cls) continue;
-					// A handler that takes the tapped object (or its component) gets it, as its inspector parameter would name it.
+					// Without named parameters, a handler that takes the tapped object (or its component) gets it, as its inspector parameter would name it.
 					MethodInfo m = ty.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
-						.Where(x => x.Name == method && (x.GetParameters().Length == 0 || x.GetParameters().Length == 1 && Tapped(go, x.GetParameters()[0].ParameterType) != null))
+						.Where(x => x.Name == method && (x.GetParameters().Length == n || n == 0 && x.GetParameters().Length == 1 && Tapped(go, x.GetParameters()[0].ParameterType) != null))
 						.OrderBy(x => x.GetParameters().Length).FirstOrDefault();
 					if (m == null) break;
-					object[] args = m.GetParameters().Length == 0 ? null : new[] { Tapped(go, m.GetParameters()[0].ParameterType) };
+					object[] args = n > 0 ? Array.ConvertAll(parameters, a => a.value) : m.GetParameters().Length == 0 ? null : new[] { Tapped(go, m.GetParameters()[0].ParameterType) };
 					try { m.Invoke(mb, args); }
 					catch (TargetInvocationException e) { System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw(); }
 					return;
