@@ -475,6 +475,11 @@ namespace Stubs
 			if (buy.Count == 0 || buy.Any(p => p.num <= 0)) return ErrorCodes_Fields.FAIL_BUY_PROP_COUNT_ERROR;
 			if (buy.Any(p => !st.Props.ContainsKey(p.id))) return ErrorCodes_Fields.FAIL_PROP_NOT_EXIST;
 			if (buy.Any(p => State.Int(st.Props[p.id], "unit_price_type") == 0)) return ErrorCodes_Fields.FAIL_PROP_NOT_PURCHASED;
+			if (buy.Any(p => st.PropType(p.id) == Consts_Fields.PROP_TYPE_USABLILITY && !a.Unlocked.Contains(p.id)))
+			{
+				np.msg = "prop locked";
+				return FAIL;
+			}
 			if (buy.Any(p => st.Count(a, p.id) + p.num > Consts_Fields.MAX_PROP_COUNT)) return ErrorCodes_Fields.FAIL_BUY_PROP_OVER_MAX;
 			int paid = PayAll(a, buy.Select(p => (State.Int(st.Props[p.id], "unit_price_type"), (long)State.Int(st.Props[p.id], "unit_price") * p.num)));
 			if (paid != OK) return paid;

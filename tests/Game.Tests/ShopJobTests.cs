@@ -221,7 +221,7 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void PropShopBuysAPropAndUnlocksALockedOne()
+		public void PropShopBuysAPropRefusesALockedOneAndUnlocksIt()
 		{
 			using (GameSession game = SignedIn())
 			{
@@ -238,6 +238,13 @@ namespace Game.Tests
 				game.Click(Prop + "Scroll View/grid/1");
 				Assert.NotNull(game.Find(Prop + "Scroll View/grid/1/icon_lock"));
 				Shows(game, Popup + "lbl_content", "是否花费200Gold解锁道具:Trap");
+				game.Click("UI Root/PopupTip/btn_cancel");
+				game.Click(Prop + "btn");
+				Shows(game, Popup + "lbl_content", "prop locked");
+				Shows(game, Grass, "100");
+				Shows(game, Gold, "980");
+				game.Click("UI Root/PopupTip/btn_confirm");
+				game.Click(Prop + "Scroll View/grid/1");
 				game.Click("UI Root/PopupTip/btn_confirm");
 				GameSession.Until(() => game.Find(Prop + "Scroll View/grid/1/icon_lock") == null);
 				Assert.Null(game.Find(Prop + "Scroll View/grid/1/icon_lock"));
