@@ -240,7 +240,7 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void TheWinnersResultShowsLootThenTheFiguresSavesTheVideoSharesAndRaisesTheRankAndExitGoesBackToMatching()
+		public void TheWinnersResultShowsLootThenTheFiguresSavesTheVideoSharesAndRaisesTheRankAndExitGoesBackToTheModes()
 		{
 			using (GameSession game = new GameSession())
 			using (OtherPlayer other = new OtherPlayer(game))
@@ -267,9 +267,11 @@ namespace Game.Tests
 				Assert.True(File.Exists(Path.Combine(Application.persistentDataPath, "Sceenshot.png")));
 
 				game.Click(Over + "Btn/exit");
-				GameSession.Until(() => game.Find("UI Root/Match") != null && NetworkGameData.userStatus == UserStatus.free);
+				GameSession.Until(() => game.Find("UI Root/ModelChoose") != null && NetworkGameData.userStatus == UserStatus.free);
+				PlayerProgram.Frames(30);
 				Assert.Equal("start", ViewManager.GetCurView().scene);
-				Assert.Equal(MatchView.PrefabName, ViewManager.GetCurView().name);
+				Assert.Equal(ModelChooseView.PrefabName, ViewManager.GetCurView().name);
+				Assert.Null(game.Find("UI Root/Match"));
 				Assert.Equal(UserStatus.free, NetworkGameData.userStatus);
 			}
 		}

@@ -37,7 +37,7 @@ namespace Game.Tests
 		[Fact]
 		public void JumpToKeepsHistoryLevitateKeepsTheViewBelowAndBackReturnsStepByStep()
 		{
-			StartWith(ChangeNameViewHandler.PrefabName, ViewType.fortune);
+			StartWith(ChangeNameViewHandler.PrefabName, ViewType.withFortune);
 
 			ViewManager.JumpTo(IapShopView.PrefabName, ViewType.fortune_back);
 			Assert.Equal(1, ViewManager.GetViewDepth());
@@ -63,9 +63,9 @@ namespace Game.Tests
 		[Fact]
 		public void BackViewSkipsAViewMarkedJoinToHistory()
 		{
-			StartWith(ChangeNameViewHandler.PrefabName, ViewType.fortune);
-			ViewManager.JumpTo(IapShopView.PrefabName, ViewType.fortune | ViewType.joinToHistory);
-			ViewManager.JumpTo(SeasonDataHandler.PrefabName, ViewType.fortune);
+			StartWith(ChangeNameViewHandler.PrefabName, ViewType.withFortune);
+			ViewManager.JumpTo(IapShopView.PrefabName, ViewType.withFortune | ViewType.joinToHistory);
+			ViewManager.JumpTo(SeasonDataHandler.PrefabName, ViewType.withFortune);
 
 			ViewManager.BackView();
 

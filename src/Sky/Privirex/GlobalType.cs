@@ -112,8 +112,8 @@ namespace Sky.Privirex
 		withHead = 16,
 		withBackBtn = 32,
 		full = 64,
-		fortune = 128,
-		slide = 256,
+		fortune = withFortune | cantBack,
+		slide = 256 | cantBack,
 		joinToHistory = cantBack,
 		/// <summary>
 		/// The base values are powers of two so they can be OR'd into combinations.

@@ -153,7 +153,7 @@ namespace Sky.Privirex
                 return;
             }
             title.Show();
-            if ((viewType & (ViewType.withFortune | ViewType.fortune)) > 0)
+            if ((viewType & ViewType.withFortune) > 0)
                 title.showFortune();
             else
                 title.hideFortune();
