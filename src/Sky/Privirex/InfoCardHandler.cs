@@ -41,8 +41,8 @@ namespace Sky.Privirex
         }
         public void onClickfollow()
         {
-            // Toggles the follow state by checking membership in FriendSys fans.
-            if (FriendSys.getInstance().fans.Contains(Info.userId))
+            // Toggles the follow state by checking membership in FriendSys follower.
+            if (FriendSys.getInstance().follower.Contains(Info.userId))
             {
                 FriendSys.getInstance().sendCancelFollowReq(Info.userId);
             }
