@@ -181,7 +181,7 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void APhraseShowsInBothBubblesAndTheOpponentsInfoCardFollowsThem()
+		public void PhrasesShowInBothBubblesAndTheOpponentsInfoCardFollowsThem()
 		{
 			using (GameSession game = new GameSession())
 			using (OtherPlayer other = new OtherPlayer(game))
@@ -195,6 +195,16 @@ namespace Game.Tests
 				GameSession.Until(() => game.Text(Level + "Phrase/bubble_self") == phrase);
 				Assert.Equal(phrase, game.Text(Level + "Phrase/bubble_self"));
 				Assert.Contains(other.Received, np => np.sendChatMsgBDC != null && np.sendChatMsgBDC.msg.text == phrase);
+
+				// The second row, a copy of the first, once the panel has closed after the talk wait.
+				GameSession.Until(() => game.Find(Level + "Phrase/content/Scroll View") == null);
+				game.Click(Level + "Phrase/content/btn_handler");
+				GameSession.Until(() => game.Find(Level + "Phrase/content/Scroll View/grid/item(Clone)/bg") != null);
+				string second = game.Text(Level + "Phrase/content/Scroll View/grid/item(Clone)/lbl_name");
+				game.Click(Level + "Phrase/content/Scroll View/grid/item(Clone)/bg");
+				GameSession.Until(() => other.Received.Any(np => np.sendChatMsgBDC != null && np.sendChatMsgBDC.msg.text == second));
+				Assert.Contains(other.Received, np => np.sendChatMsgBDC != null && np.sendChatMsgBDC.msg.text == second);
+				Assert.NotEqual(phrase, second);
 
 				other.Say(int.Parse(SysConfigHelper.Instance.getValue("Phrase.init").Split(',')[1]));
 				GameSession.Until(() => game.Text(Level + "Phrase/bubble_opp") != "");

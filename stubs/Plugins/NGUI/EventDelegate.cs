@@ -2,17 +2,23 @@
 using System.Collections.Generic;
 using UnityEngine;
 
+[System.Serializable]
 public class EventDelegate
 {
 	public delegate void Callback();
 
+	// What is serialized of the handler, as NGUI's: the script it runs on and the method, so a copy (Instantiate) calls the
+	// same method on the copy's script where the script was within the copied objects.
+	[SerializeField] MonoBehaviour mTarget;
+	[SerializeField] string mMethodName;
 	Callback mCallback;
 	public bool oneShot;
 
-	public EventDelegate(Callback call) { mCallback = call; }
+	public EventDelegate(Callback call) { mCallback = call; mTarget = call?.Target as MonoBehaviour; mMethodName = call?.Method.Name; }
 
 	public void Execute()
 	{
+		if (mCallback == null && mTarget != null) mCallback = (Callback)System.Delegate.CreateDelegate(typeof(Callback), mTarget, mMethodName);
 		if (mCallback != null) mCallback();
 	}
 
