@@ -140,17 +140,11 @@ end";
                 if (fn != null)
                 {
                     lua.Push(fn);
-                    DelegateBridge bridge = new DelegateBridge(state.Ref(KeraLua.LuaRegistry.Index), this);
-                    fix = bridge.GetDelegateByType(field.FieldType);
-                    if (fix == null)
-                    {
-                        state.Unref(KeraLua.LuaRegistry.Index, bridge.luaReference);
-                        return "xlua.hotfix: " + type + "." + name + " can't be patched: the generated DelegateBridge has no __Gen_Delegate_Imp for " + field.FieldType.Name;
-                    }
+                    fix = new DelegateBridge(state.Ref(KeraLua.LuaRegistry.Index), this).GetDelegateByType(field.FieldType);
                 }
                 Delegate old = (Delegate)field.GetValue(null);
                 field.SetValue(null, fix);
-                DelegateBridge oldBridge = old == null ? null : old.Target as DelegateBridge;
+                DelegateBridge oldBridge = old == null ? null : DelegateBridge.Of(old);
                 if (oldBridge != null && oldBridge.luaEnv == this)
                     state.Unref(KeraLua.LuaRegistry.Index, oldBridge.luaReference);
             }

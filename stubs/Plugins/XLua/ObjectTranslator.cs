@@ -47,10 +47,7 @@ namespace XLua
             if (state.Type(index) == KeraLua.LuaType.Function && typeof(Delegate).IsAssignableFrom(type))
             {
                 state.PushCopy(index);
-                Delegate d = new DelegateBridge(state.Ref(KeraLua.LuaRegistry.Index), luaEnv).GetDelegateByType(type);
-                if (d == null)
-                    throw new InvalidCastException("no generated DelegateBridge method fits " + type);
-                return d;
+                return new DelegateBridge(state.Ref(KeraLua.LuaRegistry.Index), luaEnv).GetDelegateByType(type);
             }
             state.PushCopy(index);
             return ToType(luaEnv.lua.Pop(), type);
