@@ -151,6 +151,7 @@ namespace Stubs
 			}
 			try { BattleTick(now); }
 			catch (Exception e) { Console.WriteLine(e); }
+			SeasonTick();
 			foreach (Account a in st.Accounts.Values)
 				foreach (int id in a.Expires.Where(e => e.Value <= now).Select(e => e.Key).ToList())
 				{
@@ -176,6 +177,7 @@ namespace Stubs
 			{ typeof(GameModeChangeBDC), P.PROTOCOL_GAME_MODE_CHANGE_BDC }, { typeof(FollowBDC), P.PROTOCOL_FRIEND_FOLLOW_BDC },
 			{ typeof(CancelFollowBDC), P.PROTOCOL_FRIEND_UNFOLLOW_BDC }, { typeof(SendChatMsgBDC), P.PROTOCOL_CHAT_MSG_BDC },
 			{ typeof(FriendInfoChangeBDC), P.PROTOCOL_FRIEND_CHANGE_INFO_BDC }, { typeof(PropExpiredBDC), P.PROTOCOL_PROP_DELETE_BDC },
+			{ typeof(NewPlayerMatchSeasonBonusBDC), P.PROTOCOL_MATCH_NEW_BONUS_BDC },
 		};
 
 		// A push: its protocolId, result 200, and a messageId that no callback of the client uses.

@@ -85,6 +85,8 @@ namespace Stubs
 		public readonly Dictionary<int, JsonElement> Props = new Dictionary<int, JsonElement>();
 		public readonly Dictionary<int, JsonElement> Mall = new Dictionary<int, JsonElement>();
 		public readonly List<JsonElement> Missions;
+		// The season ranks by score, as the client sorts them.
+		public readonly List<JsonElement> Ranks;
 		public readonly Dictionary<string, string> Config = new Dictionary<string, string>();
 		public readonly Dictionary<int, JsonElement> Sheep = new Dictionary<int, JsonElement>();
 		public readonly List<ModeInfo> Modes = new List<ModeInfo>();
@@ -98,6 +100,7 @@ namespace Stubs
 			foreach (JsonElement m in Records(dir, "tbl_prop_mall.json"))
 				Mall[Int(m, "id")] = m;
 			Missions = Records(dir, "tbl_mission_info.json");
+			Ranks = Records(dir, "tbl_season_level_rewards.json").OrderBy(r => Int(r, "score")).ToList();
 			foreach (JsonElement c in Records(dir, "tbl_system_config.json"))
 				Config[Str(c, "key")] = Str(c, "value");
 			string sheep = Path.Combine(dir, "sheepInfo.json");

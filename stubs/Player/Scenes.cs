@@ -17,7 +17,7 @@ namespace Player
 			{
 				case "StartLoading": StartLoading(); break;
 				case "Login": case "login": Login(); break;
-				case "start": UiRoot(); break;
+				case "start": Start(); break;
 				case "level": Level(); break;
 				default: Debug.LogError("Player: no scene " + scene); break;
 			}
@@ -30,6 +30,13 @@ namespace Player
 			new GameObject("MemoryPool").AddComponent<MemoryPool>();
 			new GameObject("GameLoadResource").AddComponent<GameLoadResource>();
 			Loading(root);
+		}
+
+		// The main menu: the invite system is a scene object, so each return here registers the invite push again.
+		static void Start()
+		{
+			UiRoot();
+			new GameObject("InviteSys").AddComponent<InviteSys>();
 		}
 
 		static void Login()

@@ -111,17 +111,28 @@ namespace Game.Tests
 			}
 		}
 
+		// The server's seasons last 15 s here: the battle falls in the first, whose end the Player hears of.
 		[Fact]
 		public void ASeasonEndPopsUpOnTheMainMenuAndARankChangeAtTheBattlesEnd()
 		{
-			using (GameSession game = new GameSession())
+			Environment.SetEnvironmentVariable("SKY_SEASON_SECONDS", "15");
+			GameSession game;
+			try { game = new GameSession(); }
+			finally { Environment.SetEnvironmentVariable("SKY_SEASON_SECONDS", null); }
+			using (game)
 			{
+				using (RawClient me = RawClient.Returning(game.TcpPort))
+				using (RawClient other = RawClient.Guest(game.TcpPort, "other-device"))
+					RawClient.Fight(other, me, Consts_Fields.ROOM_TYPE_INVITE, RawClient.Invite(other, me));
 				game.LoginAsGuest();
-				Push(ProtocolConsts_Fields.PROTOCOL_MATCH_NEW_BONUS_BDC, new NotifyProtocol { newPlayerMatchSeasonBonusBDC = new NewPlayerMatchSeasonBonusBDC { lastMatchFightScore = 1500 } });
 				GameSession.Until(() => game.Find("UI Root/SeasonChange") != null);
+				Assert.Equal(30, SeasonMgr.Instance.SeasonInfo.lastMatchFightScore);
 				Assert.Equal("上赛季获得", game.Text("UI Root/SeasonChange/content/title/lbl_tip"));
+				Assert.Equal(SkyTools.GetRankName(30), game.Text("UI Root/SeasonChange/content/title/lbl_level"));
+				Assert.Equal("x" + SkyTools.GetRankInfo(30)["gold"], game.Text("UI Root/SeasonChange/content/Grid/gold/lbl_num"));
 				game.Click("UI Root/SeasonChange/btn_showNewSeason");
 				Assert.Equal("新赛季开启", game.Text("UI Root/SeasonChange/content/title/lbl_tip"));
+				Assert.Equal(0, NetworkGameData.Users.exp);
 				game.Click("UI Root/SeasonChange/content/btn_confirm");
 				Player.Program.Frames(1);
 				Assert.Null(game.Find("UI Root/SeasonChange"));

@@ -171,6 +171,44 @@ namespace Game.Tests
 			}
 		}
 
+		// The Player invites the other player from their card, who accepts: the id of their table.
+		static long InviteAccepted(GameSession game, RawClient other)
+		{
+			FindById(game, other.Player.userId);
+			game.Click(Right + "/top/btn_invite");
+			GameSession.Until(() => game.Find(Popup) != null);
+			Assert.Equal("等待" + other.Player.nickName + "接受邀请中", game.Text(Popup + "/Content/lbl_content"));
+			Assert.Equal((int)HandleMsg.Wait_For_Accept, other.Until(np => np.invitemessageBDC != null).invitemessageBDC.handleMsg);
+			return other.Ask(ProtocolConsts.PROTOCOL_GAME_AGREE_FIGHT_REQ, r => r.agreeInvitemessageReq = new AgreeInvitemessageReq { inviterid = NetworkGameData.Users.userId, handleMsg = (int)HandleMsg.Accept }).agreeInvitemessageResp.roomId;
+		}
+
+		[Fact]
+		public void AfterAnInvitedBattleTheNextInvitationIsAcceptedToo()
+		{
+			using (Session session = new Session())
+			{
+				GameSession game = session.Game;
+				RawClient other = session.Other;
+				long table = InviteAccepted(game, other);
+				other.Ask(ProtocolConsts.PROTOCOL_ROOM_ENTER_ROOM_REQ, r => r.enterTableReq = new EnterTableReq { roomType = Consts_Fields.ROOM_TYPE_INVITE, tableId = table });
+				other.Ask(ProtocolConsts.PROTOCOL_GAME_PREPARE_REQ, r => r.gamePrepareReq = new GamePrepareReq());
+				GameSession.Until(() => gameManager.GetInstance() != null);
+				other.Ask(ProtocolConsts.PROTOCOL_GAME_RESOURCSE_LOAD_REQ, r => r.resourceLoadedReq = new ResourceLoadedReq());
+				GameSession.Until(() => gameManager.bPlay);
+				other.Ask(ProtocolConsts.PROTOCOL_GAME_PLAYER_PUT_DOWN_REQ, r => r.playerGiveUpReq = new PlayerGiveUpReq());
+				GameSession.Until(() => game.Find("UI Root/LevelUI/GameOver/tips") != null);
+				game.Click("UI Root/LevelUI/GameOver/tips");
+				game.Click("UI Root/LevelUI/GameOver/Btn/exit");
+				GameSession.Until(() => game.Find("UI Root/Social/btn_exit") != null);
+				game.Click("UI Root/Social/btn_exit");
+
+				long second = InviteAccepted(game, other);
+				GameSession.Until(() => game.Find("UI Root/Match") != null);
+				Assert.Equal(second, RuntimeGameData.TableId);
+				Assert.Equal(MatchView.PrefabName, ViewManager.GetCurView().view.name);
+			}
+		}
+
 		[Fact]
 		public void AnInvitationPopupRefusedAndThenAcceptedLeadsToTheInvitedTable()
 		{

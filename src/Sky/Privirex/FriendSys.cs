@@ -485,11 +485,13 @@ namespace Sky.Privirex
 
                 noticeUIRefresh(_resp.tagfriend.userid);
                 Singleton2Mono<FlyLblStack>.GetInstance().StackPush("关注成功", 0.0f, 1f, 50f, new Vector3(0, 0, 0), new Vector3(2f, 2f, 2f), IView.Root);
+                NotificationCenter.GetInstance().DispatchEvent(UiMsgType.FollowRefresh.ToString());
             }
             else
             {
                 Singleton2Mono<FlyLblStack>.GetInstance().StackPush(localization.getValue(121), 0.0f, 1f, 50f, new Vector3(0, 0, 0), new Vector3(2f, 2f, 2f), IView.Root);
                 Debuger.LogWarning(msg.msg);
+                NotificationCenter.GetInstance().DispatchEvent(UiMsgType.FollowRefresh_Fail.ToString());
             }
             FlyLblCtrl.Show(msg.msg, 0.0f, 1f, 50f, new Vector3(0, 0, 0), new Vector3(2f, 2f, 2f), GameObject.Find("LevelUI"));
             return true;
@@ -545,9 +547,13 @@ namespace Sky.Privirex
                 //刷新当前列表信息
                 sendFriendInfoReq(curFriend.ToArray());
                 Singleton2Mono<FlyLblStack>.GetInstance().StackPush("取消关注成功", 0.0f, 1f, 50f, new Vector3(0, 0, 0), new Vector3(2f, 2f, 2f), IView.Root);
+                NotificationCenter.GetInstance().DispatchEvent(UiMsgType.FollowRefresh.ToString());
             }
             else
+            {
                 Debuger.LogWarning(msg.msg);
+                NotificationCenter.GetInstance().DispatchEvent(UiMsgType.FollowRefresh_Fail.ToString());
+            }
             return true;
         }
 

@@ -797,6 +797,7 @@ namespace Sky.Privirex{
             {
                 NetWorkReconnect();
             }
+            BDCProccesser.Instance.OfflineMsgReSend();
             CancelInvoke();		
         }
 

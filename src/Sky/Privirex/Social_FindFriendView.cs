@@ -32,8 +32,8 @@ namespace Sky.Privirex {
 
 		protected override void Awake () {
 			base.Awake ();
-			find_scroll = transform.GetComponentInChildren<UIScrollView> ();
-			find_wrap = find_scroll.transform.GetComponentInChildren<UIWrapContent> ();
+			find_scroll = transform.GetComponentInChildren<UIScrollView> (true);
+			find_wrap = find_scroll.transform.GetComponentInChildren<UIWrapContent> (true);
 			input = transform.Find ("seach_/input").GetComponentInChildren<UIInput> ();
 			btn_seach = transform.Find ("seach_/btn_seach").GetComponent<UIButton> ();
 			btn_clear = transform.Find ("seach_/btn_clear").GetComponent<UIButton> ();

@@ -373,7 +373,7 @@ namespace Sky.Privirex
             // label is shown instead.
             if (rankId >= 0 && rankId < rankList.Count - 1)
             {
-                lbl_secScore.text = NetworkGameData.Users.exp + "/" + (rankList[rankId + 1] as Dictionary<string, object>)["score"];
+                lbl_secScore.text = NetworkGameData.Users.exp + "/" + (rankList[rankId] as Dictionary<string, object>)["score"];
             }
             else
             {
