@@ -46,7 +46,7 @@ namespace Game.Tests
 		}
 
 		// Playing, and taking the player's input (from the first command after the start).
-		static gameManager Battle()
+		internal static gameManager Battle()
 		{
 			GameSession.Until(() => gameManager.GetInstance() != null && gameManager.GetInstance().Fsm.State == GameStates.Play && gameManager.bPlay);
 			Assert.Equal(GameStates.Play, gameManager.GetInstance().Fsm.State);

@@ -192,9 +192,9 @@ namespace Game.Tests
 				long table = InviteAccepted(game, other);
 				other.Ask(ProtocolConsts.PROTOCOL_ROOM_ENTER_ROOM_REQ, r => r.enterTableReq = new EnterTableReq { roomType = Consts_Fields.ROOM_TYPE_INVITE, tableId = table });
 				other.Ask(ProtocolConsts.PROTOCOL_GAME_PREPARE_REQ, r => r.gamePrepareReq = new GamePrepareReq());
-				GameSession.Until(() => gameManager.GetInstance() != null);
+				GameSession.Until(() => game.Find("UI Root/LevelUI") != null);
 				other.Ask(ProtocolConsts.PROTOCOL_GAME_RESOURCSE_LOAD_REQ, r => r.resourceLoadedReq = new ResourceLoadedReq());
-				GameSession.Until(() => gameManager.bPlay);
+				BattleJobTests.Battle();
 				other.Ask(ProtocolConsts.PROTOCOL_GAME_PLAYER_PUT_DOWN_REQ, r => r.playerGiveUpReq = new PlayerGiveUpReq());
 				GameSession.Until(() => game.Find("UI Root/LevelUI/GameOver/tips") != null);
 				game.Click("UI Root/LevelUI/GameOver/tips");
