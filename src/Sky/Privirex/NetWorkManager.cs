@@ -800,6 +800,7 @@ namespace Sky.Privirex{
             {
                 NetWorkReconnect();
             }
+            BDCProccesser.Instance.OfflineMsgReSend();
             CancelInvoke();		
         }
 
