@@ -125,8 +125,8 @@ namespace Player
 			}
 		}
 
-		// The active object at a path "Root/child/..." from a root object; of siblings with the same name, the first active one
-		// (looked up without the blank children that Transform.Find makes on a placeholder prefab).
+		// The active object at a path "Root/child/..." from a root object; of siblings with the same name, the first active one,
+		// or the Nth as "name#N" (looked up without the blank children that Transform.Find makes on a placeholder prefab).
 		public static GameObject Find(string path)
 		{
 			string[] names = path.Split('/');
@@ -137,8 +137,11 @@ namespace Player
 				for (int i = 1; i < names.Length && t != null; i++)
 				{
 					Transform next = null;
+					string name = names[i];
+					int hash = name.LastIndexOf('#'), nth;
+					if (hash > 0 && int.TryParse(name.Substring(hash + 1), out nth)) name = name.Substring(0, hash); else nth = 1;
 					for (int c = 0; c < t.childCount && next == null; c++)
-						if (t.GetChild(c).name == names[i] && t.GetChild(c).gameObject.activeSelf) next = t.GetChild(c);
+						if (t.GetChild(c).name == name && t.GetChild(c).gameObject.activeSelf && --nth == 0) next = t.GetChild(c);
 					t = next;
 				}
 				if (t != null) return t.gameObject;
@@ -146,7 +149,8 @@ namespace Player
 			return null;
 		}
 
-		// The active UI: each active object's path with its label text, sprite name and input value.
+		// The active UI: each active object's path (a name that an earlier active sibling has too gets "#N") with its label
+		// text, sprite name and input value.
 		public static string Dump()
 		{
 			StringBuilder sb = new StringBuilder();
@@ -169,7 +173,10 @@ namespace Player
 			for (int i = 0; i < t.childCount; i++)
 			{
 				Transform c = t.GetChild(i);
-				Dump(c, path + "/" + c.name, sb);
+				int same = 1;
+				for (int j = 0; j < i; j++)
+					if (t.GetChild(j).name == c.name && t.GetChild(j).gameObject.activeSelf) same++;
+				Dump(c, path + "/" + c.name + (same > 1 ? "#" + same : ""), sb);
 			}
 		}
 
