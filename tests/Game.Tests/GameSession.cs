@@ -25,6 +25,7 @@ namespace Game.Tests
 			TestEnv.Fresh();
 			// What a new process starts with, where an earlier session in this one left other values.
 			NetworkGameData.userStatus = UserStatus.free;
+			LoginMgr.Instance.Loginmode = LoginCtrl.LoginMode.empty;
 			Server = new Stubs.GameServer(TcpPort, HttpPort, null, serverVersion);
 			Server.Start();
 			Environment.SetEnvironmentVariable("http_proxy", "http://127.0.0.1:" + HttpPort);
