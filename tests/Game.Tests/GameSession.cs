@@ -118,6 +118,11 @@ namespace Game.Tests
 		{
 			Environment.SetEnvironmentVariable("http_proxy", proxy);
 			Server.Stop();
+			// A match view still shown stays on MatchMgr's and LoginMgr's lists, which outlive the engine here as a new process would
+			// not, and would act on the next session's pushes.
+			MatchView match = UnityEngine.Object.FindObjectOfType<MatchView>();
+			if (match != null)
+				match.Out();
 			EngineHost.Reset();
 		}
 	}
