@@ -20,6 +20,7 @@ public class ParticleIngnoreTime : MonoBehaviour
 
     void OnEnable()
     {
+        lasttime = Time.realtimeSinceStartup;
         particle.Play();
     }
 
