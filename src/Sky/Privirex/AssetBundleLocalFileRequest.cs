@@ -83,6 +83,16 @@ namespace Sky.Privirex
                 }
                 AssetBundleLoad.SheepAbs = assetBundleManifestReq.assetBundle;
                 _assetBundle = AssetBundleLoad.SheepAbs;
+                if (_assetBundle == null)
+                {
+                    if (AssetBundleLoad.SheepAbsReq == assetBundleManifestReq)
+                        AssetBundleLoad.SheepAbsReq = null;
+                    _progress = 1f;
+                    isdone = true;
+                    if (endCall != null)
+                        endCall();
+                    yield break;
+                }
             }
 
             _progress = 0f;
