@@ -141,6 +141,8 @@ namespace Sky.Privirex
             redPointData_str.Add(BUBBLE_SOCIAL_NEW_CHAT, PlayerPrefsManager.getVal(BUBBLE_SOCIAL_NEW_CHAT, string.Empty));
 
             redPointData_str.Add(CHEST_NEWCHEST, PlayerPrefsManager.getVal(CHEST_NEWCHEST, string.Empty));
+            redPointData_str.Add(SEASON_CHANGE, PlayerPrefsManager.getVal(SEASON_CHANGE, string.Empty));
+            redPointData_str.Add(RANKLEVEL_CHANGE, PlayerPrefsManager.getVal(RANKLEVEL_CHANGE, string.Empty));
         }
 
         public void OfflineMsgReSend()
