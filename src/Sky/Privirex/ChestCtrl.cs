@@ -266,9 +266,9 @@ namespace Sky.Privirex
 		}
 		public void SetChestItemMsg(Int32 index, IMsg im)
 		{
-			// The range check uses ChestInfoDic.Count while the lookups use ChestList; indexes
+			// The range check uses ChestList.Count, matching the lookups; indexes
 			// past the count hide the item.
-			if (index < 0 || index >= mgr.ChestInfoDic.Count)
+			if (index < 0 || index >= mgr.ChestList.Count)
 			{
 				im.gameObject.SetActive(false); return;
 			}
