@@ -117,6 +117,9 @@ namespace Sky.Privirex
             object[] data = body as object[];
             PropInv prop = data[0] as PropInv;
             com.melretra.yangyang.protobuf.UserTreasure treasure = data[1] as com.melretra.yangyang.protobuf.UserTreasure;
+            if (treasure == null) {
+                treasure = new com.melretra.yangyang.protobuf.UserTreasure();
+            }
             bool extraFlag = (bool)data[2];
             lbl_name.text = prop.Name;
             lbl_level.text = treasure.treasureLevel.ToString();
@@ -151,7 +154,7 @@ namespace Sky.Privirex
             if (prop.PropId == 8002) {
                 icon_entersheepBg.gameObject.SetActive(true);
                 lbl_raceTitle.gameObject.SetActive(false);
-                SetChestProccess(data[1] as com.melretra.yangyang.protobuf.UserTreasure);
+                SetChestProccess(treasure);
                 lbl_num_title.gradientBottom = new Color(0.9843137f, 0.61960787f, 1f);
                 lbl_num_title.effectColor = new Color(0.37254903f, 0.1254902f, 0.44313726f);
                 lbl_num.gradientBottom = new Color(0.9843137f, 0.61960787f, 1f);
