@@ -87,7 +87,7 @@ namespace Sky.Privirex
             {
                 var packetBox = packet.openTreasureBoxResp;
                 int ChestId = packetBox.treasureTypeId;
-                if (ChestInfoDic.ContainsKey(ChestId))
+                if (ChestInfoDic != null && ChestInfoDic.ContainsKey(ChestId))
                 {
                 }
             }
@@ -148,6 +148,7 @@ namespace Sky.Privirex
         void PropChangeBDC(List<PropInv> props)
         {
             InitChestList();
+            InitChestLevelInfo();
             DispachNotify(MgrNotify.ChestMgr_chestListChange, props);
         }
         void InitChestList()
