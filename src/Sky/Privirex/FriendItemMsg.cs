@@ -59,6 +59,7 @@ namespace Sky.Privirex
                 if (friend.friend == null)
                 {
                     Debug.Log("friend null " + friend.userid);
+                    return;
                 }
                 //头像
                 head_icon.spriteName = SkyTools.getPropIcon(friend.friend.headId);
