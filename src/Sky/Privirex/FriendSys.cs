@@ -416,8 +416,12 @@ namespace Sky.Privirex
 
                 FriendListResp _resp = msg.friendListResp;
                 List<Friend> list = _resp.fans;
-                // Each list is rebuilt from the server reply. Bits are only OR-ed in here, so a
-                // cached entry that lost a relationship keeps its old bit.
+                // Each list is rebuilt from the server reply. Fan and follower bits of cached
+                // entries are cleared first, then OR-ed back in here.
+                foreach (var cached in mapFriend.Values)
+                {
+                    cached.relationship = cached.relationship & ~((int)(FriendRelationshipType.FANS) | (int)(FriendRelationshipType.FOLLOWER));
+                }
                 fans.Clear();
                 // Fans are applied before followers. A cached entry in both lists gets both bits.
                 for (int i = 0; i < list.Count; i++)
