@@ -82,9 +82,9 @@ namespace Sky.Privirex
                 // runs and the newer callback is not used.
                 if (waitSec > 0) {
                     waitSec = 5F;
-                } else {
+                } else if (hide) {
                     waitSec = 5F;
-                    if (hide) StartCoroutine(HideBubble(hideCallBack));   
+                    StartCoroutine(HideBubble(hideCallBack));
                 }
                 
             }
