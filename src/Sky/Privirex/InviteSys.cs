@@ -230,6 +230,7 @@ namespace Sky.Privirex
 			// Entering a room drops every pending invite; the view likewise closes all its popups
 			// on the ENTER_ROOM event.
 			inviteUserID.Clear();
+			_InviteWait = false;
 			Debuger.Log("Invite RoomId = " + roomid);
 			RuntimeGameData.TableId = roomid;
 			NotificationCenter.GetInstance().DispatchEvent(INVITETYPE.ENTER_ROOM + string.Empty, null);
