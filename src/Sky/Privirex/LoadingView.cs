@@ -90,6 +90,14 @@ namespace Sky.Privirex
         {
             AssetBundleLoad.progressEvent = null;
             AssetBundleLoad.DownLoadOver = null;
+            if (GameLoadResource.GetInstance())
+            {
+                GameLoadResource.GetInstance().ProgressUpdateEvent -= PrpgressEvent;
+            }
+            if (MemoryPool.Instance != null)
+            {
+                MemoryPool.Instance.ProgressUpdateEvent -= PrpgressEventAdd;
+            }
         }
 
         void Start()
