@@ -53,6 +53,8 @@ namespace Sky.Privirex
                 lbl_content.text = string.Empty;
                 lbl_cost.text = string.Empty;
                 tex_bg.mainTexture.name = string.Empty;
+                lbl_time.text = string.Empty;
+                btn.gameObject.SetActive(false);
                 StopAllCoroutines();
                 return;
             }
@@ -81,7 +83,7 @@ namespace Sky.Privirex
             long fightStart = matchRInfo.matchFrightStartTime;//比赛开始时间
             long fightEnd = matchRInfo.matchFrightEndTime;//比赛结束时间
             long over = matchRInfo.matchEndTime;//已结束
-            long nowTime = 0;//当前时间
+            long nowTime = GameUtil.CovertDateTimeInt(GameUtil.GetNowDateTime());//当前时间
 
             if (nowTime < registration)//还没到报名时间
             {
@@ -110,20 +112,21 @@ namespace Sky.Privirex
             else if (nowTime < fightStart)//开赛倒计时
             {
                 long countTime = fightStart - nowTime;
-                // The remaining seconds are cast to int for the TimeSpan.
-                var ts = new System.TimeSpan(0, 0, (int)countTime);
-                lbl_time.text = "即将开赛 " + ts.TotalHours + ":" + ts.TotalSeconds;
+                // Match times are in milliseconds, as GameUtil.CovertIntDateTime reads them.
+                var ts = System.TimeSpan.FromMilliseconds(countTime);
+                lbl_time.text = "即将开赛 " + (int)ts.TotalHours + ":" + ts.Minutes.ToString("00");
                 lbl_btninfo.text = "报名";
                 Notify = RoomChooseCtrl.Instance.SignUp;
                 btn.gameObject.SetActive(true);
                 // Refreshes the label every timeCount seconds. Once no time remains, the phase is
                 // re-evaluated, which moves the row to its next state.
-                StartCoroutine(CountTime(timeCount, countTime, () =>
+                StartCoroutine(CountTime(timeCount, (countTime + 999) / 1000, () =>
                 {
-                    var countTime1 = fightStart - nowTime;
+                    var countTime1 = fightStart - GameUtil.CovertDateTimeInt(GameUtil.GetNowDateTime());
                     if (countTime1 > 0)
                     {
-                        lbl_time.text = "即将开赛 " + ts.TotalHours + ":" + ts.TotalSeconds;
+                        var ts1 = System.TimeSpan.FromMilliseconds(countTime1);
+                        lbl_time.text = "即将开赛 " + (int)ts1.TotalHours + ":" + ts1.Minutes.ToString("00");
                     }
                     else
                     {
