@@ -346,8 +346,11 @@ namespace Sky.Privirex
 		{
 			Debug.Log ("realIndex = " + realIndex);
 			Mission_Item missionItem = go.GetComponent<Mission_Item> ();
-			// realIndex indexes the current tab's sorted list. maxIndex is set to Count - 1 so it
-			// stays in range.
+			// realIndex indexes the current tab's sorted list. Equal min and max bounds leave the
+			// wrap content unbounded, so indexes outside the list are skipped.
+			if (realIndex < 0 || realIndex >= temp_tbl_mission_info_Item.Count) {
+				return;
+			}
 			missionItem.Item = temp_tbl_mission_info_Item [realIndex];
 		}
 		private List<tbl_mission_info_Item> temp_tbl_mission_info_Item;
