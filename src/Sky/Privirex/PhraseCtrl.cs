@@ -254,7 +254,7 @@ namespace Sky.Privirex
             // A stored position replaces the placeholder null that CheckPhrase inserts for newly
             // owned phrases.
             string phrase = List_havAndNoEuqip [ im.index ];
-            if ( Dic_havPhrasePosInfo.ContainsKey ( phrase ) )
+            if ( Dic_havPhrasePosInfo.ContainsKey ( phrase ) && Dic_havPhrasePosInfo [ phrase ] != null )
             {
                 Dic_havPhrasePosInfo[phrase].pos_x = im.transform.localPosition.x;
                 Dic_havPhrasePosInfo[phrase].pos_y = im.transform.localPosition.y;
@@ -262,10 +262,10 @@ namespace Sky.Privirex
             else
             {
                 Vector2 vec = im.transform.localPosition;
-                Dic_havPhrasePosInfo.Add ( phrase , new PhraseMgr.PhraseItemInfo
+                Dic_havPhrasePosInfo [ phrase ] = new PhraseMgr.PhraseItemInfo
                 {
                     phraseName = phrase , pos_x = vec.x , pos_y = vec.y
-                });
+                };
             }
         }
 
