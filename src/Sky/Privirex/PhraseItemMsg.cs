@@ -133,6 +133,7 @@ namespace Sky.Privirex
                 else
                 {
                     leftTime = "永久";
+                    lbl_leftTime.gameObject.SetActive(true);
                 }
 
                 lbl_leftTime.text = leftTime;
