@@ -13,7 +13,7 @@ namespace Sky.Privirex
 			{ 
 				// The first propInfoIcon child is taken as the template each time, before Init,
 				// which reads it.
-				award = GetComponentInChildren<propInfoIcon>().gameObject;
+				award = GetComponentInChildren<propInfoIcon>(true).gameObject;
 				propawards = value;
 				Init();
 			}
@@ -43,6 +43,7 @@ namespace Sky.Privirex
 			}
 			if(award != null && propawards.array.Count > 0)
 			{
+				award.SetActive(true);
 				for(int i=0; i<propawards.array.Count; i++)
 				{
 					GameObject obj = award;
