@@ -188,6 +188,8 @@ namespace Sky.Privirex
 				PropManager.Instance.RefeshInGameProp(commnd.leftProps);
 			}
 			//处理道具
+			if (!dicProp.ContainsKey(commnd.propId))
+				return true;
 			switch ( dicProp[commnd.propId].type )
 			{
 			//羊的消除
@@ -272,9 +274,8 @@ namespace Sky.Privirex
 			Destroy(obj.GetComponent<BoxCollider2D>());
 			EventDelegate.Add (tween.onFinished, ()=>{
 				Destroy(obj);
-				// The key is kept with a null value rather than removed, so ContainsKey stays true
-				// for this id and a later ground prop with the same id would call lvUp on null.
-				dicProp[id] = null;
+				// The key is removed, so a later ground prop with the same id is created anew.
+				dicProp.Remove(id);
 			});
 		}
 	}
