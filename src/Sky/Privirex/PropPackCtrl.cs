@@ -161,6 +161,10 @@ namespace Sky.Privirex
 				view.PopupTips(string.Empty,"至少需要购买一件!");
 				return;
 			}
+			if (propInv.Propnum + buyNum > mgr.limit_up) {
+				view.PopupTips(string.Empty,"一种道具最多只能携带99个哦");
+				return;
+			}
 			// The coin check covers the whole quantity, not one unit.
 			if(GameUtil.CheckCoinEnough(propInv.PropPrice.Type,propInv.PropPrice.Price * this.buyNum)){
 					mgr.BuyPropReq(mgr.m_PropList[this.curPIndex].PropId,buyNum);
