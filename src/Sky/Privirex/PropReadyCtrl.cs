@@ -266,6 +266,10 @@ namespace Sky.Privirex
             // The item's index must be looked up before the slot is reduced, because emptying the
             // slot may clear its propId.
             int findpropIndex = mgr.m_Props.FindIndex(c => c.PropId == mgr.m_slots[curSIndex].propId);
+            if (findpropIndex < 0)
+            {
+                return;
+            }
             mgr.ReducePropFromSlot(curSIndex, 1);
             curImsg.Refresh();
             this.view.RefreshPropItem();
