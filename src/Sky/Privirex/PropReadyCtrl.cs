@@ -70,6 +70,7 @@ namespace Sky.Privirex
                 // assumes slots unlock in order, so the last one unlocked is at unLockSlots - 1.
                 this.curSIndex = mgr.unLockSlots - 1;
                 this.view.RefreshSlotItem();
+                this.view.RefreshPropItem();
             }
             else
             {

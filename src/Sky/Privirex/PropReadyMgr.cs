@@ -58,13 +58,22 @@ namespace Sky.Privirex{
 				clon_prop.Name = prop.Value.Name;
 				clon_prop.PropId = prop.Value.PropId;
 				PropHole hole = m_slots.Find (c => c.propId == clon_prop.PropId);
-				// Bag count minus what is already in a slot, so an item is never counted both in
+				// Bag count minus what is already in the slots, so an item is never counted both in
 				// the list and in a slot. Example: 5 owned, 2 in a slot, 3 shown.
-				clon_prop.Propnum = prop.Value.Propnum - (hole != null ? hole.propnum : 0);
+				clon_prop.Propnum = prop.Value.Propnum - SlottedNum (clon_prop.PropId);
 				clon_prop.PropPrice = prop.Value.PropPrice;
 				clon_prop.UnlockPrice = prop.Value.UnlockPrice;
 				m_Props.Add (clon_prop);
 			}
+		}
+		private int SlottedNum(int propId) {
+			int sum = 0;
+			foreach (var s in m_slots) {
+				if (s.propId == propId) {
+					sum += s.propnum;
+				}
+			}
+			return sum;
 		}
 		/// <summary>
 		/// 初始化道具槽
@@ -215,6 +224,7 @@ namespace Sky.Privirex{
 			// and get the raw reply.
 			if (notify.result == 200) {
 				InitSlots ();
+				InitProps ();
 			}
 			if (Notify.ContainsKey(MgrNotify.PropReadyMgr_OpenSlot)) {
 				Notify [MgrNotify.PropReadyMgr_OpenSlot](notifyPro);
@@ -245,8 +255,8 @@ namespace Sky.Privirex{
 					prop_bag = m_Props.Find (c => c.PropId == curPropId);
 					hole = m_slots.Find (c => c.propId == curPropId);
 					// After a buy the free count is recomputed from the updated bag minus what the
-					// slot holds, the same rule InitProps uses.
-					prop_bag.Propnum = prop.Propnum - (hole != null ? hole.propnum : 0);
+					// slots hold, the same rule InitProps uses.
+					prop_bag.Propnum = prop.Propnum - SlottedNum (curPropId.Value);
 				}
 			}
 			if (Notify.ContainsKey(MgrNotify.PropReadyMgr_buyProp)) {
@@ -267,7 +277,7 @@ namespace Sky.Privirex{
 				if(curPropId != null && PropManager.Instance.myPropBag.TryGetValue(curPropId.Value,out prop)){
 					prop_bag = m_Props.Find (c => c.PropId == curPropId);
 					hole = m_slots.Find (c => c.propId == curPropId);
-					prop_bag.Propnum = prop.Propnum - (hole != null ? hole.propnum : 0);
+					prop_bag.Propnum = prop.Propnum - SlottedNum (curPropId.Value);
 					// Lock state is copied from the bag so the entry shows as unlocked without
 					// rebuilding the whole list.
 					prop_bag.isLock = prop.isLock;
