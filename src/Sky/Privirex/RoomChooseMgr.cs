@@ -158,7 +158,8 @@ namespace Sky.Privirex
         {
             NotifyProtocol resp = notifyPro as NotifyProtocol;
 
-            Debug.Log(resp.roomResp.roomInfo.Count + " RoomCount");
+            if (resp.roomResp != null)
+                Debug.Log(resp.roomResp.roomInfo.Count + " RoomCount");
  
             if (Notify.ContainsKey(MgrNotify.RoomChooseMgr_MatchRank))
             {
