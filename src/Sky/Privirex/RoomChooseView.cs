@@ -214,13 +214,13 @@ namespace Sky.Privirex
 
         #endregion
         /// <summary>
-        /// Rooms are divided by 4 and rounded up, so 9 rooms give 3 rows. Item initialisation
-        /// treats each classic row as one room, though.
+        /// One room per row, so 9 rooms give 9 rows. This matches item initialisation, which
+        /// treats each classic row as one room.
         /// </summary>
         void setClassicWrapLimit(int min, int max)
         {
-            min = Mathf.CeilToInt(min / (float)4);
-            max = Mathf.CeilToInt(max / (float)4);
+            min = Mathf.CeilToInt(min / (float)1);
+            max = Mathf.CeilToInt(max / (float)1);
             setWrapLimit(ClassicWrap, min, max);
         }
         /// <summary>
