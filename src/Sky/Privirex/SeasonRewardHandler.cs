@@ -198,7 +198,7 @@ namespace Sky.Privirex
             int firstIndex = curLvelIndex;
             // When the player's cell is too close to the end, the start moves back so a full
             // view's worth of cells is animated.
-            firstIndex = firstIndex + viewCellCount - 1 < children.Count ? firstIndex : children.Count - viewCellCount;
+            firstIndex = Mathf.Max(0, firstIndex + viewCellCount - 1 < children.Count ? firstIndex : children.Count - viewCellCount);
             int lastIndex = firstIndex + viewCellCount;
             for (int i = firstIndex, length = children.Count; i < length && i <= lastIndex; i++)
             {
