@@ -86,8 +86,9 @@ namespace Sky.Privirex
         {
             getAwardsTip_View.ShowGetAwardsTip_View(new awards_Prop[] { new awards_Prop() { propId = 1002, count = shareInfo.takeCount } });
             shareMsg.getShareRewardInfoReq();
+            int shareRedPoint = PlayerPrefsManager.getVal<int>("shareRedPoint", 0);
             PlayerPrefsManager.setVal("shareRedPoint", 0);
-            if (PlayerPrefsManager.getVal<int>("shareRedPoint", 0) == 1)
+            if (shareRedPoint == 1)
             {
                 GameObject MainMenu;
                 MainMenu = GameObject.Find("MainMenu");
