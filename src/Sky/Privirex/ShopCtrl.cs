@@ -642,9 +642,13 @@ namespace Sky.Privirex
                 {
                     return 1;
                 }
-                // Equal ids return 1 rather than 0. This only happens when the same product object
+                // Equal ids return 0. This only happens when the same product object
                 // is compared with itself.
-                if ((long)leftData["id"] >= (long)rightData["id"])
+                if ((long)leftData["id"] == (long)rightData["id"])
+                {
+                    return 0;
+                }
+                if ((long)leftData["id"] > (long)rightData["id"])
                 {
                     return 1;
                 }
