@@ -76,7 +76,7 @@ namespace Sky.Privirex
 					this.lbl_havNum.text = hole.propnum.ToString();
 					this.lbl_havNum.gameObject.SetActive(true);
 					this.icon_btn.gameObject.SetActive(true);
-					this.icon_select.gameObject.SetActive(true);
+					this.icon_select.gameObject.SetActive(false);
 				}
 				else
 				{
