@@ -144,6 +144,9 @@ namespace Sky.Privirex
 			else
 				ChatList = mgr.CurAllFriend;
 
+			if (curUserId.HasValue)
+				curIndex = ChatList.FindIndex(c => c == curUserId);
+
 			view.SetWrapLimit(0, ChatList.Count);
 			view.ResetScrollView();
 		}
