@@ -91,7 +91,7 @@ namespace Sky.Privirex
 
         public bool EnableMusic
         {
-            get { return enableSound; }
+            get { return enableMusic; }
             set
             {
                 if (value)
@@ -290,15 +290,15 @@ namespace Sky.Privirex
 
         public void playSound(AudioClip clip, AudioSource audioSource, float volume, bool isLoop, bool isOneShot)
         {
-            // A one-shot returns here only when sound is enabled; otherwise it continues to the
-            // Play path below, which EnableMusic controls.
+            // A one-shot plays only when sound is enabled; every other sound takes the Play path
+            // below, which EnableMusic controls.
             if (isOneShot && EnableSound)
             {
                 audioSource.volume = volume;
                 audioSource.PlayOneShot(clip);
                 return;
             }
-            if (EnableMusic && audioSource != null)
+            if (!isOneShot && EnableMusic && audioSource != null)
             {
                 audioSource.volume = volume;
                 audioSource.clip = clip;
@@ -383,13 +383,13 @@ namespace Sky.Privirex
 
         public void closeSound()
         {
-            enableSound = false;
+            enableMusic = false;
             stopAllSound();
         }
 
         public void openSound()
         {
-            enableSound = true;
+            enableMusic = true;
             audioSource_bg.Play();
         }
         #endregion
