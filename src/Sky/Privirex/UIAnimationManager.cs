@@ -238,9 +238,8 @@ namespace Sky.Privirex
             tr.onFinished.Clear();
             tr.onFinished.Add(new EventDelegate(delegate
             {
-                // callback must not be null here, or the return spin is never created and cdPlay
-                // stays false.
-                callback(); //call refresh sheep icon callback
+                // callback may be null; the return spin then runs without refreshing the icons.
+                if (callback != null) callback(); //call refresh sheep icon callback
                 // A fresh tween plays the reverse spin because tr is destroyed right after; from
                 // and to are swapped to rotate back to zero.
                 var tr2 = parent.gameObject.AddComponent<TweenRotation>();
