@@ -209,9 +209,10 @@ namespace Sky.Privirex
                 else
                 {
                     // Entries marked joinToHistory are skipped, so back goes past them to the next
-                    // real view.
+                    // real view; with none left, the current view stays.
                     while ((topView.viewType & ViewType.joinToHistory) > 0)
                     {
+                        if (ViewStack.Count == 0) return;
                         topView = PopView();
                     }
                     // The target view is in another scene, so that scene loads first and the view
