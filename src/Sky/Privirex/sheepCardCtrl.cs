@@ -115,8 +115,8 @@ namespace Sky.Privirex
 		/// <param name="netCard">Net card.</param>
 		public void resetCard(List<sheepCard> netCard)
 		{
-			// Leaves the icons showing their old types; nothing here calls sheepIconInit, so the
-			// icons only change as ShowNextSheepIcon advances.
+			// Leaves the icons showing their old types; the card-refresh animation's callback
+			// calls sheepIconInit once the icons have turned.
 			CardNum = 0;
 			CardIconNum = 0;
 			result.Clear ();
@@ -202,8 +202,10 @@ namespace Sky.Privirex
 				return null;
 				
 			}
-			// Throws if the list is empty or the head cursor has reached the end; it never returns
-			// null in that case.
+			// Returns null if the list is empty or the head cursor has reached the end.
+			if (index < 0 || index >= result.Count) {
+				return null;
+			}
 			return result [index];
 		}
 
@@ -232,7 +234,10 @@ namespace Sky.Privirex
 		}
 		private int getCard(int cardNum)
 		{
-			// No bounds check: if CardIconNum has passed the end of the list, this throws.
+			// Returns -1 if CardIconNum has passed the end of the list.
+			if (cardNum < 0 || cardNum >= result.Count) {
+				return -1;
+			}
 			return result [cardNum].Type;
 		}
 		
