@@ -48,7 +48,7 @@ public class TweenXpostion : UITweener
                 // Anchored widgets are moved through their anchors, so the target x is turned into
                 // the distance from the current local x.
                 value -= cachedTransform.localPosition.x;
-                NGUIMath.MoveRect(mRect, value, cachedTransform.localPosition.y);
+                NGUIMath.MoveRect(mRect, value, 0f);
             }
         }
     }
