@@ -48,7 +48,7 @@ public class TweenYpostion : UITweener
                 // Anchored widgets are moved through their anchors, so the target y is turned into
                 // the distance from the current local y.
                 value -= cachedTransform.localPosition.y;
-                NGUIMath.MoveRect(mRect, cachedTransform.localPosition.x, value);
+                NGUIMath.MoveRect(mRect, 0f, value);
             }
         }
     }
