@@ -82,7 +82,7 @@ namespace Sky.Privirex
 			// Data must be loaded before the item list is built, because InitChestLevelItems reads
 			// curChestInfo.
 			curChest = QSingleton<PropManager>.Instance.PropsDic[id];
-            curChestInfo = ChestMgr.Instance.ChestInfoDic[id];
+            curChestInfo = ChestMgr.Instance.ChestInfoDic.ContainsKey(id) ? ChestMgr.Instance.ChestInfoDic[id] : new UserTreasure { treasureTypeId = id };
             InitChestLevelItems(curChest);
         }
 
