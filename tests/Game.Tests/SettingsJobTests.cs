@@ -36,6 +36,23 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void EachSoundSwitchLeavesTheOtherOn()
+		{
+			using (GameSession game = new GameSession())
+			{
+				game.LoginAsGuest();
+				OpenSettings(game);
+				game.Click("UI Root/Setting/content/soundSetting/soundSwitch");
+				Assert.False(SoundManager.Instance.EnableSound);
+				Assert.True(SoundManager.Instance.EnableMusic);
+				game.Click("UI Root/Setting/content/soundSetting/soundSwitch");
+				game.Click("UI Root/Setting/content/soundSetting/musicSwitch");
+				Assert.False(SoundManager.Instance.EnableMusic);
+				Assert.True(SoundManager.Instance.EnableSound);
+			}
+		}
+
+		[Fact]
 		public void ChatPrivacyChosenInTheListIsReadBackAndHeldByTheServer()
 		{
 			using (GameSession game = new GameSession())

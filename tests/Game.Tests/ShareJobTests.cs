@@ -45,6 +45,30 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void TakingTheRewardPutsOutTheMenuDot()
+		{
+			string before = Environment.GetEnvironmentVariable("UMENG_SHARE_RESULT");
+			Environment.SetEnvironmentVariable("UMENG_SHARE_RESULT", "success");
+			try
+			{
+				using (GameSession game = new GameSession())
+				{
+					game.LoginAsGuest();
+					long diamond = NetworkGameData.Users.diamond;
+					OpenShare(game);
+					game.Click("UI Root/Share/btn_share");
+					GameSession.Until(() => game.Find(MenuDot) != null);
+					GameSession.Until(() => game.Find("UI Root/Share/btn_take").GetComponent<UIButton>().isEnabled);
+
+					game.Click("UI Root/Share/btn_take");
+					GameSession.Until(() => game.Find("UI Root/getAwardsTip") != null && NetworkGameData.Users.diamond == diamond + 5);
+					Assert.Null(game.Find(MenuDot));
+				}
+			}
+			finally { Environment.SetEnvironmentVariable("UMENG_SHARE_RESULT", before); }
+		}
+
+		[Fact]
 		public void TakeWithNothingSharedGivesNothing()
 		{
 			using (GameSession game = new GameSession())
