@@ -210,6 +210,29 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void AfterLeavingAnInvitedTableTheNextInvitationIsSentToo()
+		{
+			using (Session session = new Session())
+			{
+				GameSession game = session.Game;
+				RawClient other = session.Other;
+				long table = InviteAccepted(game, other);
+				other.Ask(ProtocolConsts.PROTOCOL_ROOM_ENTER_ROOM_REQ, r => r.enterTableReq = new EnterTableReq { roomType = Consts_Fields.ROOM_TYPE_INVITE, tableId = table });
+				GameSession.Until(() => game.Find("UI Root/Match") != null && MatchCtrl.Instance.MatchState == MatchCtrl.MatchStateEnum.InTable);
+				other.Ask(ProtocolConsts.PROTOCOL_ROOM_EXIT_ROOM_REQ, r => r.exitTableReq = new ExitTableReq());
+				GameSession.Until(() => game.Find("UI Root/Match/btn_exit").GetComponent<UIButton>().enabled);
+				game.Click("UI Root/Match/btn_exit");
+				GameSession.Until(() => game.Find("UI Root/Match") == null);
+				if (game.Find("UI Root/Social") != null)
+					game.Click("UI Root/Social/btn_exit");
+
+				long second = InviteAccepted(game, other);
+				GameSession.Until(() => game.Find("UI Root/Match") != null);
+				Assert.Equal(second, RuntimeGameData.TableId);
+			}
+		}
+
+		[Fact]
 		public void AnInvitationPopupRefusedAndThenAcceptedLeadsToTheInvitedTable()
 		{
 			using (Session session = new Session())
