@@ -75,5 +75,19 @@ namespace Game.Tests
 			Assert.False(Shown(IapShopView.Instance));
 			Assert.True(Shown(ChangeNameViewHandler.Instance));
 		}
+
+		[Fact]
+		public void BackViewWithOnlySkippedViewsBelowStaysOnTheCurrentView()
+		{
+			StartWith(ChangeNameViewHandler.PrefabName, ViewType.withFortune | ViewType.joinToHistory);
+			ViewManager.JumpTo(SeasonDataHandler.PrefabName, ViewType.withFortune);
+
+			ViewManager.BackView();
+
+			Assert.Equal(SeasonDataHandler.PrefabName, ViewManager.GetCurView().name);
+			Assert.Equal(0, ViewManager.GetViewDepth());
+			Assert.True(Shown(SeasonDataHandler.Instance));
+			Assert.False(Shown(ChangeNameViewHandler.Instance));
+		}
 	}
 }
