@@ -226,6 +226,7 @@ namespace Sky.Privirex {
                 if (protocol.result == 200)
                 {
                     this.view.RefreshSlotItem(null);
+                    this.view.RefreshPropItems();
                 }
                 else
                 {

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 using com.melretra.yangyang.protobuf;
 using QFramework;
@@ -53,10 +54,9 @@ namespace Sky.Privirex{
 					clon_prop.isLock = prop.Value.isLock;
 					clon_prop.Name = prop.Value.Name;
 					clon_prop.PropId = prop.Value.PropId;
-					PropHole hole = m_slots.Find (c => c.propId == clon_prop.PropId);
-					// Free count excludes what is already in a slot, matching the slot counts
+					// Free count excludes what is already in the slots, matching the slot counts
 					// built by InitSlots.
-					clon_prop.Propnum = prop.Value.Propnum - (hole != null ? hole.propnum : 0);
+					clon_prop.Propnum = prop.Value.Propnum - m_slots.FindAll (c => c.propId == clon_prop.PropId).Sum (c => c.propnum);
 					clon_prop.PropPrice = prop.Value.PropPrice;
 					clon_prop.UnlockPrice = prop.Value.UnlockPrice;
 					m_Props.Add (clon_prop);
@@ -164,6 +164,7 @@ namespace Sky.Privirex{
 			NotifyProtocol notify = notifyPro as NotifyProtocol;
 			if (notify.result == 200) {
 				InitSlots ();
+				InitProps ();
 			}
 			if (Notify.ContainsKey(MgrNotify.ReadyFightMgr_OpenSlot)) {
 				Notify [MgrNotify.ReadyFightMgr_OpenSlot](notifyPro);
