@@ -106,6 +106,25 @@ namespace Game.Tests
 			}
 		}
 
+		// Opening a slot takes the slots back to the saved ones, so a prop carried but not saved is free again in the list.
+		[Fact]
+		public void OpeningASlotAfterCarryingAPropPutsTheUnsavedPropBackInTheList()
+		{
+			using (GameSession game = new GameSession())
+			{
+				OpenLoadout(game);
+				game.Click(Ready + "props/ScrollView/Wrap/0");
+				Assert.Equal("1", game.Text(Ready + "props/ScrollView/Wrap/0/lbl_num"));
+
+				game.Click(Ready + "slots/1");
+				game.Click(Confirm);
+				game.Click(Confirm);
+				GameSession.Until(() => game.Find(Ready + "slots/1/icon") == null);
+				Assert.Null(game.Find(Ready + "slots/0/lbl_num"));
+				Assert.Equal("2", game.Text(Ready + "props/ScrollView/Wrap/0/lbl_num"));
+			}
+		}
+
 		[Fact]
 		public void LoadoutOffersToBuyAPropNoneIsLeftOfAndToUnlockALockedOne()
 		{
