@@ -17,7 +17,7 @@ namespace Sky.Privirex
 
         public static AssetBundleLoad GetInstance()
         {
-            if (__Hitfix0_GetInstance != null) return __Hitfix0_GetInstance();
+            if (__Hotfix0_GetInstance != null) return __Hotfix0_GetInstance();
             if (!instance)
             {
                 instance = FindObjectOfType(typeof(AssetBundleLoad)) as AssetBundleLoad;
@@ -102,6 +102,6 @@ namespace Sky.Privirex
             return req;
         }
 
-        private static XLua.__Gen_Hotfix_Delegate390 __Hitfix0_GetInstance;
+        private static XLua.__Gen_Hotfix_Delegate390 __Hotfix0_GetInstance;
     }
 }

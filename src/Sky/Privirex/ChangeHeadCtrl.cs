@@ -14,40 +14,40 @@ namespace Sky.Privirex
 
 		private List<PropInv> hav_heads;
 
-		private static XLua.__Gen_Hotfix_Delegate1 _c__Hitfix0_ctor;
+		private static XLua.__Gen_Hotfix_Delegate1 _c__Hotfix0_ctor;
 
-		private static XLua.__Gen_Hotfix_Delegate176 __Hitfix0_get_mgr;
+		private static XLua.__Gen_Hotfix_Delegate176 __Hotfix0_get_mgr;
 
-		private static XLua.__Gen_Hotfix_Delegate177 __Hitfix0_get_view;
+		private static XLua.__Gen_Hotfix_Delegate177 __Hotfix0_get_view;
 
-		private static XLua.__Gen_Hotfix_Delegate1 __Hitfix0_ShowView;
+		private static XLua.__Gen_Hotfix_Delegate1 __Hotfix0_ShowView;
 
-		private static XLua.__Gen_Hotfix_Delegate1 __Hitfix0_OutView;
+		private static XLua.__Gen_Hotfix_Delegate1 __Hotfix0_OutView;
 
-		private static XLua.__Gen_Hotfix_Delegate1 __Hitfix0_RegisterNotify;
+		private static XLua.__Gen_Hotfix_Delegate1 __Hotfix0_RegisterNotify;
 
-		private static XLua.__Gen_Hotfix_Delegate1 __Hitfix0_RemoveNotify;
+		private static XLua.__Gen_Hotfix_Delegate1 __Hotfix0_RemoveNotify;
 
-		private static XLua.__Gen_Hotfix_Delegate2 __Hitfix0_ChangeHeadReq;
+		private static XLua.__Gen_Hotfix_Delegate2 __Hotfix0_ChangeHeadReq;
 
-		private static XLua.__Gen_Hotfix_Delegate4 __Hitfix0_ChangeHeadResp;
+		private static XLua.__Gen_Hotfix_Delegate4 __Hotfix0_ChangeHeadResp;
 
-		private static XLua.__Gen_Hotfix_Delegate1 __Hitfix0_BackView;
+		private static XLua.__Gen_Hotfix_Delegate1 __Hotfix0_BackView;
 
-		private static XLua.__Gen_Hotfix_Delegate4 __Hitfix0_BuyHeadResp;
+		private static XLua.__Gen_Hotfix_Delegate4 __Hotfix0_BuyHeadResp;
 
-		private static XLua.__Gen_Hotfix_Delegate4 __Hitfix0_SelectHeadItem;
+		private static XLua.__Gen_Hotfix_Delegate4 __Hotfix0_SelectHeadItem;
 
-		private static XLua.__Gen_Hotfix_Delegate1 __Hitfix0_ChangeHead;
+		private static XLua.__Gen_Hotfix_Delegate1 __Hotfix0_ChangeHead;
 
-		private static XLua.__Gen_Hotfix_Delegate19 __Hitfix0_SetHeadItemMsg;
+		private static XLua.__Gen_Hotfix_Delegate19 __Hotfix0_SetHeadItemMsg;
 
 		private ChangeHeadCtrl()
 		{
-			bool flag = ChangeHeadCtrl._c__Hitfix0_ctor != null;
+			bool flag = ChangeHeadCtrl._c__Hotfix0_ctor != null;
 			if (flag)
 			{
-				ChangeHeadCtrl._c__Hitfix0_ctor(this);
+				ChangeHeadCtrl._c__Hotfix0_ctor(this);
 			}
 		}
 
@@ -55,11 +55,11 @@ namespace Sky.Privirex
 		{
 			get
 			{
-				bool flag = ChangeHeadCtrl.__Hitfix0_get_mgr != null;
+				bool flag = ChangeHeadCtrl.__Hotfix0_get_mgr != null;
 				ChangeHeadMgr result;
 				if (flag)
 				{
-					result = ChangeHeadCtrl.__Hitfix0_get_mgr(this);
+					result = ChangeHeadCtrl.__Hotfix0_get_mgr(this);
 				}
 				else
 				{
@@ -73,11 +73,11 @@ namespace Sky.Privirex
 		{
 			get
 			{
-				bool flag = ChangeHeadCtrl.__Hitfix0_get_view != null;
+				bool flag = ChangeHeadCtrl.__Hotfix0_get_view != null;
 				ChangeHeadView result;
 				if (flag)
 				{
-					result = ChangeHeadCtrl.__Hitfix0_get_view(this);
+					result = ChangeHeadCtrl.__Hotfix0_get_view(this);
 				}
 				else
 				{
@@ -89,10 +89,10 @@ namespace Sky.Privirex
 
 		public void ShowView()
 		{
-			bool flag = ChangeHeadCtrl.__Hitfix0_ShowView != null;
+			bool flag = ChangeHeadCtrl.__Hotfix0_ShowView != null;
 			if (flag)
 			{
-				ChangeHeadCtrl.__Hitfix0_ShowView(this);
+				ChangeHeadCtrl.__Hotfix0_ShowView(this);
 			}
 			else
 			{
@@ -104,10 +104,10 @@ namespace Sky.Privirex
 
 		public void OutView()
 		{
-			bool flag = ChangeHeadCtrl.__Hitfix0_OutView != null;
+			bool flag = ChangeHeadCtrl.__Hotfix0_OutView != null;
 			if (flag)
 			{
-				ChangeHeadCtrl.__Hitfix0_OutView(this);
+				ChangeHeadCtrl.__Hotfix0_OutView(this);
 			}
 			else
 			{
@@ -118,10 +118,10 @@ namespace Sky.Privirex
 
 		private void RegisterNotify()
 		{
-			bool flag = ChangeHeadCtrl.__Hitfix0_RegisterNotify != null;
+			bool flag = ChangeHeadCtrl.__Hotfix0_RegisterNotify != null;
 			if (flag)
 			{
-				ChangeHeadCtrl.__Hitfix0_RegisterNotify(this);
+				ChangeHeadCtrl.__Hotfix0_RegisterNotify(this);
 			}
 			else
 			{
@@ -131,10 +131,10 @@ namespace Sky.Privirex
 
 		private void RemoveNotify()
 		{
-			bool flag = ChangeHeadCtrl.__Hitfix0_RemoveNotify != null;
+			bool flag = ChangeHeadCtrl.__Hotfix0_RemoveNotify != null;
 			if (flag)
 			{
-				ChangeHeadCtrl.__Hitfix0_RemoveNotify(this);
+				ChangeHeadCtrl.__Hotfix0_RemoveNotify(this);
 			}
 			else
 			{
@@ -146,10 +146,10 @@ namespace Sky.Privirex
 
 		private void ChangeHeadReq(int headId)
 		{
-			bool flag = ChangeHeadCtrl.__Hitfix0_ChangeHeadReq != null;
+			bool flag = ChangeHeadCtrl.__Hotfix0_ChangeHeadReq != null;
 			if (flag)
 			{
-				ChangeHeadCtrl.__Hitfix0_ChangeHeadReq(this, headId);
+				ChangeHeadCtrl.__Hotfix0_ChangeHeadReq(this, headId);
 			}
 			else
 			{
@@ -159,10 +159,10 @@ namespace Sky.Privirex
 
 		private void ChangeHeadResp(object notifyPro)
 		{
-			bool flag = ChangeHeadCtrl.__Hitfix0_ChangeHeadResp != null;
+			bool flag = ChangeHeadCtrl.__Hotfix0_ChangeHeadResp != null;
 			if (flag)
 			{
-				ChangeHeadCtrl.__Hitfix0_ChangeHeadResp(this, notifyPro);
+				ChangeHeadCtrl.__Hotfix0_ChangeHeadResp(this, notifyPro);
 			}
 			else
 			{
@@ -184,10 +184,10 @@ namespace Sky.Privirex
 
 		private void BackView()
 		{
-			bool flag = ChangeHeadCtrl.__Hitfix0_BackView != null;
+			bool flag = ChangeHeadCtrl.__Hotfix0_BackView != null;
 			if (flag)
 			{
-				ChangeHeadCtrl.__Hitfix0_BackView(this);
+				ChangeHeadCtrl.__Hotfix0_BackView(this);
 			}
 			else
 			{
@@ -197,10 +197,10 @@ namespace Sky.Privirex
 
 		public void BuyHeadResp(object notifyPro)
 		{
-			bool flag = ChangeHeadCtrl.__Hitfix0_BuyHeadResp != null;
+			bool flag = ChangeHeadCtrl.__Hotfix0_BuyHeadResp != null;
 			if (flag)
 			{
-				ChangeHeadCtrl.__Hitfix0_BuyHeadResp(this, notifyPro);
+				ChangeHeadCtrl.__Hotfix0_BuyHeadResp(this, notifyPro);
 			}
 			else
 			{
@@ -221,10 +221,10 @@ namespace Sky.Privirex
 
 		public void SelectHeadItem(IMsg im)
 		{
-			bool flag = ChangeHeadCtrl.__Hitfix0_SelectHeadItem != null;
+			bool flag = ChangeHeadCtrl.__Hotfix0_SelectHeadItem != null;
 			if (flag)
 			{
-				ChangeHeadCtrl.__Hitfix0_SelectHeadItem(this, im);
+				ChangeHeadCtrl.__Hotfix0_SelectHeadItem(this, im);
 			}
 			else
 			{
@@ -270,10 +270,10 @@ namespace Sky.Privirex
 
 		public void ChangeHead()
 		{
-			bool flag = ChangeHeadCtrl.__Hitfix0_ChangeHead != null;
+			bool flag = ChangeHeadCtrl.__Hotfix0_ChangeHead != null;
 			if (flag)
 			{
-				ChangeHeadCtrl.__Hitfix0_ChangeHead(this);
+				ChangeHeadCtrl.__Hotfix0_ChangeHead(this);
 			}
 			else
 			{
@@ -293,10 +293,10 @@ namespace Sky.Privirex
 
 		public void SetHeadItemMsg(int index, IMsg im)
 		{
-			bool flag = ChangeHeadCtrl.__Hitfix0_SetHeadItemMsg != null;
+			bool flag = ChangeHeadCtrl.__Hotfix0_SetHeadItemMsg != null;
 			if (flag)
 			{
-				ChangeHeadCtrl.__Hitfix0_SetHeadItemMsg(this, index, im);
+				ChangeHeadCtrl.__Hotfix0_SetHeadItemMsg(this, index, im);
 			}
 			else
 			{

@@ -46,37 +46,37 @@ namespace Sky.Privirex
         private bool shakeFirst;
         private int curChestNum;
 
-        private static __Gen_Hotfix_Delegate1 _c__Hitfix0_ctor;
-        private static __Gen_Hotfix_Delegate173 __Hitfix0_get_ctrl;
-        private static __Gen_Hotfix_Delegate1 __Hitfix0_Awake;
-        private static __Gen_Hotfix_Delegate19 __Hitfix0_setMsgToView;
-        private static __Gen_Hotfix_Delegate4 __Hitfix0_SetChestProccess;
-        private static __Gen_Hotfix_Delegate1 __Hitfix0_AdjustLabelPos;
-        private static __Gen_Hotfix_Delegate1 __Hitfix0_onClickBtn_DetailInfo;
-        private static __Gen_Hotfix_Delegate1 __Hitfix0_onClickBtn_Buy;
-        private static __Gen_Hotfix_Delegate1 __Hitfix0_ShakeShow;
-        private static __Gen_Hotfix_Delegate4 __Hitfix0_ShowOpeningAnim;
-        private static __Gen_Hotfix_Delegate1 __Hitfix0_reSet;
-        private static __Gen_Hotfix_Delegate139 __Hitfix0_OpeneddAnim;
-        private static __Gen_Hotfix_Delegate1 __Hitfix0_ShowIdleAnim;
+        private static __Gen_Hotfix_Delegate1 _c__Hotfix0_ctor;
+        private static __Gen_Hotfix_Delegate173 __Hotfix0_get_ctrl;
+        private static __Gen_Hotfix_Delegate1 __Hotfix0_Awake;
+        private static __Gen_Hotfix_Delegate19 __Hotfix0_setMsgToView;
+        private static __Gen_Hotfix_Delegate4 __Hotfix0_SetChestProccess;
+        private static __Gen_Hotfix_Delegate1 __Hotfix0_AdjustLabelPos;
+        private static __Gen_Hotfix_Delegate1 __Hotfix0_onClickBtn_DetailInfo;
+        private static __Gen_Hotfix_Delegate1 __Hotfix0_onClickBtn_Buy;
+        private static __Gen_Hotfix_Delegate1 __Hotfix0_ShakeShow;
+        private static __Gen_Hotfix_Delegate4 __Hotfix0_ShowOpeningAnim;
+        private static __Gen_Hotfix_Delegate1 __Hotfix0_reSet;
+        private static __Gen_Hotfix_Delegate139 __Hotfix0_OpeneddAnim;
+        private static __Gen_Hotfix_Delegate1 __Hotfix0_ShowIdleAnim;
 
         public ChestItemMsg()
         {
-            if (null != _c__Hitfix0_ctor) {
-                _c__Hitfix0_ctor(this);
+            if (null != _c__Hotfix0_ctor) {
+                _c__Hotfix0_ctor(this);
             }
         }
         private static ChestCtrl ctrl {
             get {
-                if (null != __Hitfix0_get_ctrl) {
-                    return __Hitfix0_get_ctrl();
+                if (null != __Hotfix0_get_ctrl) {
+                    return __Hotfix0_get_ctrl();
                 }
                 return ChestCtrl.Instance;
             }
         }
         protected override void Awake() {
-            if (null != __Hitfix0_Awake) {
-                __Hitfix0_Awake(this);
+            if (null != __Hotfix0_Awake) {
+                __Hotfix0_Awake(this);
                 return;
             }
             base.Awake();
@@ -109,8 +109,8 @@ namespace Sky.Privirex
             shakeFirst = true;
         }
         public override void setMsgToView(int index, object body) {
-            if (null != __Hitfix0_setMsgToView) {
-                __Hitfix0_setMsgToView(this, index, body);
+            if (null != __Hotfix0_setMsgToView) {
+                __Hotfix0_setMsgToView(this, index, body);
                 return;
             }
             base.setMsgToView(index, body);
@@ -173,8 +173,8 @@ namespace Sky.Privirex
         }
         private void SetChestProccess(com.melretra.yangyang.protobuf.UserTreasure info)
         {
-            if (null != __Hitfix0_SetChestProccess) {
-                __Hitfix0_SetChestProccess(this, info);
+            if (null != __Hotfix0_SetChestProccess) {
+                __Hotfix0_SetChestProccess(this, info);
                 return;
             }
             Debug.Log("enterSheepCountToday = " + info.enterSheepCountToday);
@@ -209,8 +209,8 @@ namespace Sky.Privirex
         }
         private void AdjustLabelPos()
         {
-            if (null != __Hitfix0_AdjustLabelPos) {
-                __Hitfix0_AdjustLabelPos(this);
+            if (null != __Hotfix0_AdjustLabelPos) {
+                __Hotfix0_AdjustLabelPos(this);
                 return;
             }
             Bounds bounds = NGUIMath.CalculateRelativeWidgetBounds(trans_num);
@@ -221,24 +221,24 @@ namespace Sky.Privirex
         }
         public void onClickBtn_DetailInfo()
         {
-            if (null != __Hitfix0_onClickBtn_DetailInfo) {
-                __Hitfix0_onClickBtn_DetailInfo(this);
+            if (null != __Hotfix0_onClickBtn_DetailInfo) {
+                __Hotfix0_onClickBtn_DetailInfo(this);
                 return;
             }
             ctrl.ShowChestDetail(this);
         }
         public void onClickBtn_Buy()
         {
-            if (null != __Hitfix0_onClickBtn_Buy) {
-                __Hitfix0_onClickBtn_Buy(this);
+            if (null != __Hotfix0_onClickBtn_Buy) {
+                __Hotfix0_onClickBtn_Buy(this);
                 return;
             }
             ctrl.BuyChest(this);
         }
         private void ShakeShow()
         {
-            if (null != __Hitfix0_ShakeShow) {
-                __Hitfix0_ShakeShow(this);
+            if (null != __Hotfix0_ShakeShow) {
+                __Hotfix0_ShakeShow(this);
                 return;
             }
             if (tween_open != null) {
@@ -257,8 +257,8 @@ namespace Sky.Privirex
         }
         public void ShowOpeningAnim(global::System.Action openCallBack)
         {
-            if (null != __Hitfix0_ShowOpeningAnim) {
-                __Hitfix0_ShowOpeningAnim(this, openCallBack);
+            if (null != __Hotfix0_ShowOpeningAnim) {
+                __Hotfix0_ShowOpeningAnim(this, openCallBack);
                 return;
             }
             if (tween_idle != null) {
@@ -272,8 +272,8 @@ namespace Sky.Privirex
         }
         public void reSet()
         {
-            if (null != __Hitfix0_reSet) {
-                __Hitfix0_reSet(this);
+            if (null != __Hotfix0_reSet) {
+                __Hotfix0_reSet(this);
                 return;
             }
             icon.gameObject.SetActive(true);
@@ -281,8 +281,8 @@ namespace Sky.Privirex
         }
         private global::System.Collections.IEnumerator OpeneddAnim(global::System.Action openedCallBack)
         {
-            if (null != __Hitfix0_OpeneddAnim) {
-                return __Hitfix0_OpeneddAnim(this, openedCallBack);
+            if (null != __Hotfix0_OpeneddAnim) {
+                return __Hotfix0_OpeneddAnim(this, openedCallBack);
             } else {
                 return OpeneddAnimRoutine(openedCallBack);
             }
@@ -297,8 +297,8 @@ namespace Sky.Privirex
         }
         public void ShowIdleAnim()
         {
-            if (null != __Hitfix0_ShowIdleAnim) {
-                __Hitfix0_ShowIdleAnim(this);
+            if (null != __Hotfix0_ShowIdleAnim) {
+                __Hotfix0_ShowIdleAnim(this);
                 return;
             }
             if (tween_idle != null) {

@@ -10,7 +10,7 @@ namespace Sky.Privirex {
 		public GameLoadResource ()
 		{
 			url = "http://resource.example:10206/game-web-resource/game/SheepABs/";
-			if (_c__Hitfix0_ctor != null) _c__Hitfix0_ctor(this);
+			if (_c__Hotfix0_ctor != null) _c__Hotfix0_ctor(this);
 		}
 		private UnityEngine.TextAsset[] jsons;
 		private UnityEngine.TextAsset[] luas;
@@ -19,7 +19,7 @@ namespace Sky.Privirex {
 		public static string platform = string.Empty;
 		public static GameLoadResource GetInstance ()
 		{
-			if (__Hitfix0_GetInstance != null) return __Hitfix0_GetInstance();
+			if (__Hotfix0_GetInstance != null) return __Hotfix0_GetInstance();
 			if(!instance)
 			{
 				instance = UnityEngine.Object.FindObjectOfType(typeof(GameLoadResource)) as GameLoadResource;
@@ -36,28 +36,28 @@ namespace Sky.Privirex {
 		private System.Action progressEndEvent;
 		public System.Action ProgressEndEvent {
 			get {
-				if (__Hitfix0_get_ProgressEndEvent != null) return __Hitfix0_get_ProgressEndEvent(this);
+				if (__Hotfix0_get_ProgressEndEvent != null) return __Hotfix0_get_ProgressEndEvent(this);
 				return progressEndEvent;
 			}
 			set {
-				if (__Hitfix0_set_ProgressEndEvent != null) { __Hitfix0_set_ProgressEndEvent(this, value); return; }
+				if (__Hotfix0_set_ProgressEndEvent != null) { __Hotfix0_set_ProgressEndEvent(this, value); return; }
 				progressEndEvent = value;
 			}
 		}
 		public System.Action<uint> ProgressUpdateEvent {
 			get {
-				if (__Hitfix0_get_ProgressUpdateEvent != null) return __Hitfix0_get_ProgressUpdateEvent(this);
+				if (__Hotfix0_get_ProgressUpdateEvent != null) return __Hotfix0_get_ProgressUpdateEvent(this);
 				return progressUpdateEvent;
 			}
 			set {
-				if (__Hitfix0_set_ProgressUpdateEvent != null) { __Hitfix0_set_ProgressUpdateEvent(this, value); return; }
+				if (__Hotfix0_set_ProgressUpdateEvent != null) { __Hotfix0_set_ProgressUpdateEvent(this, value); return; }
 				progressUpdateEvent = value;
 			}
 		}
 
 // Use this for initialization
 		private void Start () {
-			if (__Hitfix0_Start != null) { __Hitfix0_Start(this); return; }
+			if (__Hotfix0_Start != null) { __Hotfix0_Start(this); return; }
 			url = "http://gameservice.example:8000/game-web-resource/game/SheepABs/" ;
 			platform = "Android";
 			url += platform;
@@ -83,16 +83,16 @@ namespace Sky.Privirex {
 			_nowprocess = 0;
 		}
 		private void NotifiOnDownloadOver (object notification) {
-			if (__Hitfix0_NotifiOnDownloadOver != null) { __Hitfix0_NotifiOnDownloadOver(this, notification); return; }
+			if (__Hotfix0_NotifiOnDownloadOver != null) { __Hotfix0_NotifiOnDownloadOver(this, notification); return; }
 			LoadOver ();
 
 		}
 		private void LoadScene () {
-			if (__Hitfix0_LoadScene != null) { __Hitfix0_LoadScene(this); return; }
+			if (__Hotfix0_LoadScene != null) { __Hotfix0_LoadScene(this); return; }
 			StartCoroutine (loadScene ());
 		}
 		private System.Collections.IEnumerator loadScene () {
-			if (__Hitfix0_loadScene != null) return __Hitfix0_loadScene(this);
+			if (__Hotfix0_loadScene != null) return __Hotfix0_loadScene(this);
 			return LoadSceneRoutine ();
 		}
 		private System.Collections.IEnumerator LoadSceneRoutine () {
@@ -106,7 +106,7 @@ namespace Sky.Privirex {
 		private AssetBundleLocalFileRequest async_luas;
 		// Update is called once per frame
 		private void Update () {
-			if (__Hitfix0_Update != null) { __Hitfix0_Update(this); return; }
+			if (__Hotfix0_Update != null) { __Hotfix0_Update(this); return; }
 			if (async == null || async.isDone)
 				return;
 			uint to_process = 0;
@@ -149,12 +149,12 @@ namespace Sky.Privirex {
 		}
 
 		private void LoadOver () {
-			if (__Hitfix0_LoadOver != null) { __Hitfix0_LoadOver(this); return; }
+			if (__Hotfix0_LoadOver != null) { __Hotfix0_LoadOver(this); return; }
 			UnityEngine.Debug.Log ("LoadOver");
 			setBundle ();
 		}
 		private void ResourcesLoadOver () {
-			if (__Hitfix0_ResourcesLoadOver != null) { __Hitfix0_ResourcesLoadOver(this); return; }
+			if (__Hotfix0_ResourcesLoadOver != null) { __Hotfix0_ResourcesLoadOver(this); return; }
 			UnityEngine.Debug.Log ("ResourcesLoadOver");
 
 			SheepJsonDate.setDic (TextArrConvertDic (jsons));
@@ -171,7 +171,7 @@ namespace Sky.Privirex {
 			LoadScene ();
 		}
 		private void setBundle () {
-			if (__Hitfix0_setBundle != null) { __Hitfix0_setBundle(this); return; }
+			if (__Hotfix0_setBundle != null) { __Hotfix0_setBundle(this); return; }
 			if (!Option.Debug) {
 				
 				UnityEngine.Debug.Log ("GetLoadAssetFromLocalAsync");
@@ -186,11 +186,11 @@ namespace Sky.Privirex {
 			}
 		}
 		private void EnterLogin () {
-			if (__Hitfix0_EnterLogin != null) { __Hitfix0_EnterLogin(this); return; }
+			if (__Hotfix0_EnterLogin != null) { __Hotfix0_EnterLogin(this); return; }
 			async.allowSceneActivation = true;
 		}
 		public static Dictionary<string,string> TextArrConvertDic (UnityEngine.TextAsset[] arr) {
-			if (__Hitfix0_TextArrConvertDic != null) return __Hitfix0_TextArrConvertDic(arr);
+			if (__Hotfix0_TextArrConvertDic != null) return __Hotfix0_TextArrConvertDic(arr);
 			Dictionary<string,string> tmp = new Dictionary<string, string> ();
 			for (int i = 0; i < arr.Length; i++) {
 				tmp.Add (arr [i].name, arr [i].text);
@@ -199,27 +199,27 @@ namespace Sky.Privirex {
 		}
 		private void ContinueDownload ()
 		{
-			if (__Hitfix0_ContinueDownload != null) { __Hitfix0_ContinueDownload(this); return; }
+			if (__Hotfix0_ContinueDownload != null) { __Hotfix0_ContinueDownload(this); return; }
 			AssetBundleLoad.GetInstance().DownLoadAssets2LocalWithDependencies(url, platform, savePath, LoadOver);
 		}
 		private static void QuitFromCarrierTip ()
 		{
-			if (__Hitfix0_QuitFromCarrierTip != null) { __Hitfix0_QuitFromCarrierTip(); return; }
+			if (__Hotfix0_QuitFromCarrierTip != null) { __Hotfix0_QuitFromCarrierTip(); return; }
 			UnityEngine.Application.Quit();
 		}
 		private static void ReloadStartLoading ()
 		{
-			if (__Hitfix0_ReloadStartLoading != null) { __Hitfix0_ReloadStartLoading(); return; }
+			if (__Hotfix0_ReloadStartLoading != null) { __Hotfix0_ReloadStartLoading(); return; }
 			UnityEngine.Application.LoadLevel("StartLoading");
 		}
 		private static void QuitFromNoNetworkTip ()
 		{
-			if (__Hitfix0_QuitFromNoNetworkTip != null) { __Hitfix0_QuitFromNoNetworkTip(); return; }
+			if (__Hotfix0_QuitFromNoNetworkTip != null) { __Hotfix0_QuitFromNoNetworkTip(); return; }
 			UnityEngine.Application.Quit();
 		}
 		private void OnJsonsLoaded ()
 		{
-			if (__Hitfix0_OnJsonsLoaded != null) { __Hitfix0_OnJsonsLoaded(this); return; }
+			if (__Hotfix0_OnJsonsLoaded != null) { __Hotfix0_OnJsonsLoaded(this); return; }
 			if(async_jsons.allAssets != null)
 			{
 				QSingleton<AssetBundlePool>.Instance.addAssetBundleToPool("json",async_jsons.allAssets);
@@ -235,7 +235,7 @@ namespace Sky.Privirex {
 		}
 		private void OnLuasLoaded ()
 		{
-			if (__Hitfix0_OnLuasLoaded != null) { __Hitfix0_OnLuasLoaded(this); return; }
+			if (__Hotfix0_OnLuasLoaded != null) { __Hotfix0_OnLuasLoaded(this); return; }
 			if(async_luas.allAssets != null)
 			{
 				QSingleton<AssetBundlePool>.Instance.addAssetBundleToPool("lua",async_luas.allAssets);
@@ -247,27 +247,27 @@ namespace Sky.Privirex {
 			}
 			ResourcesLoadOver ();
 		}
-		private static XLua.__Gen_Hotfix_Delegate1 _c__Hitfix0_ctor;
-		private static XLua.__Gen_Hotfix_Delegate402 __Hitfix0_GetInstance;
-		private static XLua.__Gen_Hotfix_Delegate153 __Hitfix0_get_ProgressEndEvent;
-		private static XLua.__Gen_Hotfix_Delegate4 __Hitfix0_set_ProgressEndEvent;
-		private static XLua.__Gen_Hotfix_Delegate152 __Hitfix0_get_ProgressUpdateEvent;
-		private static XLua.__Gen_Hotfix_Delegate4 __Hitfix0_set_ProgressUpdateEvent;
-		private static XLua.__Gen_Hotfix_Delegate1 __Hitfix0_Start;
-		private static XLua.__Gen_Hotfix_Delegate4 __Hitfix0_NotifiOnDownloadOver;
-		private static XLua.__Gen_Hotfix_Delegate1 __Hitfix0_LoadScene;
-		private static XLua.__Gen_Hotfix_Delegate32 __Hitfix0_loadScene;
-		private static XLua.__Gen_Hotfix_Delegate1 __Hitfix0_Update;
-		private static XLua.__Gen_Hotfix_Delegate1 __Hitfix0_LoadOver;
-		private static XLua.__Gen_Hotfix_Delegate1 __Hitfix0_ResourcesLoadOver;
-		private static XLua.__Gen_Hotfix_Delegate1 __Hitfix0_setBundle;
-		private static XLua.__Gen_Hotfix_Delegate1 __Hitfix0_EnterLogin;
-		private static XLua.__Gen_Hotfix_Delegate403 __Hitfix0_TextArrConvertDic;
-		private static XLua.__Gen_Hotfix_Delegate1 __Hitfix0_ContinueDownload;
-		private static XLua.__Gen_Hotfix_Delegate20 __Hitfix0_QuitFromCarrierTip;
-		private static XLua.__Gen_Hotfix_Delegate20 __Hitfix0_ReloadStartLoading;
-		private static XLua.__Gen_Hotfix_Delegate20 __Hitfix0_QuitFromNoNetworkTip;
-		private static XLua.__Gen_Hotfix_Delegate1 __Hitfix0_OnJsonsLoaded;
-		private static XLua.__Gen_Hotfix_Delegate1 __Hitfix0_OnLuasLoaded;
+		private static XLua.__Gen_Hotfix_Delegate1 _c__Hotfix0_ctor;
+		private static XLua.__Gen_Hotfix_Delegate402 __Hotfix0_GetInstance;
+		private static XLua.__Gen_Hotfix_Delegate153 __Hotfix0_get_ProgressEndEvent;
+		private static XLua.__Gen_Hotfix_Delegate4 __Hotfix0_set_ProgressEndEvent;
+		private static XLua.__Gen_Hotfix_Delegate152 __Hotfix0_get_ProgressUpdateEvent;
+		private static XLua.__Gen_Hotfix_Delegate4 __Hotfix0_set_ProgressUpdateEvent;
+		private static XLua.__Gen_Hotfix_Delegate1 __Hotfix0_Start;
+		private static XLua.__Gen_Hotfix_Delegate4 __Hotfix0_NotifiOnDownloadOver;
+		private static XLua.__Gen_Hotfix_Delegate1 __Hotfix0_LoadScene;
+		private static XLua.__Gen_Hotfix_Delegate32 __Hotfix0_loadScene;
+		private static XLua.__Gen_Hotfix_Delegate1 __Hotfix0_Update;
+		private static XLua.__Gen_Hotfix_Delegate1 __Hotfix0_LoadOver;
+		private static XLua.__Gen_Hotfix_Delegate1 __Hotfix0_ResourcesLoadOver;
+		private static XLua.__Gen_Hotfix_Delegate1 __Hotfix0_setBundle;
+		private static XLua.__Gen_Hotfix_Delegate1 __Hotfix0_EnterLogin;
+		private static XLua.__Gen_Hotfix_Delegate403 __Hotfix0_TextArrConvertDic;
+		private static XLua.__Gen_Hotfix_Delegate1 __Hotfix0_ContinueDownload;
+		private static XLua.__Gen_Hotfix_Delegate20 __Hotfix0_QuitFromCarrierTip;
+		private static XLua.__Gen_Hotfix_Delegate20 __Hotfix0_ReloadStartLoading;
+		private static XLua.__Gen_Hotfix_Delegate20 __Hotfix0_QuitFromNoNetworkTip;
+		private static XLua.__Gen_Hotfix_Delegate1 __Hotfix0_OnJsonsLoaded;
+		private static XLua.__Gen_Hotfix_Delegate1 __Hotfix0_OnLuasLoaded;
 	}
 }

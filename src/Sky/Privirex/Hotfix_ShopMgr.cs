@@ -80,49 +80,49 @@ namespace Sky.Privirex {
         
         private static Comparison<object> popComparison;
         
-        private static XLua.__Gen_Hotfix_Delegate1 _c__Hitfix0_ctor;
+        private static XLua.__Gen_Hotfix_Delegate1 _c__Hotfix0_ctor;
         
-        private static XLua.__Gen_Hotfix_Delegate4 __Hitfix0_logincall;
+        private static XLua.__Gen_Hotfix_Delegate4 __Hotfix0_logincall;
         
-        private static XLua.__Gen_Hotfix_Delegate1 __Hitfix0_Finalize;
+        private static XLua.__Gen_Hotfix_Delegate1 __Hotfix0_Finalize;
         
-        private static XLua.__Gen_Hotfix_Delegate1 __Hitfix0_InitData;
+        private static XLua.__Gen_Hotfix_Delegate1 __Hotfix0_InitData;
         
-        private static XLua.__Gen_Hotfix_Delegate263 __Hitfix0_get_renews;
+        private static XLua.__Gen_Hotfix_Delegate263 __Hotfix0_get_renews;
         
-        private static XLua.__Gen_Hotfix_Delegate4 __Hitfix0_set_renews;
+        private static XLua.__Gen_Hotfix_Delegate4 __Hotfix0_set_renews;
         
-        private static XLua.__Gen_Hotfix_Delegate1 __Hitfix0_cleanRenew;
+        private static XLua.__Gen_Hotfix_Delegate1 __Hotfix0_cleanRenew;
         
-        private static XLua.__Gen_Hotfix_Delegate1 __Hitfix0_InitRenewData;
+        private static XLua.__Gen_Hotfix_Delegate1 __Hotfix0_InitRenewData;
         
-        private static XLua.__Gen_Hotfix_Delegate27 __Hitfix0_CheckRenewsData;
+        private static XLua.__Gen_Hotfix_Delegate27 __Hotfix0_CheckRenewsData;
         
-        private static XLua.__Gen_Hotfix_Delegate1 __Hitfix0_SaveRenewsData;
+        private static XLua.__Gen_Hotfix_Delegate1 __Hotfix0_SaveRenewsData;
         
-        private static XLua.__Gen_Hotfix_Delegate1 __Hitfix0_SetRenewsRed;
+        private static XLua.__Gen_Hotfix_Delegate1 __Hotfix0_SetRenewsRed;
         
-        private static XLua.__Gen_Hotfix_Delegate5 __Hitfix0_AddedRenewBDC;
+        private static XLua.__Gen_Hotfix_Delegate5 __Hotfix0_AddedRenewBDC;
         
-        private static XLua.__Gen_Hotfix_Delegate248 __Hitfix0_RemoveRenewItem;
+        private static XLua.__Gen_Hotfix_Delegate248 __Hotfix0_RemoveRenewItem;
         
-        private static XLua.__Gen_Hotfix_Delegate248 __Hitfix0_RenewProduct;
+        private static XLua.__Gen_Hotfix_Delegate248 __Hotfix0_RenewProduct;
         
-        private static XLua.__Gen_Hotfix_Delegate264 __Hitfix0_GetShopContentWithTabId;
+        private static XLua.__Gen_Hotfix_Delegate264 __Hotfix0_GetShopContentWithTabId;
         
-        private static XLua.__Gen_Hotfix_Delegate265 __Hitfix0_GetShopContentByShopId;
+        private static XLua.__Gen_Hotfix_Delegate265 __Hotfix0_GetShopContentByShopId;
         
-        private static XLua.__Gen_Hotfix_Delegate265 __Hitfix0_GetShopContentByPropId;
+        private static XLua.__Gen_Hotfix_Delegate265 __Hotfix0_GetShopContentByPropId;
         
-        private static XLua.__Gen_Hotfix_Delegate248 __Hitfix0_BuyProductReq;
+        private static XLua.__Gen_Hotfix_Delegate248 __Hotfix0_BuyProductReq;
         
-        private static XLua.__Gen_Hotfix_Delegate5 __Hitfix0_CreateOrderResp;
+        private static XLua.__Gen_Hotfix_Delegate5 __Hotfix0_CreateOrderResp;
         
-        private static XLua.__Gen_Hotfix_Delegate5 __Hitfix0_BuyProductResp;
+        private static XLua.__Gen_Hotfix_Delegate5 __Hotfix0_BuyProductResp;
         
-        private static XLua.__Gen_Hotfix_Delegate70 __Hitfix0_CompareTabIndex;
+        private static XLua.__Gen_Hotfix_Delegate70 __Hotfix0_CompareTabIndex;
         
-        private static XLua.__Gen_Hotfix_Delegate70 __Hitfix0_ComparePopIndex;
+        private static XLua.__Gen_Hotfix_Delegate70 __Hotfix0_ComparePopIndex;
 
         public static readonly ShopMgr Instance = new ShopMgr();
 
@@ -134,14 +134,14 @@ namespace Sky.Privirex {
             // Both login and register success reload the saved renew list.
             UniEventDispatcher.NotificationCenter.GetInstance().AddEventListener(LoginCtrl.LoginSuccessEvent, this.logincall);
             UniEventDispatcher.NotificationCenter.GetInstance().AddEventListener(LoginCtrl.RegisterSuccessEvent, this.logincall);
-            if ((_c__Hitfix0_ctor != null)) {
-                _c__Hitfix0_ctor.Invoke(this);
+            if ((_c__Hotfix0_ctor != null)) {
+                _c__Hotfix0_ctor.Invoke(this);
             }
         }
 
         public void logincall(UniEventDispatcher.Notification obj) {
-            if ((__Hitfix0_logincall != null)) {
-                __Hitfix0_logincall.Invoke(this, obj);
+            if ((__Hotfix0_logincall != null)) {
+                __Hotfix0_logincall.Invoke(this, obj);
             }
             else {
                 InitRenewData();
@@ -153,16 +153,16 @@ namespace Sky.Privirex {
         /// runs only when the process ends.
         /// </summary>
         ~ShopMgr() {
-            if ((__Hitfix0_Finalize != null)) {
-                __Hitfix0_Finalize.Invoke(this);
+            if ((__Hotfix0_Finalize != null)) {
+                __Hotfix0_Finalize.Invoke(this);
             }
             UniEventDispatcher.NotificationCenter.GetInstance().RemoveEventListener(LoginCtrl.RegisterSuccessEvent, this.logincall);
             UniEventDispatcher.NotificationCenter.GetInstance().RemoveEventListener(LoginCtrl.LoginSuccessEvent, this.logincall);
         }
 
         private void InitData() {
-            if ((__Hitfix0_InitData != null)) {
-                __Hitfix0_InitData.Invoke(this);
+            if ((__Hotfix0_InitData != null)) {
+                __Hotfix0_InitData.Invoke(this);
             }
             else {
                 this.ShopList = GameUtil.getJson(this.shopJson)[KEY_SHOP_ROOT] as List<object>;
@@ -204,16 +204,16 @@ namespace Sky.Privirex {
 
         public ShopMgr.Renews renews {
             get {
-                if ((__Hitfix0_get_renews != null)) {
-                    return __Hitfix0_get_renews.Invoke(this);
+                if ((__Hotfix0_get_renews != null)) {
+                    return __Hotfix0_get_renews.Invoke(this);
                 }
                 else {
                     return this._renews;
                 }
             }
             private set {
-                if ((__Hitfix0_set_renews != null)) {
-                    __Hitfix0_set_renews.Invoke(this, value);
+                if ((__Hotfix0_set_renews != null)) {
+                    __Hotfix0_set_renews.Invoke(this, value);
                 }
                 else {
                     this._renews = value;
@@ -222,8 +222,8 @@ namespace Sky.Privirex {
         }
 
         public void cleanRenew() {
-            if ((__Hitfix0_cleanRenew != null)) {
-                __Hitfix0_cleanRenew.Invoke(this);
+            if ((__Hotfix0_cleanRenew != null)) {
+                __Hotfix0_cleanRenew.Invoke(this);
             }
             else {
                 // After this, renews is null until the next login, and any renew method called in
@@ -233,8 +233,8 @@ namespace Sky.Privirex {
         }
 
         private void InitRenewData() {
-            if ((__Hitfix0_InitRenewData != null)) {
-                __Hitfix0_InitRenewData.Invoke(this);
+            if ((__Hotfix0_InitRenewData != null)) {
+                __Hotfix0_InitRenewData.Invoke(this);
             }
             else {
                 string renewStr;
@@ -253,8 +253,8 @@ namespace Sky.Privirex {
         }
 
         public void CheckRenewsData(bool bSendShowRenew = false) {
-            if ((__Hitfix0_CheckRenewsData != null)) {
-                __Hitfix0_CheckRenewsData.Invoke(this, bSendShowRenew);
+            if ((__Hotfix0_CheckRenewsData != null)) {
+                __Hotfix0_CheckRenewsData.Invoke(this, bSendShowRenew);
             }
             else {
                 // BSendShowRenew only goes from false to true here, so a later call with false
@@ -325,8 +325,8 @@ namespace Sky.Privirex {
         }
 
         private void SaveRenewsData() {
-            if ((__Hitfix0_SaveRenewsData != null)) {
-                __Hitfix0_SaveRenewsData.Invoke(this);
+            if ((__Hotfix0_SaveRenewsData != null)) {
+                __Hotfix0_SaveRenewsData.Invoke(this);
             }
             else {
                 string renewStr;
@@ -336,8 +336,8 @@ namespace Sky.Privirex {
         }
 
         public void SetRenewsRed() {
-            if ((__Hitfix0_SetRenewsRed != null)) {
-                __Hitfix0_SetRenewsRed.Invoke(this);
+            if ((__Hotfix0_SetRenewsRed != null)) {
+                __Hotfix0_SetRenewsRed.Invoke(this);
             }
             else {
                 // The flag is written to storage only when it actually changes, which avoids a
@@ -350,8 +350,8 @@ namespace Sky.Privirex {
         }
 
         public bool AddedRenewBDC(com.melretra.yangyang.protobuf.NotifyProtocol notify) {
-            if ((__Hitfix0_AddedRenewBDC != null)) {
-                return __Hitfix0_AddedRenewBDC.Invoke(this, notify);
+            if ((__Hotfix0_AddedRenewBDC != null)) {
+                return __Hotfix0_AddedRenewBDC.Invoke(this, notify);
             }
             else {
                 // Broadcasts whose result is not 200 are ignored. True is returned either way.
@@ -397,8 +397,8 @@ namespace Sky.Privirex {
         }
 
         public void RemoveRenewItem(params int[] propIds) {
-            if ((__Hitfix0_RemoveRenewItem != null)) {
-                __Hitfix0_RemoveRenewItem.Invoke(this, propIds);
+            if ((__Hotfix0_RemoveRenewItem != null)) {
+                __Hotfix0_RemoveRenewItem.Invoke(this, propIds);
             }
             else {
                 for (int i = 0; (i < propIds.Length); i++) {
@@ -414,8 +414,8 @@ namespace Sky.Privirex {
         }
 
         public void RenewProduct(params int[] propIds) {
-            if ((__Hitfix0_RenewProduct != null)) {
-                __Hitfix0_RenewProduct.Invoke(this, propIds);
+            if ((__Hotfix0_RenewProduct != null)) {
+                __Hotfix0_RenewProduct.Invoke(this, propIds);
             }
             else {
                 com.melretra.yangyang.protobuf.BuyMallPropReq req;
@@ -453,8 +453,8 @@ namespace Sky.Privirex {
         }
 
         public List<object> GetShopContentWithTabId(int TabId) {
-            if ((__Hitfix0_GetShopContentWithTabId != null)) {
-                return __Hitfix0_GetShopContentWithTabId.Invoke(this, TabId);
+            if ((__Hotfix0_GetShopContentWithTabId != null)) {
+                return __Hotfix0_GetShopContentWithTabId.Invoke(this, TabId);
             }
             else {
                 List<object> shops;
@@ -484,8 +484,8 @@ namespace Sky.Privirex {
         }
 
         public Dictionary<string, object> GetShopContentByShopId(int ShopId) {
-            if ((__Hitfix0_GetShopContentByShopId != null)) {
-                return __Hitfix0_GetShopContentByShopId.Invoke(this, ShopId);
+            if ((__Hotfix0_GetShopContentByShopId != null)) {
+                return __Hotfix0_GetShopContentByShopId.Invoke(this, ShopId);
             }
             else {
                 Dictionary<string, object> product;
@@ -499,8 +499,8 @@ namespace Sky.Privirex {
         }
 
         public Dictionary<string, object> GetShopContentByPropId(int PropId) {
-            if ((__Hitfix0_GetShopContentByPropId != null)) {
-                return __Hitfix0_GetShopContentByPropId.Invoke(this, PropId);
+            if ((__Hotfix0_GetShopContentByPropId != null)) {
+                return __Hotfix0_GetShopContentByPropId.Invoke(this, PropId);
             }
             else {
                 Dictionary<string, object> product;
@@ -513,8 +513,8 @@ namespace Sky.Privirex {
         }
 
         public void BuyProductReq(params int[] productId) {
-            if ((__Hitfix0_BuyProductReq != null)) {
-                __Hitfix0_BuyProductReq.Invoke(this, productId);
+            if ((__Hotfix0_BuyProductReq != null)) {
+                __Hotfix0_BuyProductReq.Invoke(this, productId);
             }
             else {
                 com.melretra.yangyang.protobuf.BuyMallPropReq req;
@@ -547,8 +547,8 @@ namespace Sky.Privirex {
         }
 
         private bool CreateOrderResp(object notify) {
-            if ((__Hitfix0_CreateOrderResp != null)) {
-                return __Hitfix0_CreateOrderResp.Invoke(this, notify);
+            if ((__Hotfix0_CreateOrderResp != null)) {
+                return __Hotfix0_CreateOrderResp.Invoke(this, notify);
             }
             com.melretra.yangyang.protobuf.NotifyProtocol tempNotify = notify as com.melretra.yangyang.protobuf.NotifyProtocol;
 			// On any result other than 200 nothing reaches the Android side, and the response
@@ -575,8 +575,8 @@ namespace Sky.Privirex {
         }
 
         public bool BuyProductResp(object NotifyPro) {
-            if ((__Hitfix0_BuyProductResp != null)) {
-                return __Hitfix0_BuyProductResp.Invoke(this, NotifyPro);
+            if ((__Hotfix0_BuyProductResp != null)) {
+                return __Hotfix0_BuyProductResp.Invoke(this, NotifyPro);
             }
             else {
                 if (this.Notify.ContainsKey(MgrNotify.ShopMgr_buyProduct)) {
@@ -591,8 +591,8 @@ namespace Sky.Privirex {
         /// 0, and List.Sort is not stable, so their relative order is not fixed.
         /// </summary>
         private static int CompareTabIndex(object left, object right) {
-            if ((__Hitfix0_CompareTabIndex != null)) {
-                return __Hitfix0_CompareTabIndex.Invoke(left, right);
+            if ((__Hotfix0_CompareTabIndex != null)) {
+                return __Hotfix0_CompareTabIndex.Invoke(left, right);
             }
             int leftIndex = ((int)((long)((left as Dictionary<string, object>)[KEY_SHOPCONFIG_INDEX])));
             int rightIndex = ((int)((long)((right as Dictionary<string, object>)[KEY_SHOPCONFIG_INDEX])));
@@ -606,8 +606,8 @@ namespace Sky.Privirex {
         }
 
         private static int ComparePopIndex(object left, object right) {
-            if ((__Hitfix0_ComparePopIndex != null)) {
-                return __Hitfix0_ComparePopIndex.Invoke(left, right);
+            if ((__Hotfix0_ComparePopIndex != null)) {
+                return __Hotfix0_ComparePopIndex.Invoke(left, right);
             }
             int leftIndex = ((int)((long)((left as Dictionary<string, object>)[KEY_SHOPCONFIG_INDEX])));
             int rightIndex = ((int)((long)((right as Dictionary<string, object>)[KEY_SHOPCONFIG_INDEX])));
@@ -626,15 +626,15 @@ namespace Sky.Privirex {
             
             public Dictionary<string, ShopMgr.RenewItem> renews;
             
-            private static XLua.__Gen_Hotfix_Delegate1 _c__Hitfix0_ctor;
+            private static XLua.__Gen_Hotfix_Delegate1 _c__Hotfix0_ctor;
             
-            private static XLua.__Gen_Hotfix_Delegate4 _c__Hitfix1_ctor;
+            private static XLua.__Gen_Hotfix_Delegate4 _c__Hotfix1_ctor;
             
-            private static XLua.__Gen_Hotfix_Delegate23 __Hitfix0_ToString;
+            private static XLua.__Gen_Hotfix_Delegate23 __Hotfix0_ToString;
             
             public Renews() {
-                if ((_c__Hitfix0_ctor != null)) {
-                    _c__Hitfix0_ctor.Invoke(this);
+                if ((_c__Hotfix0_ctor != null)) {
+                    _c__Hotfix0_ctor.Invoke(this);
                 }
             }
             
@@ -648,14 +648,14 @@ namespace Sky.Privirex {
                         renews.Add(pair.Key, new ShopMgr.RenewItem((int)(long)item["propId"], (long)item["time"]));
                     }
                 }
-                if ((_c__Hitfix1_ctor != null)) {
-                    _c__Hitfix1_ctor.Invoke(this, json);
+                if ((_c__Hotfix1_ctor != null)) {
+                    _c__Hotfix1_ctor.Invoke(this, json);
                 }
             }
             
             public override string ToString() {
-                if ((__Hitfix0_ToString != null)) {
-                    return __Hitfix0_ToString.Invoke(this);
+                if ((__Hotfix0_ToString != null)) {
+                    return __Hotfix0_ToString.Invoke(this);
                 }
                 else {
                     // { "isNew":isNew,"renews":{key:value}}
@@ -691,21 +691,21 @@ namespace Sky.Privirex {
             
             public long time;
             
-            private static XLua.__Gen_Hotfix_Delegate1 _c__Hitfix0_ctor;
+            private static XLua.__Gen_Hotfix_Delegate1 _c__Hotfix0_ctor;
             
-            private static XLua.__Gen_Hotfix_Delegate254 _c__Hitfix1_ctor;
+            private static XLua.__Gen_Hotfix_Delegate254 _c__Hotfix1_ctor;
             
             public RenewItem() {
-                if ((_c__Hitfix0_ctor != null)) {
-                    _c__Hitfix0_ctor.Invoke(this);
+                if ((_c__Hotfix0_ctor != null)) {
+                    _c__Hotfix0_ctor.Invoke(this);
                 }
             }
             
             public RenewItem(int propId, long time) {
                 this.propId = propId;
                 this.time = time;
-                if (_c__Hitfix1_ctor != null) {
-                    _c__Hitfix1_ctor.Invoke(this, propId, time);
+                if (_c__Hotfix1_ctor != null) {
+                    _c__Hotfix1_ctor.Invoke(this, propId, time);
                 }
             }
         }
@@ -741,23 +741,23 @@ namespace Sky.Privirex {
         
         private Func<bool> Condition;
         
-        private static XLua.__Gen_Hotfix_Delegate1 _c__Hitfix0_ctor;
+        private static XLua.__Gen_Hotfix_Delegate1 _c__Hotfix0_ctor;
         
-        private static XLua.__Gen_Hotfix_Delegate1 __Hitfix0_Start;
+        private static XLua.__Gen_Hotfix_Delegate1 __Hotfix0_Start;
         
-        private static XLua.__Gen_Hotfix_Delegate4 __Hitfix0_SetAlarmAction;
+        private static XLua.__Gen_Hotfix_Delegate4 __Hotfix0_SetAlarmAction;
         
-        private static XLua.__Gen_Hotfix_Delegate32 __Hitfix0_LoopAlarm;
+        private static XLua.__Gen_Hotfix_Delegate32 __Hotfix0_LoopAlarm;
         
         public Alarm() {
-            if ((_c__Hitfix0_ctor != null)) {
-                _c__Hitfix0_ctor.Invoke(this);
+            if ((_c__Hotfix0_ctor != null)) {
+                _c__Hotfix0_ctor.Invoke(this);
             }
         }
 
         private void Start() {
-            if ((__Hitfix0_Start != null)) {
-                __Hitfix0_Start.Invoke(this);
+            if ((__Hotfix0_Start != null)) {
+                __Hotfix0_Start.Invoke(this);
             }
             else {
                 this.StartCoroutine(this.LoopAlarm());
@@ -769,8 +769,8 @@ namespace Sky.Privirex {
         /// once, when Condition first returns true, and then destroys itself.
         /// </summary>
         public static void SetAlarmAction(Action action, Func<bool> Condition) {
-            if ((__Hitfix0_SetAlarmAction != null)) {
-                __Hitfix0_SetAlarmAction.Invoke(action, Condition);
+            if ((__Hotfix0_SetAlarmAction != null)) {
+                __Hotfix0_SetAlarmAction.Invoke(action, Condition);
             }
             else {
                 GameObject alarm;
@@ -785,8 +785,8 @@ namespace Sky.Privirex {
         }
 
         private System.Collections.IEnumerator LoopAlarm() {
-            if ((__Hitfix0_LoopAlarm != null)) {
-                return __Hitfix0_LoopAlarm.Invoke(this);
+            if ((__Hotfix0_LoopAlarm != null)) {
+                return __Hotfix0_LoopAlarm.Invoke(this);
             }
             else {
                 return this.WaitAndRunAlarm();

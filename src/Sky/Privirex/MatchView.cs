@@ -25,44 +25,44 @@ namespace Sky.Privirex
         private string findWord = "匹配中";
         public static bool bShowFindWord;
 
-        private static __Gen_Hotfix_Delegate1 _c__Hitfix0_ctor;
-        private static __Gen_Hotfix_Delegate171 __Hitfix0_get_Instance;
-        private static __Gen_Hotfix_Delegate172 __Hitfix0_get_ctrl;
-        private static __Gen_Hotfix_Delegate1 __Hitfix0_Awake;
-        private static __Gen_Hotfix_Delegate1 __Hitfix0_BackView;
-        private static __Gen_Hotfix_Delegate1 __Hitfix0_onClickExitRoomBtn;
-        private static __Gen_Hotfix_Delegate1 __Hitfix0_onClickReadyBtn;
-        private static __Gen_Hotfix_Delegate1 __Hitfix0_Enter;
-        private static __Gen_Hotfix_Delegate1 __Hitfix0_Exit;
-        private static __Gen_Hotfix_Delegate4 __Hitfix0_ResourceLoadStart;
-        private static __Gen_Hotfix_Delegate4 __Hitfix0_loginCall;
-        private static __Gen_Hotfix_Delegate1 __Hitfix0_Show;
-        private static __Gen_Hotfix_Delegate1 __Hitfix0_Out;
-        private static __Gen_Hotfix_Delegate1 __Hitfix0_InitView;
-        private static __Gen_Hotfix_Delegate1 __Hitfix0_ShowMatching;
-        private static __Gen_Hotfix_Delegate151 __Hitfix0_EnterRoom;
-        private static __Gen_Hotfix_Delegate27 __Hitfix0_SetExitBtnEnable;
-        private static __Gen_Hotfix_Delegate1 __Hitfix1_ResourceLoadStart;
-        private static __Gen_Hotfix_Delegate1 __Hitfix0_PropPrepareBDC;
-        private static __Gen_Hotfix_Delegate1 __Hitfix0_GetReady;
-        private static __Gen_Hotfix_Delegate4 __Hitfix0_Refresh;
-        private static __Gen_Hotfix_Delegate1 __Hitfix0_onSlotEnd;
-        private static __Gen_Hotfix_Delegate1 __Hitfix0_findLablePointMove;
-        private static __Gen_Hotfix_Delegate20 __Hitfix0_onResumeGameConfirm;
-        private static __Gen_Hotfix_Delegate20 __Hitfix0_onMatchFailConfirm;
+        private static __Gen_Hotfix_Delegate1 _c__Hotfix0_ctor;
+        private static __Gen_Hotfix_Delegate171 __Hotfix0_get_Instance;
+        private static __Gen_Hotfix_Delegate172 __Hotfix0_get_ctrl;
+        private static __Gen_Hotfix_Delegate1 __Hotfix0_Awake;
+        private static __Gen_Hotfix_Delegate1 __Hotfix0_BackView;
+        private static __Gen_Hotfix_Delegate1 __Hotfix0_onClickExitRoomBtn;
+        private static __Gen_Hotfix_Delegate1 __Hotfix0_onClickReadyBtn;
+        private static __Gen_Hotfix_Delegate1 __Hotfix0_Enter;
+        private static __Gen_Hotfix_Delegate1 __Hotfix0_Exit;
+        private static __Gen_Hotfix_Delegate4 __Hotfix0_ResourceLoadStart;
+        private static __Gen_Hotfix_Delegate4 __Hotfix0_loginCall;
+        private static __Gen_Hotfix_Delegate1 __Hotfix0_Show;
+        private static __Gen_Hotfix_Delegate1 __Hotfix0_Out;
+        private static __Gen_Hotfix_Delegate1 __Hotfix0_InitView;
+        private static __Gen_Hotfix_Delegate1 __Hotfix0_ShowMatching;
+        private static __Gen_Hotfix_Delegate151 __Hotfix0_EnterRoom;
+        private static __Gen_Hotfix_Delegate27 __Hotfix0_SetExitBtnEnable;
+        private static __Gen_Hotfix_Delegate1 __Hotfix1_ResourceLoadStart;
+        private static __Gen_Hotfix_Delegate1 __Hotfix0_PropPrepareBDC;
+        private static __Gen_Hotfix_Delegate1 __Hotfix0_GetReady;
+        private static __Gen_Hotfix_Delegate4 __Hotfix0_Refresh;
+        private static __Gen_Hotfix_Delegate1 __Hotfix0_onSlotEnd;
+        private static __Gen_Hotfix_Delegate1 __Hotfix0_findLablePointMove;
+        private static __Gen_Hotfix_Delegate20 __Hotfix0_onResumeGameConfirm;
+        private static __Gen_Hotfix_Delegate20 __Hotfix0_onMatchFailConfirm;
 
         public static readonly string PrefabName = "Match";
 
         public MatchView()
         {
-            if (null != _c__Hitfix0_ctor) {
-                _c__Hitfix0_ctor(this);
+            if (null != _c__Hotfix0_ctor) {
+                _c__Hotfix0_ctor(this);
             }
         }
         public static Sky.Privirex.MatchView Instance {
             get {
-                if (null != __Hitfix0_get_Instance) {
-                    return __Hitfix0_get_Instance();
+                if (null != __Hotfix0_get_Instance) {
+                    return __Hotfix0_get_Instance();
                 }
                 if (instance == null) {
                     instance = IView.InitInstance<MatchView>(PrefabName, null);
@@ -72,60 +72,60 @@ namespace Sky.Privirex
         }
         private Sky.Privirex.MatchCtrl ctrl {
             get {
-                if (null != __Hitfix0_get_ctrl) {
-                    return __Hitfix0_get_ctrl(this);
+                if (null != __Hotfix0_get_ctrl) {
+                    return __Hotfix0_get_ctrl(this);
                 }
                 return MatchCtrl.Instance;
             }
         }
         protected override void Awake() {
-            if (null != __Hitfix0_Awake) {
-                __Hitfix0_Awake(this);
+            if (null != __Hotfix0_Awake) {
+                __Hotfix0_Awake(this);
             } else {
                 base.Awake();
                 matchRound.GetInstance().onRoundEnd = new global::System.Action(onSlotEnd);
             }
         }
         public override void BackView() {
-            if (null != __Hitfix0_BackView) {
-                __Hitfix0_BackView(this);
+            if (null != __Hotfix0_BackView) {
+                __Hotfix0_BackView(this);
             } else {
                 ctrl.ExitTableReq();
             }
         }
         public void onClickExitRoomBtn() {
-            if (null != __Hitfix0_onClickExitRoomBtn) {
-                __Hitfix0_onClickExitRoomBtn(this);
+            if (null != __Hotfix0_onClickExitRoomBtn) {
+                __Hotfix0_onClickExitRoomBtn(this);
             } else {
                 ctrl.ExitTableReq();
             }
         }
         public void onClickReadyBtn() {
-            if (null != __Hitfix0_onClickReadyBtn) {
-                __Hitfix0_onClickReadyBtn(this);
+            if (null != __Hotfix0_onClickReadyBtn) {
+                __Hotfix0_onClickReadyBtn(this);
             } else {
                 GetReady();
             }
         }
         public override void Enter() {
-            if (null != __Hitfix0_Enter) {
-                __Hitfix0_Enter(this);
+            if (null != __Hotfix0_Enter) {
+                __Hotfix0_Enter(this);
             } else {
                 base.Enter();
                 ctrl.ShowView();
             }
         }
         public override void Exit() {
-            if (null != __Hitfix0_Exit) {
-                __Hitfix0_Exit(this);
+            if (null != __Hotfix0_Exit) {
+                __Hotfix0_Exit(this);
             } else {
                 base.Exit();
                 ctrl.OutView();
             }
         }
         private void ResourceLoadStart(object notifyPro) {
-            if (null != __Hitfix0_ResourceLoadStart) {
-                __Hitfix0_ResourceLoadStart(this, notifyPro);
+            if (null != __Hotfix0_ResourceLoadStart) {
+                __Hotfix0_ResourceLoadStart(this, notifyPro);
                 return;
             }
             Debuger.Log("ResourceLoadStart = " + ViewManager.GetCurView().scene);
@@ -140,8 +140,8 @@ namespace Sky.Privirex
             }
         }
         private void loginCall(com.melretra.yangyang.protobuf.NotifyProtocol resp) {
-            if (null != __Hitfix0_loginCall) {
-                __Hitfix0_loginCall(this, resp);
+            if (null != __Hotfix0_loginCall) {
+                __Hotfix0_loginCall(this, resp);
                 return;
             }
             Debuger.Log("loginCall");
@@ -153,8 +153,8 @@ namespace Sky.Privirex
         }
         public void Show()
         {
-            if (null != __Hitfix0_Show) {
-                __Hitfix0_Show(this);
+            if (null != __Hotfix0_Show) {
+                __Hotfix0_Show(this);
                 return;
             }
             MatchMgr.Instance.RegisterForNotify(IMgr.MgrNotify.MatChMgr_ResourceLoadBDC, new global::System.Action<object>(ResourceLoadStart));
@@ -165,8 +165,8 @@ namespace Sky.Privirex
         }
         public void Out()
         {
-            if (null != __Hitfix0_Out) {
-                __Hitfix0_Out(this);
+            if (null != __Hotfix0_Out) {
+                __Hotfix0_Out(this);
                 return;
             }
             MatchMgr.Instance.RemoveNotify(IMgr.MgrNotify.MatChMgr_ResourceLoadBDC, new global::System.Action<object>(ResourceLoadStart));
@@ -175,8 +175,8 @@ namespace Sky.Privirex
         }
         private void InitView()
         {
-            if (null != __Hitfix0_InitView) {
-                __Hitfix0_InitView(this);
+            if (null != __Hotfix0_InitView) {
+                __Hotfix0_InitView(this);
                 return;
             }
             playInfo = null;
@@ -185,14 +185,14 @@ namespace Sky.Privirex
         }
         public void ShowMatching()
         {
-            if (null != __Hitfix0_ShowMatching) {
-                __Hitfix0_ShowMatching(this);
+            if (null != __Hotfix0_ShowMatching) {
+                __Hotfix0_ShowMatching(this);
             }
         }
         public void EnterRoom(List<com.melretra.yangyang.protobuf.PlayerInGame> team1, List<com.melretra.yangyang.protobuf.PlayerInGame> team2)
         {
-            if (null != __Hitfix0_EnterRoom) {
-                __Hitfix0_EnterRoom(this, team1, team2);
+            if (null != __Hotfix0_EnterRoom) {
+                __Hotfix0_EnterRoom(this, team1, team2);
                 return;
             }
             Debuger.Log("EnterRoom RuntimeGameData.Room.roomType = " + RuntimeGameData.Room.roomType);
@@ -202,40 +202,40 @@ namespace Sky.Privirex
         }
         public void SetExitBtnEnable(bool flag)
         {
-            if (null != __Hitfix0_SetExitBtnEnable) {
-                __Hitfix0_SetExitBtnEnable(this, flag);
+            if (null != __Hotfix0_SetExitBtnEnable) {
+                __Hotfix0_SetExitBtnEnable(this, flag);
                 return;
             }
             ExitBtn.enabled = flag;
         }
         public void ResourceLoadStart()
         {
-            if (null != __Hitfix1_ResourceLoadStart) {
-                __Hitfix1_ResourceLoadStart(this);
+            if (null != __Hotfix1_ResourceLoadStart) {
+                __Hotfix1_ResourceLoadStart(this);
                 return;
             }
             ViewManager.JumpToScene("level");
         }
         public void PropPrepareBDC()
         {
-            if (null != __Hitfix0_PropPrepareBDC) {
-                __Hitfix0_PropPrepareBDC(this);
+            if (null != __Hotfix0_PropPrepareBDC) {
+                __Hotfix0_PropPrepareBDC(this);
                 return;
             }
             ViewManager.JumpTo(ReadyFightView.PrefabName, ViewType.cantBack);
         }
         private void GetReady()
         {
-            if (null != __Hitfix0_GetReady) {
-                __Hitfix0_GetReady(this);
+            if (null != __Hotfix0_GetReady) {
+                __Hotfix0_GetReady(this);
                 return;
             }
             ctrl.GetReadyReq();
         }
         public void Refresh(com.melretra.yangyang.protobuf.PlayerInfo playinfo)
         {
-            if (null != __Hitfix0_Refresh) {
-                __Hitfix0_Refresh(this, playinfo);
+            if (null != __Hotfix0_Refresh) {
+                __Hotfix0_Refresh(this, playinfo);
                 return;
             }
             if (playinfo != null) {
@@ -251,8 +251,8 @@ namespace Sky.Privirex
         }
         private void onSlotEnd()
         {
-            if (null != __Hitfix0_onSlotEnd) {
-                __Hitfix0_onSlotEnd(this);
+            if (null != __Hotfix0_onSlotEnd) {
+                __Hotfix0_onSlotEnd(this);
                 return;
             }
             Invoke("onClickReadyBtn", 0.5f);
@@ -263,8 +263,8 @@ namespace Sky.Privirex
         }
         private void findLablePointMove()
         {
-            if (null != __Hitfix0_findLablePointMove) {
-                __Hitfix0_findLablePointMove(this);
+            if (null != __Hotfix0_findLablePointMove) {
+                __Hotfix0_findLablePointMove(this);
                 return;
             }
             if (!bShowFindWord) {
@@ -279,8 +279,8 @@ namespace Sky.Privirex
         }
         private static void onResumeGameConfirm()
         {
-            if (null != __Hitfix0_onResumeGameConfirm) {
-                __Hitfix0_onResumeGameConfirm();
+            if (null != __Hotfix0_onResumeGameConfirm) {
+                __Hotfix0_onResumeGameConfirm();
                 return;
             }
             RoomChooseMgr.Instance.CurRoom = RuntimeGameData.RetryRoom;
@@ -288,8 +288,8 @@ namespace Sky.Privirex
         }
         private static void onMatchFailConfirm()
         {
-            if (null != __Hitfix0_onMatchFailConfirm) {
-                __Hitfix0_onMatchFailConfirm();
+            if (null != __Hotfix0_onMatchFailConfirm) {
+                __Hotfix0_onMatchFailConfirm();
                 return;
             }
             RoomChooseMgr.Instance.CurRoom = null;

@@ -21,35 +21,35 @@ namespace Sky.Privirex {
         /// Every method below first checks its matching static delegate. When XLua has installed a
         /// hotfix, the delegate runs in place of the C# body and the body is skipped.
         /// </summary>
-        private static XLua.__Gen_Hotfix_Delegate1 _c__Hitfix0_ctor;
-        private static __Gen_Hotfix_Delegate198 __Hitfix0_get_mgr;
-        private static __Gen_Hotfix_Delegate199 __Hitfix0_get_view;
-        private static XLua.__Gen_Hotfix_Delegate1 __Hitfix0_OutView;
-        private static XLua.__Gen_Hotfix_Delegate1 __Hitfix0_ReadyFinshed;
-        private static XLua.__Gen_Hotfix_Delegate1 __Hitfix0_ShowView;
-        private static XLua.__Gen_Hotfix_Delegate1 __Hitfix0_InitView;
-        private static XLua.__Gen_Hotfix_Delegate4 __Hitfix0_OpponenReadyBDC;
-        private static XLua.__Gen_Hotfix_Delegate4 __Hitfix0_ReadyFinshedResp;
-        private static XLua.__Gen_Hotfix_Delegate4 __Hitfix0_BuySlotsResp;
-        private static XLua.__Gen_Hotfix_Delegate4 __Hitfix0_InitFinshedResp;
-        private static XLua.__Gen_Hotfix_Delegate4 __Hitfix0_OpenSlotResp;
-        private static XLua.__Gen_Hotfix_Delegate4 __Hitfix0_SaveSlotsResp;
-        private static XLua.__Gen_Hotfix_Delegate4 __Hitfix0_onPropItemClick;
-        private static XLua.__Gen_Hotfix_Delegate4 __Hitfix0_onSlotsClick;
-        private static __Gen_Hotfix_Delegate70 __Hitfix0_getFreeSlot;
-        private static XLua.__Gen_Hotfix_Delegate4 __Hitfix0_AddPropsToSlots;
-        private static XLua.__Gen_Hotfix_Delegate4 __Hitfix0_ReducePropsToSlots;
-        private static XLua.__Gen_Hotfix_Delegate4 __Hitfix0_OpenSlots;
-        private static XLua.__Gen_Hotfix_Delegate1 __Hitfix0_setTips;
-        private static XLua.__Gen_Hotfix_Delegate1 __Hitfix0_StartTimer;
-        private static XLua.__Gen_Hotfix_Delegate1 __Hitfix0_PerSecTimerNotify;
-        private static XLua.__Gen_Hotfix_Delegate19 __Hitfix0_setPropItemMsg;
-        private static XLua.__Gen_Hotfix_Delegate19 __Hitfix0_setSlotItemMsg;
-        private static XLua.__Gen_Hotfix_Delegate0 __Hitfix0_IsFreeSlot;
-        private static XLua.__Gen_Hotfix_Delegate1 __Hitfix0_ConfirmOpenSlot;
-        private static XLua.__Gen_Hotfix_Delegate20 __Hitfix0_GoToGoldShop;
-        private static XLua.__Gen_Hotfix_Delegate20 __Hitfix0_GoToShare;
-        private static XLua.__Gen_Hotfix_Delegate20 __Hitfix0_GoToDiamondShop;
+        private static XLua.__Gen_Hotfix_Delegate1 _c__Hotfix0_ctor;
+        private static __Gen_Hotfix_Delegate198 __Hotfix0_get_mgr;
+        private static __Gen_Hotfix_Delegate199 __Hotfix0_get_view;
+        private static XLua.__Gen_Hotfix_Delegate1 __Hotfix0_OutView;
+        private static XLua.__Gen_Hotfix_Delegate1 __Hotfix0_ReadyFinshed;
+        private static XLua.__Gen_Hotfix_Delegate1 __Hotfix0_ShowView;
+        private static XLua.__Gen_Hotfix_Delegate1 __Hotfix0_InitView;
+        private static XLua.__Gen_Hotfix_Delegate4 __Hotfix0_OpponenReadyBDC;
+        private static XLua.__Gen_Hotfix_Delegate4 __Hotfix0_ReadyFinshedResp;
+        private static XLua.__Gen_Hotfix_Delegate4 __Hotfix0_BuySlotsResp;
+        private static XLua.__Gen_Hotfix_Delegate4 __Hotfix0_InitFinshedResp;
+        private static XLua.__Gen_Hotfix_Delegate4 __Hotfix0_OpenSlotResp;
+        private static XLua.__Gen_Hotfix_Delegate4 __Hotfix0_SaveSlotsResp;
+        private static XLua.__Gen_Hotfix_Delegate4 __Hotfix0_onPropItemClick;
+        private static XLua.__Gen_Hotfix_Delegate4 __Hotfix0_onSlotsClick;
+        private static __Gen_Hotfix_Delegate70 __Hotfix0_getFreeSlot;
+        private static XLua.__Gen_Hotfix_Delegate4 __Hotfix0_AddPropsToSlots;
+        private static XLua.__Gen_Hotfix_Delegate4 __Hotfix0_ReducePropsToSlots;
+        private static XLua.__Gen_Hotfix_Delegate4 __Hotfix0_OpenSlots;
+        private static XLua.__Gen_Hotfix_Delegate1 __Hotfix0_setTips;
+        private static XLua.__Gen_Hotfix_Delegate1 __Hotfix0_StartTimer;
+        private static XLua.__Gen_Hotfix_Delegate1 __Hotfix0_PerSecTimerNotify;
+        private static XLua.__Gen_Hotfix_Delegate19 __Hotfix0_setPropItemMsg;
+        private static XLua.__Gen_Hotfix_Delegate19 __Hotfix0_setSlotItemMsg;
+        private static XLua.__Gen_Hotfix_Delegate0 __Hotfix0_IsFreeSlot;
+        private static XLua.__Gen_Hotfix_Delegate1 __Hotfix0_ConfirmOpenSlot;
+        private static XLua.__Gen_Hotfix_Delegate20 __Hotfix0_GoToGoldShop;
+        private static XLua.__Gen_Hotfix_Delegate20 __Hotfix0_GoToShare;
+        private static XLua.__Gen_Hotfix_Delegate20 __Hotfix0_GoToDiamondShop;
 
         private ReadyFightCtrl()
         {
@@ -61,9 +61,9 @@ namespace Sky.Privirex {
             this.mgr.RegisterForNotify(IMgr.MgrNotify.ReadyFightMgr_OppoReadyBDC, new Action<object>(this.OpponenReadyBDC));
             this.mgr.RegisterForNotify(IMgr.MgrNotify.ReadyFightMgr_ReadyFinshed, new Action<object>(this.ReadyFinshedResp));
             this.mgr.RegisterForNotify(IMgr.MgrNotify.ReadyFightMgr_SaveSlots, new Action<object>(this.SaveSlotsResp));
-            if (_c__Hitfix0_ctor != null)
+            if (_c__Hotfix0_ctor != null)
             {
-                _c__Hitfix0_ctor(this);
+                _c__Hotfix0_ctor(this);
             }
         }
 
@@ -73,9 +73,9 @@ namespace Sky.Privirex {
         /// </summary>
         private void AddPropsToSlots(IMsg im)
         {
-            if (__Hitfix0_AddPropsToSlots != null)
+            if (__Hotfix0_AddPropsToSlots != null)
             {
-                __Hitfix0_AddPropsToSlots((ReadyFightCtrl)this, im);
+                __Hotfix0_AddPropsToSlots((ReadyFightCtrl)this, im);
                 return;
             }
             // The target slot comes from getFreeSlot. A negative index means no slot can take this
@@ -116,9 +116,9 @@ namespace Sky.Privirex {
 
         private void BuySlotsResp(object notifyPro)
         {
-            if (__Hitfix0_BuySlotsResp != null)
+            if (__Hotfix0_BuySlotsResp != null)
             {
-                __Hitfix0_BuySlotsResp((ReadyFightCtrl)this, notifyPro);
+                __Hotfix0_BuySlotsResp((ReadyFightCtrl)this, notifyPro);
             }
             else
             {
@@ -141,9 +141,9 @@ namespace Sky.Privirex {
         /// </summary>
         private int getFreeSlot(IMsg im)
         {
-            if (__Hitfix0_getFreeSlot != null)
+            if (__Hotfix0_getFreeSlot != null)
             {
-                return __Hitfix0_getFreeSlot((ReadyFightCtrl)this, im);
+                return __Hotfix0_getFreeSlot((ReadyFightCtrl)this, im);
             }
             int pId = this.mgr.m_Props[im.index].PropId;
             // A slot whose count has reached slots_limit is passed over. The search then falls
@@ -160,9 +160,9 @@ namespace Sky.Privirex {
 
         private void InitFinshedResp(object notifyPro)
         {
-            if (__Hitfix0_InitFinshedResp != null)
+            if (__Hotfix0_InitFinshedResp != null)
             {
-                __Hitfix0_InitFinshedResp((ReadyFightCtrl)this, notifyPro);
+                __Hotfix0_InitFinshedResp((ReadyFightCtrl)this, notifyPro);
             }
             else
             {
@@ -184,9 +184,9 @@ namespace Sky.Privirex {
         /// </summary>
         private void InitView()
         {
-            if (__Hitfix0_InitView != null)
+            if (__Hotfix0_InitView != null)
             {
-                __Hitfix0_InitView((ReadyFightCtrl)this);
+                __Hotfix0_InitView((ReadyFightCtrl)this);
             }
             else
             {
@@ -216,9 +216,9 @@ namespace Sky.Privirex {
 
         private void OpenSlotResp(object notifyPro)
         {
-            if (__Hitfix0_OpenSlotResp != null)
+            if (__Hotfix0_OpenSlotResp != null)
             {
-                __Hitfix0_OpenSlotResp((ReadyFightCtrl)this, notifyPro);
+                __Hotfix0_OpenSlotResp((ReadyFightCtrl)this, notifyPro);
             }
             else
             {
@@ -241,9 +241,9 @@ namespace Sky.Privirex {
         /// </summary>
         private void OpenSlots(IMsg im)
         {
-            if (__Hitfix0_OpenSlots != null)
+            if (__Hotfix0_OpenSlots != null)
             {
-                __Hitfix0_OpenSlots((ReadyFightCtrl)this, im);
+                __Hotfix0_OpenSlots((ReadyFightCtrl)this, im);
             }
             else
             {
@@ -283,9 +283,9 @@ namespace Sky.Privirex {
 
         private void OpponenReadyBDC(object notifyPro)
         {
-            if (__Hitfix0_OpponenReadyBDC != null)
+            if (__Hotfix0_OpponenReadyBDC != null)
             {
-                __Hitfix0_OpponenReadyBDC((ReadyFightCtrl)this, notifyPro);
+                __Hotfix0_OpponenReadyBDC((ReadyFightCtrl)this, notifyPro);
             }
             else
             {
@@ -298,9 +298,9 @@ namespace Sky.Privirex {
 
         public void OutView()
         {
-            if (__Hitfix0_OutView != null)
+            if (__Hotfix0_OutView != null)
             {
-                __Hitfix0_OutView((ReadyFightCtrl)this);
+                __Hotfix0_OutView((ReadyFightCtrl)this);
             }
             else
             {
@@ -314,9 +314,9 @@ namespace Sky.Privirex {
         /// </summary>
         public void PerSecTimerNotify()
         {
-            if (__Hitfix0_PerSecTimerNotify != null)
+            if (__Hotfix0_PerSecTimerNotify != null)
             {
-                __Hitfix0_PerSecTimerNotify((ReadyFightCtrl)this);
+                __Hotfix0_PerSecTimerNotify((ReadyFightCtrl)this);
             }
             else
             {
@@ -337,9 +337,9 @@ namespace Sky.Privirex {
         /// </summary>
         public void ReadyFinshed()
         {
-            if (__Hitfix0_ReadyFinshed != null)
+            if (__Hotfix0_ReadyFinshed != null)
             {
-                __Hitfix0_ReadyFinshed((ReadyFightCtrl)this);
+                __Hotfix0_ReadyFinshed((ReadyFightCtrl)this);
             }
             else if (this.mgr.bCount)
             {
@@ -354,9 +354,9 @@ namespace Sky.Privirex {
 
         private void ReadyFinshedResp(object notifyPro)
         {
-            if (__Hitfix0_ReadyFinshedResp != null)
+            if (__Hotfix0_ReadyFinshedResp != null)
             {
-                __Hitfix0_ReadyFinshedResp((ReadyFightCtrl)this, notifyPro);
+                __Hotfix0_ReadyFinshedResp((ReadyFightCtrl)this, notifyPro);
             }
             else
             {
@@ -374,9 +374,9 @@ namespace Sky.Privirex {
         /// </summary>
         private void ReducePropsToSlots(IMsg im)
         {
-            if (__Hitfix0_ReducePropsToSlots != null)
+            if (__Hotfix0_ReducePropsToSlots != null)
             {
-                __Hitfix0_ReducePropsToSlots((ReadyFightCtrl)this, im);
+                __Hotfix0_ReducePropsToSlots((ReadyFightCtrl)this, im);
             }
             else
             {
@@ -412,9 +412,9 @@ namespace Sky.Privirex {
 
         private void SaveSlotsResp(object notifyPro)
         {
-            if (__Hitfix0_SaveSlotsResp != null)
+            if (__Hotfix0_SaveSlotsResp != null)
             {
-                __Hitfix0_SaveSlotsResp((ReadyFightCtrl)this, notifyPro);
+                __Hotfix0_SaveSlotsResp((ReadyFightCtrl)this, notifyPro);
             }
             else
             {
@@ -436,9 +436,9 @@ namespace Sky.Privirex {
         /// </summary>
         public void setPropItemMsg(int index, IMsg im)
         {
-            if (__Hitfix0_setPropItemMsg != null)
+            if (__Hotfix0_setPropItemMsg != null)
             {
-                __Hitfix0_setPropItemMsg((ReadyFightCtrl)this, index, im);
+                __Hotfix0_setPropItemMsg((ReadyFightCtrl)this, index, im);
             }
             else if ((index >= 0) && (index < this.mgr.m_Props.Count))
             {
@@ -455,9 +455,9 @@ namespace Sky.Privirex {
 
         public void setSlotItemMsg(int index, IMsg im)
         {
-            if (__Hitfix0_setSlotItemMsg != null)
+            if (__Hotfix0_setSlotItemMsg != null)
             {
-                __Hitfix0_setSlotItemMsg((ReadyFightCtrl)this, index, im);
+                __Hotfix0_setSlotItemMsg((ReadyFightCtrl)this, index, im);
             }
             else if ((index >= 0) && (index < this.mgr.m_slots.Count))
             {
@@ -472,9 +472,9 @@ namespace Sky.Privirex {
 
         private void setTips()
         {
-            if (__Hitfix0_setTips != null)
+            if (__Hotfix0_setTips != null)
             {
-                __Hitfix0_setTips((ReadyFightCtrl)this);
+                __Hotfix0_setTips((ReadyFightCtrl)this);
             }
             else
             {
@@ -484,9 +484,9 @@ namespace Sky.Privirex {
 
         public void ShowView()
         {
-            if (__Hitfix0_ShowView != null)
+            if (__Hotfix0_ShowView != null)
             {
-                __Hitfix0_ShowView((ReadyFightCtrl)this);
+                __Hotfix0_ShowView((ReadyFightCtrl)this);
             }
             else
             {
@@ -499,9 +499,9 @@ namespace Sky.Privirex {
 
         public void StartTimer()
         {
-            if (__Hitfix0_StartTimer != null)
+            if (__Hotfix0_StartTimer != null)
             {
-                __Hitfix0_StartTimer((ReadyFightCtrl)this);
+                __Hotfix0_StartTimer((ReadyFightCtrl)this);
             }
             else
             {
@@ -512,9 +512,9 @@ namespace Sky.Privirex {
 
         public void onPropItemClick(IMsg im)
         {
-            if (__Hitfix0_onPropItemClick != null)
+            if (__Hotfix0_onPropItemClick != null)
             {
-                __Hitfix0_onPropItemClick((ReadyFightCtrl)this, im);
+                __Hotfix0_onPropItemClick((ReadyFightCtrl)this, im);
             }
             else
             {
@@ -524,9 +524,9 @@ namespace Sky.Privirex {
 
         public void onSlotsClick(IMsg im)
         {
-            if (__Hitfix0_onSlotsClick != null)
+            if (__Hotfix0_onSlotsClick != null)
             {
-                __Hitfix0_onSlotsClick((ReadyFightCtrl)this, im);
+                __Hotfix0_onSlotsClick((ReadyFightCtrl)this, im);
             }
             else
             {
@@ -546,9 +546,9 @@ namespace Sky.Privirex {
 
         private static bool IsFreeSlot(PropHole c)
         {
-            if (__Hitfix0_IsFreeSlot != null)
+            if (__Hotfix0_IsFreeSlot != null)
             {
-                return __Hitfix0_IsFreeSlot(c);
+                return __Hotfix0_IsFreeSlot(c);
             }
             // A free slot must be unlocked and hold nothing. Locked slots never count as free,
             // even when empty.
@@ -557,9 +557,9 @@ namespace Sky.Privirex {
 
         private void ConfirmOpenSlot()
         {
-            if (__Hitfix0_ConfirmOpenSlot != null)
+            if (__Hotfix0_ConfirmOpenSlot != null)
             {
-                __Hitfix0_ConfirmOpenSlot((ReadyFightCtrl)this);
+                __Hotfix0_ConfirmOpenSlot((ReadyFightCtrl)this);
             }
             else
             {
@@ -571,9 +571,9 @@ namespace Sky.Privirex {
 
         private static void GoToGoldShop()
         {
-            if (__Hitfix0_GoToGoldShop != null)
+            if (__Hotfix0_GoToGoldShop != null)
             {
-                __Hitfix0_GoToGoldShop();
+                __Hotfix0_GoToGoldShop();
             }
             else
             {
@@ -584,9 +584,9 @@ namespace Sky.Privirex {
 
         private static void GoToShare()
         {
-            if (__Hitfix0_GoToShare != null)
+            if (__Hotfix0_GoToShare != null)
             {
-                __Hitfix0_GoToShare();
+                __Hotfix0_GoToShare();
             }
             else
             {
@@ -596,9 +596,9 @@ namespace Sky.Privirex {
 
         private static void GoToDiamondShop()
         {
-            if (__Hitfix0_GoToDiamondShop != null)
+            if (__Hotfix0_GoToDiamondShop != null)
             {
-                __Hitfix0_GoToDiamondShop();
+                __Hotfix0_GoToDiamondShop();
             }
             else
             {
@@ -611,9 +611,9 @@ namespace Sky.Privirex {
         {
             get
             {
-                if (__Hitfix0_get_mgr != null)
+                if (__Hotfix0_get_mgr != null)
                 {
-                    return __Hitfix0_get_mgr((ReadyFightCtrl)this);
+                    return __Hotfix0_get_mgr((ReadyFightCtrl)this);
                 }
                 return ReadyFightMgr.Instance;
             }
@@ -623,9 +623,9 @@ namespace Sky.Privirex {
         {
             get
             {
-                if (__Hitfix0_get_view != null)
+                if (__Hotfix0_get_view != null)
                 {
-                    return __Hitfix0_get_view((ReadyFightCtrl)this);
+                    return __Hotfix0_get_view((ReadyFightCtrl)this);
                 }
                 return ReadyFightView.Instance;
             }

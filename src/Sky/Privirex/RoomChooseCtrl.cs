@@ -19,41 +19,41 @@ namespace Sky.Privirex {
         private IMsg curMim;
         public static readonly RoomChooseCtrl Instance = new RoomChooseCtrl();
 
-        private static XLua.__Gen_Hotfix_Delegate1 _c__Hitfix0_ctor;
-        private static __Gen_Hotfix_Delegate200 __Hitfix0_get_mgr;
-        private static __Gen_Hotfix_Delegate201 __Hitfix0_get_view;
-        private static XLua.__Gen_Hotfix_Delegate1 __Hitfix0_OutView;
-        private static XLua.__Gen_Hotfix_Delegate1 __Hitfix0_OpenPropPack;
-        private static XLua.__Gen_Hotfix_Delegate1 __Hitfix0_ReadyFight;
-        private static XLua.__Gen_Hotfix_Delegate1 __Hitfix0_QuickStartGame;
-        private static XLua.__Gen_Hotfix_Delegate1 __Hitfix0_ShowView;
-        private static XLua.__Gen_Hotfix_Delegate1 __Hitfix0_InitView;
-        private static XLua.__Gen_Hotfix_Delegate1 __Hitfix0_ShowRuleDesc;
-        private static XLua.__Gen_Hotfix_Delegate4 __Hitfix0_ShowViewNotify;
-        private static XLua.__Gen_Hotfix_Delegate4 __Hitfix0_SignUpNotify;
-        private static XLua.__Gen_Hotfix_Delegate4 __Hitfix0_RankNotify;
-        private static XLua.__Gen_Hotfix_Delegate4 __Hitfix0_EnterField;
-        private static XLua.__Gen_Hotfix_Delegate4 __Hitfix0_SignUp;
-        private static XLua.__Gen_Hotfix_Delegate4 __Hitfix0_JoinFight;
-        private static XLua.__Gen_Hotfix_Delegate4 __Hitfix0_CheckRank;
-        private static XLua.__Gen_Hotfix_Delegate19 __Hitfix0_SetFieldItemMsg;
+        private static XLua.__Gen_Hotfix_Delegate1 _c__Hotfix0_ctor;
+        private static __Gen_Hotfix_Delegate200 __Hotfix0_get_mgr;
+        private static __Gen_Hotfix_Delegate201 __Hotfix0_get_view;
+        private static XLua.__Gen_Hotfix_Delegate1 __Hotfix0_OutView;
+        private static XLua.__Gen_Hotfix_Delegate1 __Hotfix0_OpenPropPack;
+        private static XLua.__Gen_Hotfix_Delegate1 __Hotfix0_ReadyFight;
+        private static XLua.__Gen_Hotfix_Delegate1 __Hotfix0_QuickStartGame;
+        private static XLua.__Gen_Hotfix_Delegate1 __Hotfix0_ShowView;
+        private static XLua.__Gen_Hotfix_Delegate1 __Hotfix0_InitView;
+        private static XLua.__Gen_Hotfix_Delegate1 __Hotfix0_ShowRuleDesc;
+        private static XLua.__Gen_Hotfix_Delegate4 __Hotfix0_ShowViewNotify;
+        private static XLua.__Gen_Hotfix_Delegate4 __Hotfix0_SignUpNotify;
+        private static XLua.__Gen_Hotfix_Delegate4 __Hotfix0_RankNotify;
+        private static XLua.__Gen_Hotfix_Delegate4 __Hotfix0_EnterField;
+        private static XLua.__Gen_Hotfix_Delegate4 __Hotfix0_SignUp;
+        private static XLua.__Gen_Hotfix_Delegate4 __Hotfix0_JoinFight;
+        private static XLua.__Gen_Hotfix_Delegate4 __Hotfix0_CheckRank;
+        private static XLua.__Gen_Hotfix_Delegate19 __Hotfix0_SetFieldItemMsg;
 
         private RoomChooseCtrl()
         {
             this.mgr.RegisterForNotify(IMgr.MgrNotify.RoomChooseMgr_ShowView, new Action<object>(this.ShowViewNotify));
             this.mgr.RegisterForNotify(IMgr.MgrNotify.RoomChooseMgr_SignUp, new Action<object>(this.SignUpNotify));
             this.mgr.RegisterForNotify(IMgr.MgrNotify.RoomChooseMgr_MatchRank, new Action<object>(this.RankNotify));
-            if (_c__Hitfix0_ctor != null)
+            if (_c__Hotfix0_ctor != null)
             {
-                _c__Hitfix0_ctor(this);
+                _c__Hotfix0_ctor(this);
             }
         }
 
         public void CheckRank(IMsg mim)
         {
-            if (__Hitfix0_CheckRank != null)
+            if (__Hotfix0_CheckRank != null)
             {
-                __Hitfix0_CheckRank((RoomChooseCtrl)this, mim);
+                __Hotfix0_CheckRank((RoomChooseCtrl)this, mim);
             }
             else
             {
@@ -66,9 +66,9 @@ namespace Sky.Privirex {
 
         public void EnterField(IMsg im)
         {
-            if (__Hitfix0_EnterField != null)
+            if (__Hotfix0_EnterField != null)
             {
-                __Hitfix0_EnterField((RoomChooseCtrl)this, im);
+                __Hotfix0_EnterField((RoomChooseCtrl)this, im);
             }
             else
             {
@@ -88,9 +88,9 @@ namespace Sky.Privirex {
 
         private void InitView()
         {
-            if (__Hitfix0_InitView != null)
+            if (__Hotfix0_InitView != null)
             {
-                __Hitfix0_InitView((RoomChooseCtrl)this);
+                __Hotfix0_InitView((RoomChooseCtrl)this);
             }
             else
             {
@@ -113,9 +113,9 @@ namespace Sky.Privirex {
 
         public void JoinFight(IMsg im)
         {
-            if (__Hitfix0_JoinFight != null)
+            if (__Hotfix0_JoinFight != null)
             {
-                __Hitfix0_JoinFight((RoomChooseCtrl)this, im);
+                __Hotfix0_JoinFight((RoomChooseCtrl)this, im);
             }
             else
             {
@@ -134,9 +134,9 @@ namespace Sky.Privirex {
 
         public void OpenPropPack()
         {
-            if (__Hitfix0_OpenPropPack != null)
+            if (__Hotfix0_OpenPropPack != null)
             {
-                __Hitfix0_OpenPropPack((RoomChooseCtrl)this);
+                __Hotfix0_OpenPropPack((RoomChooseCtrl)this);
             }
             else
             {
@@ -146,9 +146,9 @@ namespace Sky.Privirex {
 
         public void OutView()
         {
-            if (__Hitfix0_OutView != null)
+            if (__Hotfix0_OutView != null)
             {
-                __Hitfix0_OutView((RoomChooseCtrl)this);
+                __Hotfix0_OutView((RoomChooseCtrl)this);
             }
             else
             {
@@ -158,9 +158,9 @@ namespace Sky.Privirex {
 
         public void QuickStartGame()
         {
-            if (__Hitfix0_QuickStartGame != null)
+            if (__Hotfix0_QuickStartGame != null)
             {
-                __Hitfix0_QuickStartGame((RoomChooseCtrl)this);
+                __Hotfix0_QuickStartGame((RoomChooseCtrl)this);
             }
             else
             {
@@ -180,9 +180,9 @@ namespace Sky.Privirex {
 
         private void RankNotify(object notifyPro)
         {
-            if (__Hitfix0_RankNotify != null)
+            if (__Hotfix0_RankNotify != null)
             {
-                __Hitfix0_RankNotify((RoomChooseCtrl)this, notifyPro);
+                __Hotfix0_RankNotify((RoomChooseCtrl)this, notifyPro);
             }
             else
             {
@@ -200,9 +200,9 @@ namespace Sky.Privirex {
 
         public void ReadyFight()
         {
-            if (__Hitfix0_ReadyFight != null)
+            if (__Hotfix0_ReadyFight != null)
             {
-                __Hitfix0_ReadyFight((RoomChooseCtrl)this);
+                __Hotfix0_ReadyFight((RoomChooseCtrl)this);
             }
             else
             {
@@ -212,9 +212,9 @@ namespace Sky.Privirex {
 
         public void SetFieldItemMsg(int index, IMsg im)
         {
-            if (__Hitfix0_SetFieldItemMsg != null)
+            if (__Hotfix0_SetFieldItemMsg != null)
             {
-                __Hitfix0_SetFieldItemMsg((RoomChooseCtrl)this, index, im);
+                __Hotfix0_SetFieldItemMsg((RoomChooseCtrl)this, index, im);
             }
             else if ((index >= this.mgr.m_Rooms.Count) || (index < 0))
             {
@@ -234,9 +234,9 @@ namespace Sky.Privirex {
 
         public void ShowRuleDesc()
         {
-            if (__Hitfix0_ShowRuleDesc != null)
+            if (__Hotfix0_ShowRuleDesc != null)
             {
-                __Hitfix0_ShowRuleDesc((RoomChooseCtrl)this);
+                __Hotfix0_ShowRuleDesc((RoomChooseCtrl)this);
             }
             else
             {
@@ -246,9 +246,9 @@ namespace Sky.Privirex {
 
         public void ShowView()
         {
-            if (__Hitfix0_ShowView != null)
+            if (__Hotfix0_ShowView != null)
             {
-                __Hitfix0_ShowView((RoomChooseCtrl)this);
+                __Hotfix0_ShowView((RoomChooseCtrl)this);
             }
             else
             {
@@ -259,9 +259,9 @@ namespace Sky.Privirex {
 
         private void ShowViewNotify(object notifyPro)
         {
-            if (__Hitfix0_ShowViewNotify != null)
+            if (__Hotfix0_ShowViewNotify != null)
             {
-                __Hitfix0_ShowViewNotify((RoomChooseCtrl)this, notifyPro);
+                __Hotfix0_ShowViewNotify((RoomChooseCtrl)this, notifyPro);
             }
             else
             {
@@ -284,9 +284,9 @@ namespace Sky.Privirex {
 
         public void SignUp(IMsg im)
         {
-            if (__Hitfix0_SignUp != null)
+            if (__Hotfix0_SignUp != null)
             {
-                __Hitfix0_SignUp((RoomChooseCtrl)this, im);
+                __Hotfix0_SignUp((RoomChooseCtrl)this, im);
             }
             else
             {
@@ -297,9 +297,9 @@ namespace Sky.Privirex {
 
         private void SignUpNotify(object notifyPro)
         {
-            if (__Hitfix0_SignUpNotify != null)
+            if (__Hotfix0_SignUpNotify != null)
             {
-                __Hitfix0_SignUpNotify((RoomChooseCtrl)this, notifyPro);
+                __Hotfix0_SignUpNotify((RoomChooseCtrl)this, notifyPro);
             }
             else
             {
@@ -326,9 +326,9 @@ namespace Sky.Privirex {
         {
             get
             {
-                if (__Hitfix0_get_mgr != null)
+                if (__Hotfix0_get_mgr != null)
                 {
-                    return __Hitfix0_get_mgr((RoomChooseCtrl)this);
+                    return __Hotfix0_get_mgr((RoomChooseCtrl)this);
                 }
                 return RoomChooseMgr.Instance;
             }
@@ -338,9 +338,9 @@ namespace Sky.Privirex {
         {
             get
             {
-                if (__Hitfix0_get_view != null)
+                if (__Hotfix0_get_view != null)
                 {
-                    return __Hitfix0_get_view((RoomChooseCtrl)this);
+                    return __Hotfix0_get_view((RoomChooseCtrl)this);
                 }
                 return RoomChooseView.Instance;
             }

@@ -42,29 +42,29 @@ namespace Sky.Privirex
 
 		private float lastTime;
 
-		private static XLua.__Gen_Hotfix_Delegate1 _c__Hitfix0_ctor;
+		private static XLua.__Gen_Hotfix_Delegate1 _c__Hotfix0_ctor;
 
-		private static XLua.__Gen_Hotfix_Delegate1 __Hitfix0_Awake;
+		private static XLua.__Gen_Hotfix_Delegate1 __Hotfix0_Awake;
 
-		private static XLua.__Gen_Hotfix_Delegate19 __Hitfix0_setMsgToView;
+		private static XLua.__Gen_Hotfix_Delegate19 __Hotfix0_setMsgToView;
 
-		private static XLua.__Gen_Hotfix_Delegate1 __Hitfix0_Update;
+		private static XLua.__Gen_Hotfix_Delegate1 __Hotfix0_Update;
 
 		public Shop_HeadItemMsg()
 		{
-			bool flag = Shop_HeadItemMsg._c__Hitfix0_ctor != null;
+			bool flag = Shop_HeadItemMsg._c__Hotfix0_ctor != null;
 			if (flag)
 			{
-				Shop_HeadItemMsg._c__Hitfix0_ctor(this);
+				Shop_HeadItemMsg._c__Hotfix0_ctor(this);
 			}
 		}
 
 		protected override void Awake()
 		{
-			bool flag = Shop_HeadItemMsg.__Hitfix0_Awake != null;
+			bool flag = Shop_HeadItemMsg.__Hotfix0_Awake != null;
 			if (flag)
 			{
-				Shop_HeadItemMsg.__Hitfix0_Awake(this);
+				Shop_HeadItemMsg.__Hotfix0_Awake(this);
 			}
 			else
 			{
@@ -85,10 +85,10 @@ namespace Sky.Privirex
 
 		public override void setMsgToView(int index, object body)
 		{
-			bool flag = Shop_HeadItemMsg.__Hitfix0_setMsgToView != null;
+			bool flag = Shop_HeadItemMsg.__Hotfix0_setMsgToView != null;
 			if (flag)
 			{
-				Shop_HeadItemMsg.__Hitfix0_setMsgToView(this, index, body);
+				Shop_HeadItemMsg.__Hotfix0_setMsgToView(this, index, body);
 			}
 			else
 			{
@@ -280,10 +280,10 @@ namespace Sky.Privirex
 
 		private void Update()
 		{
-			bool flag = Shop_HeadItemMsg.__Hitfix0_Update != null;
+			bool flag = Shop_HeadItemMsg.__Hotfix0_Update != null;
 			if (flag)
 			{
-				Shop_HeadItemMsg.__Hitfix0_Update(this);
+				Shop_HeadItemMsg.__Hotfix0_Update(this);
 			}
 			else
 			{

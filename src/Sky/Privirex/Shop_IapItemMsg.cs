@@ -21,27 +21,27 @@ namespace Sky.Privirex
 
 		private UIButton btn_buy;
 
-		private static XLua.__Gen_Hotfix_Delegate1 _c__Hitfix0_ctor;
+		private static XLua.__Gen_Hotfix_Delegate1 _c__Hotfix0_ctor;
 
-		private static XLua.__Gen_Hotfix_Delegate1 __Hitfix0_Awake;
+		private static XLua.__Gen_Hotfix_Delegate1 __Hotfix0_Awake;
 
-		private static XLua.__Gen_Hotfix_Delegate19 __Hitfix0_setMsgToView;
+		private static XLua.__Gen_Hotfix_Delegate19 __Hotfix0_setMsgToView;
 
 		public Shop_IapItemMsg()
 		{
-			bool flag = Shop_IapItemMsg._c__Hitfix0_ctor != null;
+			bool flag = Shop_IapItemMsg._c__Hotfix0_ctor != null;
 			if (flag)
 			{
-				Shop_IapItemMsg._c__Hitfix0_ctor(this);
+				Shop_IapItemMsg._c__Hotfix0_ctor(this);
 			}
 		}
 
 		protected override void Awake()
 		{
-			bool flag = Shop_IapItemMsg.__Hitfix0_Awake != null;
+			bool flag = Shop_IapItemMsg.__Hotfix0_Awake != null;
 			if (flag)
 			{
-				Shop_IapItemMsg.__Hitfix0_Awake(this);
+				Shop_IapItemMsg.__Hotfix0_Awake(this);
 			}
 			else
 			{
@@ -58,10 +58,10 @@ namespace Sky.Privirex
 
 		public override void setMsgToView(int index, object body)
 		{
-			bool flag = Shop_IapItemMsg.__Hitfix0_setMsgToView != null;
+			bool flag = Shop_IapItemMsg.__Hotfix0_setMsgToView != null;
 			if (flag)
 			{
-				Shop_IapItemMsg.__Hitfix0_setMsgToView(this, index, body);
+				Shop_IapItemMsg.__Hotfix0_setMsgToView(this, index, body);
 			}
 			else
 			{

@@ -19,29 +19,29 @@ namespace Sky.Privirex
 
 		private GameObject icon_select;
 
-		private static XLua.__Gen_Hotfix_Delegate1 _c__Hitfix0_ctor;
+		private static XLua.__Gen_Hotfix_Delegate1 _c__Hotfix0_ctor;
 
-		private static XLua.__Gen_Hotfix_Delegate1 __Hitfix0_Awake;
+		private static XLua.__Gen_Hotfix_Delegate1 __Hotfix0_Awake;
 
-		private static XLua.__Gen_Hotfix_Delegate19 __Hitfix0_setMsgToView;
+		private static XLua.__Gen_Hotfix_Delegate19 __Hotfix0_setMsgToView;
 
-		private static XLua.__Gen_Hotfix_Delegate27 __Hitfix0_setSelect;
+		private static XLua.__Gen_Hotfix_Delegate27 __Hotfix0_setSelect;
 
 		public SlotItemMsg()
 		{
-			bool flag = SlotItemMsg._c__Hitfix0_ctor != null;
+			bool flag = SlotItemMsg._c__Hotfix0_ctor != null;
 			if (flag)
 			{
-				SlotItemMsg._c__Hitfix0_ctor(this);
+				SlotItemMsg._c__Hotfix0_ctor(this);
 			}
 		}
 
 		protected override void Awake()
 		{
-			bool flag = SlotItemMsg.__Hitfix0_Awake != null;
+			bool flag = SlotItemMsg.__Hotfix0_Awake != null;
 			if (flag)
 			{
-				SlotItemMsg.__Hitfix0_Awake(this);
+				SlotItemMsg.__Hotfix0_Awake(this);
 			}
 			else
 			{
@@ -55,10 +55,10 @@ namespace Sky.Privirex
 
 		public override void setMsgToView(int index, object body)
 		{
-			bool flag = SlotItemMsg.__Hitfix0_setMsgToView != null;
+			bool flag = SlotItemMsg.__Hotfix0_setMsgToView != null;
 			if (flag)
 			{
-				SlotItemMsg.__Hitfix0_setMsgToView(this, index, body);
+				SlotItemMsg.__Hotfix0_setMsgToView(this, index, body);
 			}
 			else
 			{
@@ -98,10 +98,10 @@ namespace Sky.Privirex
 
 		public void setSelect(bool flag)
 		{
-			bool flag2 = SlotItemMsg.__Hitfix0_setSelect != null;
+			bool flag2 = SlotItemMsg.__Hotfix0_setSelect != null;
 			if (flag2)
 			{
-				SlotItemMsg.__Hitfix0_setSelect(this, flag);
+				SlotItemMsg.__Hotfix0_setSelect(this, flag);
 			}
 			else
 			{

@@ -9,27 +9,27 @@ namespace Sky.Privirex
 	{
 		private bool isSetBtnOpend;
 
-		private static XLua.__Gen_Hotfix_Delegate1 _c__Hitfix0_ctor;
+		private static XLua.__Gen_Hotfix_Delegate1 _c__Hotfix0_ctor;
 
-		private static XLua.__Gen_Hotfix_Delegate1 __Hitfix0_onSetBtnClick;
+		private static XLua.__Gen_Hotfix_Delegate1 __Hotfix0_onSetBtnClick;
 
-		private static XLua.__Gen_Hotfix_Delegate1 __Hitfix0_onSwitchSound;
+		private static XLua.__Gen_Hotfix_Delegate1 __Hotfix0_onSwitchSound;
 
 		public StartBtnMgr()
 		{
-			bool flag = StartBtnMgr._c__Hitfix0_ctor != null;
+			bool flag = StartBtnMgr._c__Hotfix0_ctor != null;
 			if (flag)
 			{
-				StartBtnMgr._c__Hitfix0_ctor(this);
+				StartBtnMgr._c__Hotfix0_ctor(this);
 			}
 		}
 
 		public void onSetBtnClick()
 		{
-			bool flag = StartBtnMgr.__Hitfix0_onSetBtnClick != null;
+			bool flag = StartBtnMgr.__Hotfix0_onSetBtnClick != null;
 			if (flag)
 			{
-				StartBtnMgr.__Hitfix0_onSetBtnClick(this);
+				StartBtnMgr.__Hotfix0_onSetBtnClick(this);
 			}
 			else
 			{
@@ -58,10 +58,10 @@ namespace Sky.Privirex
 
 		public void onSwitchSound()
 		{
-			bool flag = StartBtnMgr.__Hitfix0_onSwitchSound != null;
+			bool flag = StartBtnMgr.__Hotfix0_onSwitchSound != null;
 			if (flag)
 			{
-				StartBtnMgr.__Hitfix0_onSwitchSound(this);
+				StartBtnMgr.__Hotfix0_onSwitchSound(this);
 			}
 			else
 			{

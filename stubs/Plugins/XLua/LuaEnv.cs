@@ -111,7 +111,7 @@ end";
         }
 
         // xlua.hotfix(class, 'Method', fn | nil) or xlua.hotfix(class, {Method = fn, ...}): sets or clears the class's
-        // static __HitfixN_Method fields (_c__HitfixN_ctor for '.ctor'); returns an error message or null.
+        // static __HotfixN_Method fields (_c__HotfixN_ctor for '.ctor'); returns an error message or null.
         string Hotfix(object cls, object method, NLua.LuaFunction fn)
         {
             Type type = cls is NLua.ProxyType ? ((NLua.ProxyType)cls).UnderlyingSystemType : cls as Type;
@@ -130,7 +130,7 @@ end";
             string name = method as string;
             if (name == null)
                 return "xlua.hotfix: the method name must be a string";
-            Regex pattern = new Regex(name == ".ctor" ? "^_c__Hitfix\\d+_ctor$" : "^__Hitfix\\d+_" + Regex.Escape(name) + "$");
+            Regex pattern = new Regex(name == ".ctor" ? "^_c__Hotfix\\d+_ctor$" : "^__Hotfix\\d+_" + Regex.Escape(name) + "$");
             FieldInfo[] fields = type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).Where(f => pattern.IsMatch(f.Name)).ToArray();
             if (fields.Length == 0)
                 return "xlua.hotfix: " + type + " has no hotfix field for '" + name + "'";
