@@ -235,9 +235,9 @@ namespace Sky.Privirex
 			{
 				// Rotates the tier sprites so the player's tier lands on slot selectIndex; e.g.
 				// with 6 slots and tier 3, slot 2 shows tier 3, slot 3 tier 4, and slot 1 tier 2.
-				int c6index = (selectIndex + i) % icon_subsection.Count;
-				int k8index = (selectSection + i) % this.subsecName.Length;
-				icon_subsection[c6index].spriteName = this.subsecName[k8index];
+				int slotIndex = (selectIndex + i) % icon_subsection.Count;
+				int sectionIndex = (selectSection + i) % this.subsecName.Length;
+				icon_subsection[slotIndex].spriteName = this.subsecName[sectionIndex];
 			}
 			
 			icon_reward1.spriteName = SkyTools.getPropIcon(1001);

@@ -87,8 +87,8 @@ namespace Sky.Privirex {
             }
             else
             {
-                int num2 = im.index;
-                PropInv propInv = this.mgr.m_Props[num2];
+                int propIndex = im.index;
+                PropInv propInv = this.mgr.m_Props[propIndex];
                 PropHole ph = this.mgr.m_slots[index];
                 // With an inventory count of zero or less, nothing is moved and the tip is shown
                 // instead. This keeps Propnum from going negative.
@@ -386,19 +386,19 @@ namespace Sky.Privirex {
                     // This assumes the slot's item is still listed in the inventory. FindIndex
                     // returns -1 otherwise, and the indexer would then throw.
                     int index = this.mgr.m_Props.FindIndex(c => c.PropId == ph.propId);
-                    int num2 = im.index;
+                    int slotIndex = im.index;
                     PropInv propInv = this.mgr.m_Props[index];
-                    PropHole local1 = this.mgr.m_slots[num2];
-                    if (local1.propnum > 0)
+                    PropHole slot = this.mgr.m_slots[slotIndex];
+                    if (slot.propnum > 0)
                     {
                         propInv.Propnum++;
-                        local1.propnum--;
+                        slot.propnum--;
                     }
                     // -1 marks an empty slot. It is set once the count reaches zero, so
                     // getFreeSlot no longer matches the slot by its old item id.
-                    if (local1.propnum <= 0)
+                    if (slot.propnum <= 0)
                     {
-                        local1.propId = -1;
+                        slot.propId = -1;
                     }
                     // Unlike the add path, this passes the inventory index, not the slot index, to
                     // the animation.

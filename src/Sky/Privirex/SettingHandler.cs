@@ -171,18 +171,18 @@ namespace Sky.Privirex
         {
             // Keys are server setting codes, not list positions: 1 is everyone, 3 is fans only, 2
             // is followers only. The display order differs from the key order.
-            KeyValuePair<object, string>[] neweanication = new KeyValuePair<object, string>[]{
+            KeyValuePair<object, string>[] popItems = new KeyValuePair<object, string>[]{
                 new KeyValuePair<object, string>(1, "和所有人约战"),
                 new KeyValuePair<object, string>(3, "仅和粉丝约战"),
                 new KeyValuePair<object, string>(2, "仅和关注者约战"),
             };
-            invitePop.InitList(neweanication);
-            neweanication = new KeyValuePair<object, string>[]{
+            invitePop.InitList(popItems);
+            popItems = new KeyValuePair<object, string>[]{
                 new KeyValuePair<object, string>(1, "和所有人私聊"),
                 new KeyValuePair<object, string>(3, "仅和粉丝私聊"),
                 new KeyValuePair<object, string>(2, "仅和关注者私聊"),
             };
-            chatPop.InitList(neweanication);
+            chatPop.InitList(popItems);
 	    }
         public void onClickBtn_Exit()
         {

@@ -15,11 +15,11 @@ namespace  Sky.Privirex
 			
 			string jsonString = SheepJsonDate.getDate("localization");
 			
-			localizationList person = new localizationList();
-			person = JsonUtility.FromJson<localizationList>(jsonString);		
+			localizationList list = new localizationList();
+			list = JsonUtility.FromJson<localizationList>(jsonString);		
 			
 			
-			foreach (localizationItem item in person.localization)
+			foreach (localizationItem item in list.localization)
 			{
 				// On the first duplicate id, loading stops entirely, and any later entries are
 				// skipped as well.
