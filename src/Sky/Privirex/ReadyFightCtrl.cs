@@ -75,7 +75,7 @@ namespace Sky.Privirex {
         {
             if (__Hotfix0_AddPropsToSlots != null)
             {
-                __Hotfix0_AddPropsToSlots((ReadyFightCtrl)this, im);
+                __Hotfix0_AddPropsToSlots(this, im);
                 return;
             }
             // The target slot comes from getFreeSlot. A negative index means no slot can take this
@@ -118,7 +118,7 @@ namespace Sky.Privirex {
         {
             if (__Hotfix0_BuySlotsResp != null)
             {
-                __Hotfix0_BuySlotsResp((ReadyFightCtrl)this, notifyPro);
+                __Hotfix0_BuySlotsResp(this, notifyPro);
             }
             else
             {
@@ -143,7 +143,7 @@ namespace Sky.Privirex {
         {
             if (__Hotfix0_getFreeSlot != null)
             {
-                return __Hotfix0_getFreeSlot((ReadyFightCtrl)this, im);
+                return __Hotfix0_getFreeSlot(this, im);
             }
             int pId = this.mgr.m_Props[im.index].PropId;
             // A slot whose count has reached slots_limit is passed over. The search then falls
@@ -162,7 +162,7 @@ namespace Sky.Privirex {
         {
             if (__Hotfix0_InitFinshedResp != null)
             {
-                __Hotfix0_InitFinshedResp((ReadyFightCtrl)this, notifyPro);
+                __Hotfix0_InitFinshedResp(this, notifyPro);
             }
             else
             {
@@ -186,7 +186,7 @@ namespace Sky.Privirex {
         {
             if (__Hotfix0_InitView != null)
             {
-                __Hotfix0_InitView((ReadyFightCtrl)this);
+                __Hotfix0_InitView(this);
             }
             else
             {
@@ -218,7 +218,7 @@ namespace Sky.Privirex {
         {
             if (__Hotfix0_OpenSlotResp != null)
             {
-                __Hotfix0_OpenSlotResp((ReadyFightCtrl)this, notifyPro);
+                __Hotfix0_OpenSlotResp(this, notifyPro);
             }
             else
             {
@@ -243,7 +243,7 @@ namespace Sky.Privirex {
         {
             if (__Hotfix0_OpenSlots != null)
             {
-                __Hotfix0_OpenSlots((ReadyFightCtrl)this, im);
+                __Hotfix0_OpenSlots(this, im);
             }
             else
             {
@@ -285,7 +285,7 @@ namespace Sky.Privirex {
         {
             if (__Hotfix0_OpponenReadyBDC != null)
             {
-                __Hotfix0_OpponenReadyBDC((ReadyFightCtrl)this, notifyPro);
+                __Hotfix0_OpponenReadyBDC(this, notifyPro);
             }
             else
             {
@@ -300,7 +300,7 @@ namespace Sky.Privirex {
         {
             if (__Hotfix0_OutView != null)
             {
-                __Hotfix0_OutView((ReadyFightCtrl)this);
+                __Hotfix0_OutView(this);
             }
             else
             {
@@ -316,7 +316,7 @@ namespace Sky.Privirex {
         {
             if (__Hotfix0_PerSecTimerNotify != null)
             {
-                __Hotfix0_PerSecTimerNotify((ReadyFightCtrl)this);
+                __Hotfix0_PerSecTimerNotify(this);
             }
             else
             {
@@ -339,7 +339,7 @@ namespace Sky.Privirex {
         {
             if (__Hotfix0_ReadyFinshed != null)
             {
-                __Hotfix0_ReadyFinshed((ReadyFightCtrl)this);
+                __Hotfix0_ReadyFinshed(this);
             }
             else if (this.mgr.bCount)
             {
@@ -356,7 +356,7 @@ namespace Sky.Privirex {
         {
             if (__Hotfix0_ReadyFinshedResp != null)
             {
-                __Hotfix0_ReadyFinshedResp((ReadyFightCtrl)this, notifyPro);
+                __Hotfix0_ReadyFinshedResp(this, notifyPro);
             }
             else
             {
@@ -376,7 +376,7 @@ namespace Sky.Privirex {
         {
             if (__Hotfix0_ReducePropsToSlots != null)
             {
-                __Hotfix0_ReducePropsToSlots((ReadyFightCtrl)this, im);
+                __Hotfix0_ReducePropsToSlots(this, im);
             }
             else
             {
@@ -414,7 +414,7 @@ namespace Sky.Privirex {
         {
             if (__Hotfix0_SaveSlotsResp != null)
             {
-                __Hotfix0_SaveSlotsResp((ReadyFightCtrl)this, notifyPro);
+                __Hotfix0_SaveSlotsResp(this, notifyPro);
             }
             else
             {
@@ -438,7 +438,7 @@ namespace Sky.Privirex {
         {
             if (__Hotfix0_setPropItemMsg != null)
             {
-                __Hotfix0_setPropItemMsg((ReadyFightCtrl)this, index, im);
+                __Hotfix0_setPropItemMsg(this, index, im);
             }
             else if ((index >= 0) && (index < this.mgr.m_Props.Count))
             {
@@ -457,7 +457,7 @@ namespace Sky.Privirex {
         {
             if (__Hotfix0_setSlotItemMsg != null)
             {
-                __Hotfix0_setSlotItemMsg((ReadyFightCtrl)this, index, im);
+                __Hotfix0_setSlotItemMsg(this, index, im);
             }
             else if ((index >= 0) && (index < this.mgr.m_slots.Count))
             {
@@ -474,7 +474,7 @@ namespace Sky.Privirex {
         {
             if (__Hotfix0_setTips != null)
             {
-                __Hotfix0_setTips((ReadyFightCtrl)this);
+                __Hotfix0_setTips(this);
             }
             else
             {
@@ -486,7 +486,7 @@ namespace Sky.Privirex {
         {
             if (__Hotfix0_ShowView != null)
             {
-                __Hotfix0_ShowView((ReadyFightCtrl)this);
+                __Hotfix0_ShowView(this);
             }
             else
             {
@@ -501,7 +501,7 @@ namespace Sky.Privirex {
         {
             if (__Hotfix0_StartTimer != null)
             {
-                __Hotfix0_StartTimer((ReadyFightCtrl)this);
+                __Hotfix0_StartTimer(this);
             }
             else
             {
@@ -514,7 +514,7 @@ namespace Sky.Privirex {
         {
             if (__Hotfix0_onPropItemClick != null)
             {
-                __Hotfix0_onPropItemClick((ReadyFightCtrl)this, im);
+                __Hotfix0_onPropItemClick(this, im);
             }
             else
             {
@@ -526,7 +526,7 @@ namespace Sky.Privirex {
         {
             if (__Hotfix0_onSlotsClick != null)
             {
-                __Hotfix0_onSlotsClick((ReadyFightCtrl)this, im);
+                __Hotfix0_onSlotsClick(this, im);
             }
             else
             {
@@ -559,7 +559,7 @@ namespace Sky.Privirex {
         {
             if (__Hotfix0_ConfirmOpenSlot != null)
             {
-                __Hotfix0_ConfirmOpenSlot((ReadyFightCtrl)this);
+                __Hotfix0_ConfirmOpenSlot(this);
             }
             else
             {
@@ -613,7 +613,7 @@ namespace Sky.Privirex {
             {
                 if (__Hotfix0_get_mgr != null)
                 {
-                    return __Hotfix0_get_mgr((ReadyFightCtrl)this);
+                    return __Hotfix0_get_mgr(this);
                 }
                 return ReadyFightMgr.Instance;
             }
@@ -625,7 +625,7 @@ namespace Sky.Privirex {
             {
                 if (__Hotfix0_get_view != null)
                 {
-                    return __Hotfix0_get_view((ReadyFightCtrl)this);
+                    return __Hotfix0_get_view(this);
                 }
                 return ReadyFightView.Instance;
             }

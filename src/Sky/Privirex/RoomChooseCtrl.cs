@@ -53,7 +53,7 @@ namespace Sky.Privirex {
         {
             if (__Hotfix0_CheckRank != null)
             {
-                __Hotfix0_CheckRank((RoomChooseCtrl)this, mim);
+                __Hotfix0_CheckRank(this, mim);
             }
             else
             {
@@ -68,7 +68,7 @@ namespace Sky.Privirex {
         {
             if (__Hotfix0_EnterField != null)
             {
-                __Hotfix0_EnterField((RoomChooseCtrl)this, im);
+                __Hotfix0_EnterField(this, im);
             }
             else
             {
@@ -90,7 +90,7 @@ namespace Sky.Privirex {
         {
             if (__Hotfix0_InitView != null)
             {
-                __Hotfix0_InitView((RoomChooseCtrl)this);
+                __Hotfix0_InitView(this);
             }
             else
             {
@@ -115,7 +115,7 @@ namespace Sky.Privirex {
         {
             if (__Hotfix0_JoinFight != null)
             {
-                __Hotfix0_JoinFight((RoomChooseCtrl)this, im);
+                __Hotfix0_JoinFight(this, im);
             }
             else
             {
@@ -136,7 +136,7 @@ namespace Sky.Privirex {
         {
             if (__Hotfix0_OpenPropPack != null)
             {
-                __Hotfix0_OpenPropPack((RoomChooseCtrl)this);
+                __Hotfix0_OpenPropPack(this);
             }
             else
             {
@@ -148,7 +148,7 @@ namespace Sky.Privirex {
         {
             if (__Hotfix0_OutView != null)
             {
-                __Hotfix0_OutView((RoomChooseCtrl)this);
+                __Hotfix0_OutView(this);
             }
             else
             {
@@ -160,7 +160,7 @@ namespace Sky.Privirex {
         {
             if (__Hotfix0_QuickStartGame != null)
             {
-                __Hotfix0_QuickStartGame((RoomChooseCtrl)this);
+                __Hotfix0_QuickStartGame(this);
             }
             else
             {
@@ -182,7 +182,7 @@ namespace Sky.Privirex {
         {
             if (__Hotfix0_RankNotify != null)
             {
-                __Hotfix0_RankNotify((RoomChooseCtrl)this, notifyPro);
+                __Hotfix0_RankNotify(this, notifyPro);
             }
             else
             {
@@ -202,7 +202,7 @@ namespace Sky.Privirex {
         {
             if (__Hotfix0_ReadyFight != null)
             {
-                __Hotfix0_ReadyFight((RoomChooseCtrl)this);
+                __Hotfix0_ReadyFight(this);
             }
             else
             {
@@ -214,7 +214,7 @@ namespace Sky.Privirex {
         {
             if (__Hotfix0_SetFieldItemMsg != null)
             {
-                __Hotfix0_SetFieldItemMsg((RoomChooseCtrl)this, index, im);
+                __Hotfix0_SetFieldItemMsg(this, index, im);
             }
             else if ((index >= this.mgr.m_Rooms.Count) || (index < 0))
             {
@@ -236,7 +236,7 @@ namespace Sky.Privirex {
         {
             if (__Hotfix0_ShowRuleDesc != null)
             {
-                __Hotfix0_ShowRuleDesc((RoomChooseCtrl)this);
+                __Hotfix0_ShowRuleDesc(this);
             }
             else
             {
@@ -248,7 +248,7 @@ namespace Sky.Privirex {
         {
             if (__Hotfix0_ShowView != null)
             {
-                __Hotfix0_ShowView((RoomChooseCtrl)this);
+                __Hotfix0_ShowView(this);
             }
             else
             {
@@ -261,7 +261,7 @@ namespace Sky.Privirex {
         {
             if (__Hotfix0_ShowViewNotify != null)
             {
-                __Hotfix0_ShowViewNotify((RoomChooseCtrl)this, notifyPro);
+                __Hotfix0_ShowViewNotify(this, notifyPro);
             }
             else
             {
@@ -286,7 +286,7 @@ namespace Sky.Privirex {
         {
             if (__Hotfix0_SignUp != null)
             {
-                __Hotfix0_SignUp((RoomChooseCtrl)this, im);
+                __Hotfix0_SignUp(this, im);
             }
             else
             {
@@ -299,7 +299,7 @@ namespace Sky.Privirex {
         {
             if (__Hotfix0_SignUpNotify != null)
             {
-                __Hotfix0_SignUpNotify((RoomChooseCtrl)this, notifyPro);
+                __Hotfix0_SignUpNotify(this, notifyPro);
             }
             else
             {
@@ -328,7 +328,7 @@ namespace Sky.Privirex {
             {
                 if (__Hotfix0_get_mgr != null)
                 {
-                    return __Hotfix0_get_mgr((RoomChooseCtrl)this);
+                    return __Hotfix0_get_mgr(this);
                 }
                 return RoomChooseMgr.Instance;
             }
@@ -340,7 +340,7 @@ namespace Sky.Privirex {
             {
                 if (__Hotfix0_get_view != null)
                 {
-                    return __Hotfix0_get_view((RoomChooseCtrl)this);
+                    return __Hotfix0_get_view(this);
                 }
                 return RoomChooseView.Instance;
             }
