@@ -237,9 +237,9 @@ namespace Sky.Privirex
 					bool flag3 = this.curHead != null;
 					if (flag3)
 					{
-						((PropItemMsg)((object)this.curHead)).setSelect(false);
+						((PropItemMsg)this.curHead).setSelect(false);
 					}
-					((PropItemMsg)((object)im)).setSelect(true);
+					((PropItemMsg)im).setSelect(true);
 					this.curHead = im;
 				}
 				else
@@ -259,9 +259,9 @@ namespace Sky.Privirex
 						bool flag4 = this.curHead != null;
 						if (flag4)
 						{
-							((PropItemMsg)((object)this.curHead)).setSelect(false);
+							((PropItemMsg)this.curHead).setSelect(false);
 						}
-						((PropItemMsg)((object)im)).setSelect(true);
+						((PropItemMsg)im).setSelect(true);
 						this.curHead = im;
 					}, null);
 				}
@@ -330,7 +330,7 @@ namespace Sky.Privirex
 					}
 					else
 					{
-						((PropItemMsg)((object)im)).setSelect(this.curHead == im);
+						((PropItemMsg)im).setSelect(this.curHead == im);
 					}
 				}
 			}
