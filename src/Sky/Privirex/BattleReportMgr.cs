@@ -60,7 +60,7 @@ namespace Sky.Privirex
             }
             else
             {
-                FriendSys.getInstance().getUserInfo(unGetUserInfoList.ToArray() as Int64[]);
+                FriendSys.getInstance().getUserInfo(unGetUserInfoList.ToArray());
             }
         }
         /// <summary>

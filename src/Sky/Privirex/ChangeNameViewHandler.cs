@@ -82,12 +82,12 @@ namespace Sky.Privirex
                 // Counts ASCII characters as 1 and others as 2, cutting at the first one that
                 // pushes the total past 12. Example: five ASCII plus four others gives 5 + 8 = 13,
                 // so the last one is dropped.
-                len += n[(Int32)i] <= 127 ? 1 : 2;
+                len += n[i] <= 127 ? 1 : 2;
                 if (len > 12) { break; }
             }
             // i is the index of the character that overflowed, or the full length if none did, so
             // the substring keeps only what fits.
-            n = n.Substring(0, (Int32)i);
+            n = n.Substring(0, i);
             input.value = n;
         }
 
@@ -208,7 +208,7 @@ namespace Sky.Privirex
 
                     for (Int32 i = 0, length = name.Length; i < length; i++)
                     {
-                        Char c = name[(Int32)i];
+                        Char c = name[i];
                         // Width follows the same 1-or-2 rule as onChange, so a name that passes
                         // there stays within 12 here.
                         len += c <= 127 ? 1 : 2;

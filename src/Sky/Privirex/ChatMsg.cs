@@ -39,7 +39,7 @@ namespace Sky.Privirex
         public void SendChatMsgReq(int tagUserid, string chatText)
         {
             SendChatMsgReq proto = new SendChatMsgReq();
-            proto.tagUserid = (int)tagUserid;
+            proto.tagUserid = tagUserid;
             proto.text = chatText;
             // Only one-to-one messages are sent from here; the target is always private.
             proto.target = Consts_Fields.CHAT_TARGET_PRIVATE;

@@ -94,8 +94,8 @@ namespace Sky.Privirex
             // Scores come from RankLevelChangeMgr and must be set before the popup is shown.
             long lscore = RankLevelChangeMgr.Instance.lastScore;
             long cscore = RankLevelChangeMgr.Instance.curScore;
-            Dictionary<string, object> lastRank = SkyTools.GetRankInfo((long)lscore);
-            Dictionary<string, object> curRank = SkyTools.GetRankInfo((long)cscore);
+            Dictionary<string, object> lastRank = SkyTools.GetRankInfo(lscore);
+            Dictionary<string, object> curRank = SkyTools.GetRankInfo(cscore);
             // Current rank text is the rank name followed by its level, e.g. name "Gold" and lv 3
             // give "Gold3"; lastLevel is never written here.
             curLevel.text = curRank["name"].ToString() + curRank["lv"].ToString();

@@ -454,7 +454,7 @@ namespace Sky.Privirex{
 
                         Debuger.Log("send length = " + a);
 
-                        byte[] bLength = BitConverter.GetBytes((int)a);
+                        byte[] bLength = BitConverter.GetBytes(a);
                         if (BitConverter.IsLittleEndian)
                         {
                             System.Array.Reverse (bLength);

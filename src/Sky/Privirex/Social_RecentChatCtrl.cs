@@ -226,7 +226,7 @@ namespace Sky.Privirex
 
 			// The delete request goes out only after the new selection is chosen from the list
 			// that still holds the old id.
-			ChatHandler.Instance.delClick((long) deleteId);
+			ChatHandler.Instance.delClick(deleteId);
 
 			ChatListReq();
 			view.setChatTip(mgr.CurAllFriend.Count <= 0);

@@ -279,7 +279,7 @@ namespace Sky.Privirex
         {
             // Each tab button's GameObject tag must exactly match a Userinfo_type name, or
             // Enum.Parse throws.
-            Refresh((Userinfo_type)Enum.Parse(typeof(Userinfo_type), (string)temp.tag));
+            Refresh((Userinfo_type)Enum.Parse(typeof(Userinfo_type), temp.tag));
         }
         public void onClickExit()
         {

@@ -581,7 +581,7 @@ public class gameManager : MonoBehaviour
                     GameObject obj = Instantiate<GameObject>(this.ufo);
                     obj.GetComponent<ufo>().tagSheep = _sheep.gameObject;
                     obj.transform.parent = _sheep.transform.parent;
-                    obj.transform.position = new Vector3(1000 * sign, (int)(ufoGoPoint[UnityEngine.Random.Range(0, ufoGoPoint.Length)]), 0);
+                    obj.transform.position = new Vector3(1000 * sign, ufoGoPoint[UnityEngine.Random.Range(0, ufoGoPoint.Length)], 0);
                     obj.transform.localEulerAngles = new Vector3(0, 0, 20 * sign);
                     // Time is frozen and the match enters Pause for the UFO animation.
                     // `Pause_Exit` restores the time scale.
@@ -903,7 +903,7 @@ public class gameManager : MonoBehaviour
             // clock (`Time.time` in ms plus `makeUpTime`, minus `gameStartTime`). If the command
             // lies ahead of the local clock it waits, otherwise it runs and `sequence` advances by
             // one, so at most one command runs per fixed step.
-            checkSyncTime((long)(lastNetTime - netStartTime), true);
+            checkSyncTime(lastNetTime - netStartTime, true);
         }
 
         if (gameCommnd.Count > 0 && replay.GetInstance().isreplay == false && BGameOver == false)
