@@ -44,8 +44,7 @@ namespace Sky.Privirex
 
 		private ChangeHeadCtrl()
 		{
-			bool flag = ChangeHeadCtrl._c__Hotfix0_ctor != null;
-			if (flag)
+			if (ChangeHeadCtrl._c__Hotfix0_ctor != null)
 			{
 				ChangeHeadCtrl._c__Hotfix0_ctor(this);
 			}
@@ -55,9 +54,8 @@ namespace Sky.Privirex
 		{
 			get
 			{
-				bool flag = ChangeHeadCtrl.__Hotfix0_get_mgr != null;
 				ChangeHeadMgr result;
-				if (flag)
+				if (ChangeHeadCtrl.__Hotfix0_get_mgr != null)
 				{
 					result = ChangeHeadCtrl.__Hotfix0_get_mgr(this);
 				}
@@ -73,9 +71,8 @@ namespace Sky.Privirex
 		{
 			get
 			{
-				bool flag = ChangeHeadCtrl.__Hotfix0_get_view != null;
 				ChangeHeadView result;
-				if (flag)
+				if (ChangeHeadCtrl.__Hotfix0_get_view != null)
 				{
 					result = ChangeHeadCtrl.__Hotfix0_get_view(this);
 				}
@@ -89,8 +86,7 @@ namespace Sky.Privirex
 
 		public void ShowView()
 		{
-			bool flag = ChangeHeadCtrl.__Hotfix0_ShowView != null;
-			if (flag)
+			if (ChangeHeadCtrl.__Hotfix0_ShowView != null)
 			{
 				ChangeHeadCtrl.__Hotfix0_ShowView(this);
 			}
@@ -104,8 +100,7 @@ namespace Sky.Privirex
 
 		public void OutView()
 		{
-			bool flag = ChangeHeadCtrl.__Hotfix0_OutView != null;
-			if (flag)
+			if (ChangeHeadCtrl.__Hotfix0_OutView != null)
 			{
 				ChangeHeadCtrl.__Hotfix0_OutView(this);
 			}
@@ -118,8 +113,7 @@ namespace Sky.Privirex
 
 		private void RegisterNotify()
 		{
-			bool flag = ChangeHeadCtrl.__Hotfix0_RegisterNotify != null;
-			if (flag)
+			if (ChangeHeadCtrl.__Hotfix0_RegisterNotify != null)
 			{
 				ChangeHeadCtrl.__Hotfix0_RegisterNotify(this);
 			}
@@ -131,8 +125,7 @@ namespace Sky.Privirex
 
 		private void RemoveNotify()
 		{
-			bool flag = ChangeHeadCtrl.__Hotfix0_RemoveNotify != null;
-			if (flag)
+			if (ChangeHeadCtrl.__Hotfix0_RemoveNotify != null)
 			{
 				ChangeHeadCtrl.__Hotfix0_RemoveNotify(this);
 			}
@@ -146,8 +139,7 @@ namespace Sky.Privirex
 
 		private void ChangeHeadReq(int headId)
 		{
-			bool flag = ChangeHeadCtrl.__Hotfix0_ChangeHeadReq != null;
-			if (flag)
+			if (ChangeHeadCtrl.__Hotfix0_ChangeHeadReq != null)
 			{
 				ChangeHeadCtrl.__Hotfix0_ChangeHeadReq(this, headId);
 			}
@@ -159,8 +151,7 @@ namespace Sky.Privirex
 
 		private void ChangeHeadResp(object notifyPro)
 		{
-			bool flag = ChangeHeadCtrl.__Hotfix0_ChangeHeadResp != null;
-			if (flag)
+			if (ChangeHeadCtrl.__Hotfix0_ChangeHeadResp != null)
 			{
 				ChangeHeadCtrl.__Hotfix0_ChangeHeadResp(this, notifyPro);
 			}
@@ -169,8 +160,7 @@ namespace Sky.Privirex
 				com.melretra.yangyang.protobuf.NotifyProtocol notifyProtocol = notifyPro as com.melretra.yangyang.protobuf.NotifyProtocol;
 				// A result of 200 means success; any other value shows the server message in a
 				// tip.
-				bool flag2 = notifyProtocol.result == 200;
-				if (flag2)
+				if (notifyProtocol.result == 200)
 				{
 					this.view.ShowFlyLbl("更换成功");
 					this.view.Exit();
@@ -184,8 +174,7 @@ namespace Sky.Privirex
 
 		private void BackView()
 		{
-			bool flag = ChangeHeadCtrl.__Hotfix0_BackView != null;
-			if (flag)
+			if (ChangeHeadCtrl.__Hotfix0_BackView != null)
 			{
 				ChangeHeadCtrl.__Hotfix0_BackView(this);
 			}
@@ -197,16 +186,14 @@ namespace Sky.Privirex
 
 		public void BuyHeadResp(object notifyPro)
 		{
-			bool flag = ChangeHeadCtrl.__Hotfix0_BuyHeadResp != null;
-			if (flag)
+			if (ChangeHeadCtrl.__Hotfix0_BuyHeadResp != null)
 			{
 				ChangeHeadCtrl.__Hotfix0_BuyHeadResp(this, notifyPro);
 			}
 			else
 			{
 				com.melretra.yangyang.protobuf.NotifyProtocol notifyProtocol = notifyPro as com.melretra.yangyang.protobuf.NotifyProtocol;
-				bool flag2 = notifyProtocol.result == 200;
-				if (flag2)
+				if (notifyProtocol.result == 200)
 				{
 					// On a successful purchase only the selected cell is refreshed, so curHead
 					// must be set before the buy resolves.
@@ -221,8 +208,7 @@ namespace Sky.Privirex
 
 		public void SelectHeadItem(IMsg im)
 		{
-			bool flag = ChangeHeadCtrl.__Hotfix0_SelectHeadItem != null;
-			if (flag)
+			if (ChangeHeadCtrl.__Hotfix0_SelectHeadItem != null)
 			{
 				ChangeHeadCtrl.__Hotfix0_SelectHeadItem(this, im);
 			}
@@ -231,11 +217,9 @@ namespace Sky.Privirex
 				// The cell index is used directly as a position in hav_heads, so cells and list
 				// must stay in the same order.
 				PropInv prop = this.hav_heads[im.index];
-				bool flag2 = !prop.isLock;
-				if (flag2)
+				if (!prop.isLock)
 				{
-					bool flag3 = this.curHead != null;
-					if (flag3)
+					if (this.curHead != null)
 					{
 						((PropItemMsg)this.curHead).setSelect(false);
 					}
@@ -256,8 +240,7 @@ namespace Sky.Privirex
 						"\"吗？"
 					}), "确定", "取消", delegate
 					{
-						bool flag4 = this.curHead != null;
-						if (flag4)
+						if (this.curHead != null)
 						{
 							((PropItemMsg)this.curHead).setSelect(false);
 						}
@@ -270,15 +253,13 @@ namespace Sky.Privirex
 
 		public void ChangeHead()
 		{
-			bool flag = ChangeHeadCtrl.__Hotfix0_ChangeHead != null;
-			if (flag)
+			if (ChangeHeadCtrl.__Hotfix0_ChangeHead != null)
 			{
 				ChangeHeadCtrl.__Hotfix0_ChangeHead(this);
 			}
 			else
 			{
-				bool flag2 = this.curHead != null;
-				if (flag2)
+				if (this.curHead != null)
 				{
 					// Sends the request for the selected avatar; a missing selection gives a
 					// prompt instead.
@@ -293,24 +274,21 @@ namespace Sky.Privirex
 
 		public void SetHeadItemMsg(int index, IMsg im)
 		{
-			bool flag = ChangeHeadCtrl.__Hotfix0_SetHeadItemMsg != null;
-			if (flag)
+			if (ChangeHeadCtrl.__Hotfix0_SetHeadItemMsg != null)
 			{
 				ChangeHeadCtrl.__Hotfix0_SetHeadItemMsg(this, index, im);
 			}
 			else
 			{
 				// Cells past the end of the list are hidden so a larger grid can reuse them.
-				bool flag2 = index < 0 || index >= this.hav_heads.Count;
-				if (flag2)
+				if (index < 0 || index >= this.hav_heads.Count)
 				{
 					im.gameObject.SetActive(false);
 				}
 				else
 				{
 					im.gameObject.SetActive(true);
-					bool flag3 = im.Notify == null;
-					if (flag3)
+					if (im.Notify == null)
 					{
 						// The click handler is attached only once, because cells are rebound many
 						// times.
@@ -319,11 +297,9 @@ namespace Sky.Privirex
 					im.setMsgToView(index, this.hav_heads[index]);
 					// Before any choice, the avatar matching the user's current head is selected
 					// automatically; after that, each rebound cell's frame follows curHead.
-					bool flag4 = this.curHead == null;
-					if (flag4)
+					if (this.curHead == null)
 					{
-						bool flag5 = this.hav_heads[index].PropId == NetworkGameData.Users.headId;
-						if (flag5)
+						if (this.hav_heads[index].PropId == NetworkGameData.Users.headId)
 						{
 							this.SelectHeadItem(im);
 						}

@@ -52,8 +52,7 @@ namespace Sky.Privirex
 
 		public Shop_HeadItemMsg()
 		{
-			bool flag = Shop_HeadItemMsg._c__Hotfix0_ctor != null;
-			if (flag)
+			if (Shop_HeadItemMsg._c__Hotfix0_ctor != null)
 			{
 				Shop_HeadItemMsg._c__Hotfix0_ctor(this);
 			}
@@ -61,8 +60,7 @@ namespace Sky.Privirex
 
 		protected override void Awake()
 		{
-			bool flag = Shop_HeadItemMsg.__Hotfix0_Awake != null;
-			if (flag)
+			if (Shop_HeadItemMsg.__Hotfix0_Awake != null)
 			{
 				Shop_HeadItemMsg.__Hotfix0_Awake(this);
 			}
@@ -85,8 +83,7 @@ namespace Sky.Privirex
 
 		public override void setMsgToView(int index, object body)
 		{
-			bool flag = Shop_HeadItemMsg.__Hotfix0_setMsgToView != null;
-			if (flag)
+			if (Shop_HeadItemMsg.__Hotfix0_setMsgToView != null)
 			{
 				Shop_HeadItemMsg.__Hotfix0_setMsgToView(this, index, body);
 			}
@@ -100,8 +97,7 @@ namespace Sky.Privirex
 				Dictionary<string, object> info = configAndProp[0] as Dictionary<string, object>;
 				prop = (configAndProp[1] as PropInv);
 				// A cell with a missing config or prop is left exactly as it was.
-				bool flag2 = info == null || prop == null;
-				if (!flag2)
+				if (!(info == null || prop == null))
 				{
 					Dictionary<string, object> head = PropHelper.Instance.GetPropInfoWithPropId(prop.PropId);
 					this.icon_head.spriteName = SkyTools.getPropImg(prop.PropId);
@@ -111,8 +107,7 @@ namespace Sky.Privirex
 					Dictionary<string, object> price_info = PropHelper.Instance.GetPropInfoWithPropId((int)price_id);
 					// For price props of type 7 the label shows "owned/needed", and an unowned
 					// price prop counts as 0.
-					bool flag3 = (int)((long)price_info["prop_type"]) == 7;
-					if (flag3)
+					if ((int)((long)price_info["prop_type"]) == 7)
 					{
 						int cur_major_num = (!QSingleton<PropManager>.Instance.PropsDic.ContainsKey(price_id)) ? 0 : QSingleton<PropManager>.Instance.PropsDic[price_id].Propnum;
 						this.lbl_price.text = cur_major_num + "/" + info["price"].ToString();
@@ -121,8 +116,7 @@ namespace Sky.Privirex
 					{
 						// Price type 1003 is stored in hundredths and shown with two decimals, so
 						// 1250 shows as "12.50".
-						bool flag4 = price_id == 1003L;
-						if (flag4)
+						if (price_id == 1003L)
 						{
 							float price = (int)((long)info["price"]) / 100f;
 							this.lbl_price.text = string.Format("{0:0.00}", price);
@@ -134,8 +128,7 @@ namespace Sky.Privirex
 					}
 					this.icon_price.spriteName = SkyTools.getPropIcon((int)price_id);
 					string tag = info["tag"] as string;
-					bool flag5 = !string.IsNullOrEmpty(tag);
-					if (flag5)
+					if (!string.IsNullOrEmpty(tag))
 					{
 						this.icon_mark.spriteName = tag;
 						this.icon_mark.gameObject.SetActive(true);
@@ -147,8 +140,7 @@ namespace Sky.Privirex
 					bool hasHead = false;
 					// Type 6 props are avatars, equipped when they match the user's head id; every
 					// other type is checked against the fashion in use.
-					bool flag6 = (int)((long)head["prop_type"]) == 6;
-					if (flag6)
+					if ((int)((long)head["prop_type"]) == 6)
 					{
 						hasHead = (prop.PropId == NetworkGameData.Users.headId);
 					}
@@ -168,19 +160,16 @@ namespace Sky.Privirex
 					this.bCountSec = false;
 					// An expiry time takes precedence over a use count, and with neither the item
 					// is shown as permanent.
-					bool flag7 = prop.AttriDic.ContainsKey(PropInv.AttriEnum.expireSec);
-					if (flag7)
+					if (prop.AttriDic.ContainsKey(PropInv.AttriEnum.expireSec))
 					{
-						bool flag8 = prop.AttriDic[PropInv.AttriEnum.expireSec] != null;
-						if (flag8)
+						if (prop.AttriDic[PropInv.AttriEnum.expireSec] != null)
 						{
 							DateTime dt_now = GameUtil.GetNowDateTime();
 							DateTime expireDt = GameUtil.CovertIntDateTime((long)prop.AttriDic[PropInv.AttriEnum.expireSec]);
 							TimeSpan span = expireDt.Subtract(dt_now);
 							// Once expired, the cell falls back to Buy whatever the owned count
 							// says.
-							bool flag9 = dt_now > expireDt;
-							if (flag9)
+							if (dt_now > expireDt)
 							{
 								leftTimeStr = string.Empty;
 								this.btn_equip.gameObject.SetActive(false);
@@ -189,8 +178,7 @@ namespace Sky.Privirex
 							}
 							else
 							{
-								bool flag10 = span.TotalDays >= 1.0;
-								if (flag10)
+								if (span.TotalDays >= 1.0)
 								{
 									// A whole day or more is rounded to days, so 1.6 days shows as
 									// 2.
@@ -198,8 +186,7 @@ namespace Sky.Privirex
 								}
 								else
 								{
-									bool flag11 = span.TotalMinutes >= 60.0;
-									if (flag11)
+									if (span.TotalMinutes >= 60.0)
 									{
 										Debug.Log("more than 60");
 										// From one to 24 hours it shows hh:mm, under one hour
@@ -218,18 +205,15 @@ namespace Sky.Privirex
 					}
 					else
 					{
-						bool flag12 = prop.AttriDic.ContainsKey(PropInv.AttriEnum.useTimes);
-						if (flag12)
+						if (prop.AttriDic.ContainsKey(PropInv.AttriEnum.useTimes))
 						{
-							bool flag13 = prop.AttriDic[PropInv.AttriEnum.useTimes] != null;
-							if (flag13)
+							if (prop.AttriDic[PropInv.AttriEnum.useTimes] != null)
 							{
 								int useTimes = (int)prop.AttriDic[PropInv.AttriEnum.useTimes];
 								leftTimeStr = "剩余次数：" + useTimes + "次";
 								// Zero or fewer uses left forces the Buy button, just like an
 								// expired item.
-								bool flag14 = useTimes <= 0;
-								if (flag14)
+								if (useTimes <= 0)
 								{
 									this.btn_equip.gameObject.SetActive(false);
 									this.icon_equiped.gameObject.SetActive(false);
@@ -246,28 +230,24 @@ namespace Sky.Privirex
 					// Time or uses left is shown only for owned items.
 					this.lbl_leftTimes.gameObject.SetActive(prop.Propnum > 0);
 					int type = (int)((long)head["prop_type"]);
-					bool flag15 = type == 5;
 					// Type 5 cells stay clickable as a whole, and the equipped badge offers to
 					// take the costume off.
-					if (flag15)
+					if (type == 5)
 					{
 						UIButton ib = base.gameObject.GetComponent<UIButton>();
 						ib.enabled = true;
-						bool flag16 = hasHead;
-						if (flag16)
+						if (hasHead)
 						{
 							this.icon_equiped.gameObject.transform.FindChild("lbl_desc").GetComponent<UILabel>().text = "卸下装扮";
 						}
 					}
-					bool flag17 = type == 6;
 					// Type 6 cells turn off the whole-cell click, and the equipped badge is made
 					// unclickable by disabling its button state and collider.
-					if (flag17)
+					if (type == 6)
 					{
 						UIButton ib2 = base.gameObject.GetComponent<UIButton>();
 						ib2.enabled = false;
-						bool flag18 = hasHead;
-						if (flag18)
+						if (hasHead)
 						{
 							this.icon_equiped.gameObject.GetComponent<UIButton>().state = UIButtonColor.State.Disabled;
 							this.icon_equiped.gameObject.GetComponent<BoxCollider>().enabled = false;
@@ -280,8 +260,7 @@ namespace Sky.Privirex
 
 		private void Update()
 		{
-			bool flag = Shop_HeadItemMsg.__Hotfix0_Update != null;
-			if (flag)
+			if (Shop_HeadItemMsg.__Hotfix0_Update != null)
 			{
 				Shop_HeadItemMsg.__Hotfix0_Update(this);
 			}
@@ -289,8 +268,7 @@ namespace Sky.Privirex
 			{
 				// Refresh rebinds the cell, so the countdown text is rebuilt at most once a second
 				// instead of every frame.
-				bool flag2 = this.bCountSec && Time.time - this.lastTime >= 1f;
-				if (flag2)
+				if (this.bCountSec && Time.time - this.lastTime >= 1f)
 				{
 					this.lastTime = Time.time;
 					this.Refresh();

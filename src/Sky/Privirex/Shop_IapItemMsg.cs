@@ -29,8 +29,7 @@ namespace Sky.Privirex
 
 		public Shop_IapItemMsg()
 		{
-			bool flag = Shop_IapItemMsg._c__Hotfix0_ctor != null;
-			if (flag)
+			if (Shop_IapItemMsg._c__Hotfix0_ctor != null)
 			{
 				Shop_IapItemMsg._c__Hotfix0_ctor(this);
 			}
@@ -38,8 +37,7 @@ namespace Sky.Privirex
 
 		protected override void Awake()
 		{
-			bool flag = Shop_IapItemMsg.__Hotfix0_Awake != null;
-			if (flag)
+			if (Shop_IapItemMsg.__Hotfix0_Awake != null)
 			{
 				Shop_IapItemMsg.__Hotfix0_Awake(this);
 			}
@@ -58,8 +56,7 @@ namespace Sky.Privirex
 
 		public override void setMsgToView(int index, object body)
 		{
-			bool flag = Shop_IapItemMsg.__Hotfix0_setMsgToView != null;
-			if (flag)
+			if (Shop_IapItemMsg.__Hotfix0_setMsgToView != null)
 			{
 				Shop_IapItemMsg.__Hotfix0_setMsgToView(this, index, body);
 			}
@@ -71,8 +68,7 @@ namespace Sky.Privirex
 				object[] configAndProp = body as object[];
 				Dictionary<string, object> cfg = configAndProp[0] as Dictionary<string, object>;
 				PropInv prop = configAndProp[1] as PropInv;
-				bool flag2 = prop == null || cfg == null;
-				if (!flag2)
+				if (!(prop == null || cfg == null))
 				{
 					this.lbl_name.text = (cfg["product_name"] as string);
 					// The award label is always hidden here, whatever the config holds.
@@ -83,8 +79,7 @@ namespace Sky.Privirex
 					int priceType = (int)((long)cfg["price_type"]);
 					// Price type 1003 is in hundredths and shows a 45x45 "RMB" icon, so 600 shows
 					// as "6.00"; other types show a whole number with a 66x66 currency icon.
-					bool flag3 = priceType == 1003;
-					if (flag3)
+					if (priceType == 1003)
 					{
 						price /= 100f;
 						this.lbl_price.text = string.Format("{0:0.00}", price);

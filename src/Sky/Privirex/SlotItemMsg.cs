@@ -29,8 +29,7 @@ namespace Sky.Privirex
 
 		public SlotItemMsg()
 		{
-			bool flag = SlotItemMsg._c__Hotfix0_ctor != null;
-			if (flag)
+			if (SlotItemMsg._c__Hotfix0_ctor != null)
 			{
 				SlotItemMsg._c__Hotfix0_ctor(this);
 			}
@@ -38,8 +37,7 @@ namespace Sky.Privirex
 
 		protected override void Awake()
 		{
-			bool flag = SlotItemMsg.__Hotfix0_Awake != null;
-			if (flag)
+			if (SlotItemMsg.__Hotfix0_Awake != null)
 			{
 				SlotItemMsg.__Hotfix0_Awake(this);
 			}
@@ -55,8 +53,7 @@ namespace Sky.Privirex
 
 		public override void setMsgToView(int index, object body)
 		{
-			bool flag = SlotItemMsg.__Hotfix0_setMsgToView != null;
-			if (flag)
+			if (SlotItemMsg.__Hotfix0_setMsgToView != null)
 			{
 				SlotItemMsg.__Hotfix0_setMsgToView(this, index, body);
 			}
@@ -66,8 +63,7 @@ namespace Sky.Privirex
 				PropHole hole = body as PropHole;
 				// A filled slot looks its prop up in the bag by id, which throws if the bag has no
 				// entry for that id.
-				bool flag2 = hole.propnum > 0;
-				if (flag2)
+				if (hole.propnum > 0)
 				{
 					this.prop = QSingleton<PropManager>.Instance.myPropBag[hole.propId];
 					string icon_id = SkyTools.getPropIcon(this.prop.PropId);
@@ -98,8 +94,7 @@ namespace Sky.Privirex
 
 		public void setSelect(bool flag)
 		{
-			bool flag2 = SlotItemMsg.__Hotfix0_setSelect != null;
-			if (flag2)
+			if (SlotItemMsg.__Hotfix0_setSelect != null)
 			{
 				SlotItemMsg.__Hotfix0_setSelect(this, flag);
 			}

@@ -17,8 +17,7 @@ namespace Sky.Privirex
 
 		public StartBtnMgr()
 		{
-			bool flag = StartBtnMgr._c__Hotfix0_ctor != null;
-			if (flag)
+			if (StartBtnMgr._c__Hotfix0_ctor != null)
 			{
 				StartBtnMgr._c__Hotfix0_ctor(this);
 			}
@@ -26,8 +25,7 @@ namespace Sky.Privirex
 
 		public void onSetBtnClick()
 		{
-			bool flag = StartBtnMgr.__Hotfix0_onSetBtnClick != null;
-			if (flag)
+			if (StartBtnMgr.__Hotfix0_onSetBtnClick != null)
 			{
 				StartBtnMgr.__Hotfix0_onSetBtnClick(this);
 			}
@@ -41,8 +39,7 @@ namespace Sky.Privirex
 				{
 					Transform child = btn.GetChild(i);
 					TweenPosition tween = child.GetComponent<TweenPosition>();
-					bool flag2 = !this.isSetBtnOpend;
-					if (flag2)
+					if (!this.isSetBtnOpend)
 					{
 						tween.PlayForward();
 					}
@@ -58,8 +55,7 @@ namespace Sky.Privirex
 
 		public void onSwitchSound()
 		{
-			bool flag = StartBtnMgr.__Hotfix0_onSwitchSound != null;
-			if (flag)
+			if (StartBtnMgr.__Hotfix0_onSwitchSound != null)
 			{
 				StartBtnMgr.__Hotfix0_onSwitchSound(this);
 			}
