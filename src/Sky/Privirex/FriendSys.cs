@@ -325,7 +325,6 @@ namespace Sky.Privirex
         //replace异常关系会比较方便
         private bool removeFrined(long userid, int RelationshipType)
         {
-            bool flag = false;
             List<long> list = null;
             // Only FANS or FOLLOWER select a list. Any other type removes nothing and returns
             // false.
@@ -344,7 +343,7 @@ namespace Sky.Privirex
             {
                 return list.Remove(userid);
             }
-            return flag;
+            return false;
         }
 
         //判断是否为好友
