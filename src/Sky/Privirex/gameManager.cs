@@ -1251,8 +1251,7 @@ public class gameManager : MonoBehaviour
 
     public void ProcessCommnd(GameModeChangeBDC commnd)
     {
-        GameModeChangeBDC msg = commnd as GameModeChangeBDC;
-        if (msg != null && gameManager.GetInstance() != null)
+        if (commnd != null && gameManager.GetInstance() != null)
         {
             switch (commnd.gameMode) {
             case 0:
@@ -1275,8 +1274,7 @@ public class gameManager : MonoBehaviour
 
     public void ProcessCommnd(PlayerGiveUpBDC commnd)
     {
-        PlayerGiveUpBDC msg = commnd as PlayerGiveUpBDC;
-        if (msg != null && gameManager.GetInstance() != null)
+        if (commnd != null && gameManager.GetInstance() != null)
         {
             gameManager.GetInstance().PlayerSurrender(commnd);
         }

@@ -46,8 +46,7 @@ namespace Sky.Privirex
 			if (sheepType > 5 || sheepType < 1) return null;
 			// Looks up the keys "sheep1" to "sheep5"; a missing key throws here rather than
 			// returning null.
-			System.Collections.Generic.Dictionary<string, object> sheep = sheepJson["sheep" + sheepType] as System.Collections.Generic.Dictionary<string, object>;
-			System.Collections.Generic.Dictionary<string, object> sheepDic = sheep as System.Collections.Generic.Dictionary<string, object>;
+			System.Collections.Generic.Dictionary<string, object> sheepDic = sheepJson["sheep" + sheepType] as System.Collections.Generic.Dictionary<string, object>;
 			// Convert.ToInt32 accepts the numeric types a JSON parser produces; a fractional value
 			// is rounded, not truncated.
 			int kg = System.Convert.ToInt32(sheepDic["kg"]);//重量
