@@ -58,9 +58,9 @@ namespace com.melretra.server.yangyang.pub.util.consts
 		public const int BIND_THIRDID = 2;
 
 		//自动登录
-		public const int LOGIN_TYPE_AUTO = CLOTHES_STATE_DRESS;
+		public const int LOGIN_TYPE_AUTO = 1;
 		//第三方账号登录
-		public const int LOGIN_TYPE_THIRD = CLOTHES_STATE_UNLOAD;
+		public const int LOGIN_TYPE_THIRD = 2;
 
 		//强制更新
 		public const int FORCE_UPDATE = 1;
@@ -112,12 +112,8 @@ namespace com.melretra.server.yangyang.pub.util.consts
 		public const int CLOTHES_STATE_UNLOAD = 2;
 
 		//如果value是sheeptype需要放入以下常量做key，方便解析配置表
-		public const int SHEEP_TYPE_ONE = CLOTHES_STATE_DRESS;
-		/// <summary>
-		/// Many values here are defined as CLOTHES_STATE_DRESS (1) or CLOTHES_STATE_UNLOAD (2);
-		/// changing those two changes every such alias too.
-		/// </summary>
-		public const int SHEEP_TYPE_TWO = CLOTHES_STATE_UNLOAD;
+		public const int SHEEP_TYPE_ONE = 1;
+		public const int SHEEP_TYPE_TWO = 2;
 		public const int SHEEP_TYPE_THREE = 3;
 		public const int SHEEP_TYPE_FOUR = 4;
 		public const int SHEEP_TYPE_FIVE = 5;
@@ -126,7 +122,7 @@ namespace com.melretra.server.yangyang.pub.util.consts
 		/// <summary>
 		/// Offline is 1 and online is 0, the reverse of what the order of names would suggest.
 		/// </summary>
-		public const int PLAYER_OFFLINE_TRUE = CLOTHES_STATE_DRESS;
+		public const int PLAYER_OFFLINE_TRUE = 1;
 		public const int PLAYER_OFFLINE_FALSE = 0;
 
 		public const int PROP_NO_PROP = 0;
@@ -192,7 +188,7 @@ namespace com.melretra.server.yangyang.pub.util.consts
 		//改名3011
 		public const int PROP_CHANGE_NAME = 3011;
 		//改名次数默认1
-		public const int PROP_CHANGE_NAME_NUM_DEFAULT = LOGIN_TYPE_AUTO;
+		public const int PROP_CHANGE_NAME_NUM_DEFAULT = 1;
 
 		//物品属性字段定义 根据物品类型的不同，进行区别
 		public const string PROP_ATTR_KEY_SCORE = "score";
@@ -216,14 +212,14 @@ namespace com.melretra.server.yangyang.pub.util.consts
 		/// <summary>
 		/// States of a room; only init (0) and gaming (1) are defined.
 		/// </summary>
-		public const int ROOM_STATUS_GAMING = CLOTHES_STATE_DRESS;
+		public const int ROOM_STATUS_GAMING = 1;
 
 		//round status
 		public const int ROUND_STATUS_INIT = 0;
 		/// <summary>
 		/// Round states go 0 init, 1 ready, 2 items ready, 3 gaming.
 		/// </summary>
-		public const int ROUND_STATUS_READY = CLOTHES_STATE_DRESS;
+		public const int ROUND_STATUS_READY = 1;
 		public const int ROUND_STATUS_PROP_READY = 2;
 		public const int ROUND_STATUS_GAMING = 3;
 
@@ -259,47 +255,44 @@ namespace com.melretra.server.yangyang.pub.util.consts
 		//游戏模式：普通
 		public const int GAME_MODE_NORMAL = 0;
 		//游戏模式：fever
-		public const int GAME_MODE_CRAZY = CLOTHES_STATE_DRESS;
+		public const int GAME_MODE_CRAZY = 1;
 		//游戏模式：overtime
 		public const int GAME_MODE_EXTRA_TIME = 2;
 
 		//上下场来线场区编号 场区编号 1 2 3 
-		public const int AREA_A1 = PLAY_MODE_WITH_GRASS;
-		/// <summary>
-		/// Area numbers 1 and 2 reuse the play mode values.
-		/// </summary>
-		public const int AREA_A2 = PLAY_MODE_WITH_PROP;
+		public const int AREA_A1 = 1;
+		public const int AREA_A2 = 2;
 		public const int AREA_B = 3;
 
         //玩家还没登录
 		public const int PLAYER_STATE_LOGOUT = 0;
 		//玩家已登录但是未进入状态PLAYER_STATE_IDLE
-		public const int PLAYER_STATE_IDLE = CLOTHES_STATE_DRESS;
+		public const int PLAYER_STATE_IDLE = 1;
 		/// <summary>
 		/// Player states go 0 logged out, 1 idle after login, 2 in a game.
 		/// </summary>
 		public const int PLAYER_STATE_GAMING = 2;
 
 		//关注 1为关注 0为未关注
-		public const int PLAYER_FOLLOW_TURE = CLOTHES_STATE_DRESS;
+		public const int PLAYER_FOLLOW_TURE = 1;
 		public const int PLAYER_FOLLOW_FALSE = 0;
 
 		//查找玩家的方式
 		public const int SEARCH_PLAYER_TYPE_ALL = 0;
-		public const int SEARCH_PLAYER_TYPE_FOLLOW = CLOTHES_STATE_DRESS;
-		public const int SEARCH_PLAYER_TYPE_FANS = CLOTHES_STATE_UNLOAD;
+		public const int SEARCH_PLAYER_TYPE_FOLLOW = 1;
+		public const int SEARCH_PLAYER_TYPE_FANS = 2;
 
 		//功能类型 请求邀请和移除邀请
-		public const int INVITE_FIGHT_REQ_SEND = CLOTHES_STATE_DRESS;
-		public const int INVITE_FIGHT_REQ_REMOVE = CLOTHES_STATE_UNLOAD;
+		public const int INVITE_FIGHT_REQ_SEND = 1;
+		public const int INVITE_FIGHT_REQ_REMOVE = 2;
 
 		//功能类型 答应邀请和拒绝邀请
 		public const int INVITE_FIGHT_RESP_ACCEPT = 3;
 		public const int INVITE_FIGHT_RESP_REFUSE = 4;
 
 		//设置类型 全部 关注的人 粉丝
-		public const int SET_ALL = CLOTHES_STATE_DRESS;
-		public const int SET_FOLLOWS = CLOTHES_STATE_UNLOAD;
+		public const int SET_ALL = 1;
+		public const int SET_FOLLOWS = 2;
 		public const int SET_FANS = 3;
 
 		//数量限制 经典赛战绩 录像
@@ -314,29 +307,29 @@ namespace com.melretra.server.yangyang.pub.util.consts
 		/// <summary>
 		/// 0 means neither team was knocked out; 1 and 2 give which team knocked out the other.
 		/// </summary>
-		public const int TEAM1_KO_TEAM2 = CLOTHES_STATE_DRESS;
-		public const int TEAM2_KO_TEAM1 = CLOTHES_STATE_UNLOAD;
+		public const int TEAM1_KO_TEAM2 = 1;
+		public const int TEAM2_KO_TEAM1 = 2;
 
 		//功能分组 邮件的类型 好友聊天 和临时聊天 1私聊 2识途消息
-		public const int CHAT_TARGET_PRIVATE = CLOTHES_STATE_DRESS;
+		public const int CHAT_TARGET_PRIVATE = 1;
 		/// <summary>
 		/// 1 is a private chat and 2 a short message.
 		/// </summary>
 		public const int CHAT_TARGET_SHORT_MSG = 2;
 
 		//生效时间 分组 重复性是随天 永久是永久
-		public const int MISSION_EFFECT_TYPE_DAILY = CLOTHES_STATE_DRESS;
+		public const int MISSION_EFFECT_TYPE_DAILY = 1;
 		/// <summary>
 		/// 1 resets daily and 2 never resets.
 		/// </summary>
-		public const int MISSION_EFFECT_TYPE_FOREVER = CLOTHES_STATE_UNLOAD;
+		public const int MISSION_EFFECT_TYPE_FOREVER = 2;
 
 		//内容类型 添加内容类型 和添加任务类型
-		public const int MISSION_ALIVE = CLOTHES_STATE_DRESS;
+		public const int MISSION_ALIVE = 1;
 		/// <summary>
 		/// Mission kinds 1 to 17; stored mission data refers to these numbers.
 		/// </summary>
-		public const int MISSION_LOGIN = CLOTHES_STATE_UNLOAD;
+		public const int MISSION_LOGIN = 2;
 		public const int MISSION_ONLINE_TIME = 3;
 		public const int MISSION_CONSUME_GOLD = 4;
 		public const int MISSION_CONSUME_DAIMOND = 5;
