@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using MiniJSON;
 using com.melretra.yangyang.protobuf;
+using com.melretra.server.yangyang.client;
 
 namespace Sky.Privirex
 {
@@ -177,7 +178,7 @@ namespace Sky.Privirex
             bool result = false;
             string content = "";
             NotifyProtocol notifyPro = notify as NotifyProtocol;
-            if (notifyPro.result == 200)
+            if (notifyPro.result == ProtocolConsts_Fields.SUCCESS)
             {
                 CheckBindPlayerResp bindResp = notifyPro.checkBindPlayerResp;
                 Debug.LogError("get thirdid check " + bindResp.binded);

@@ -3,6 +3,7 @@ using UniEventDispatcher;
 using static Sky.Privirex.IMgr;
 using System.Collections.Generic;
 using QFramework;
+using com.melretra.server.yangyang.client;
 
 namespace Sky.Privirex
 {
@@ -343,7 +344,7 @@ namespace Sky.Privirex
             var getNotify = notify as com.melretra.yangyang.protobuf.NotifyProtocol;
             // Only a result of 200 updates the chest bubble; other results leave the stored list
             // untouched.
-            if (getNotify.result == 200)
+            if (getNotify.result == ProtocolConsts_Fields.SUCCESS)
             {
                 var content = getNotify.getNewTreasureBDC;
 

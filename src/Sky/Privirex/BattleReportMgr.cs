@@ -5,6 +5,7 @@ using UnityEngine;
 using UniEventDispatcher;
 using com.melretra.yangyang.protobuf;
 using QFramework;
+using com.melretra.server.yangyang.client;
 namespace Sky.Privirex
 {
     public class BattleReportMgr : QSingleton<BattleReportMgr>
@@ -178,7 +179,7 @@ namespace Sky.Privirex
             NotifyProtocol np = resp as NotifyProtocol;
             // The response body is read before the result check and is never used afterwards.
             SetSaveGameRecordVideoResp result = np.setSaveGameRecordVideoResp;
-            if (np.result == 200)
+            if (np.result == ProtocolConsts_Fields.SUCCESS)
             {
                 FlyLblCtrl.Show("保存成功", 0f, 1f, 50f, new Vector3(0f, 0f, 0f), new Vector3(2f, 2f, 2f), IView.Root);
             }
@@ -213,7 +214,7 @@ namespace Sky.Privirex
             NotifyProtocol np = resp as NotifyProtocol;
             // A response that arrives after Type has switched to video is treated as a failure and
             // the list is left unchanged, so a late normal-list reply cannot overwrite the screen.
-            if (np.result == 200 && Type == BattleReportType.BattleReportType_Normal)
+            if (np.result == ProtocolConsts_Fields.SUCCESS && Type == BattleReportType.BattleReportType_Normal)
             {
                 GetGameRoundRecordListResp result = np.getGameRoundRecordListResp;
                 Debuger.Log("result.gameRoundRecord.Count =" + result.gameRoundRecord.Count);
@@ -238,7 +239,7 @@ namespace Sky.Privirex
             NotifyProtocol np = resp as NotifyProtocol;
             // Same guard as the normal list: a video-list reply is dropped once Type has moved
             // back to normal.
-            if (np.result == 200 && Type == BattleReportType.BattleReportType_Video)
+            if (np.result == ProtocolConsts_Fields.SUCCESS && Type == BattleReportType.BattleReportType_Video)
             {
                 GetGameRoundRecordVideoListResp result = np.getGameRoundRecordVideoListResp;
                 battleVideoList.Clear();
@@ -266,7 +267,7 @@ namespace Sky.Privirex
         public bool receiveGetGameRecordVideoResp(object resp)
         {
             NotifyProtocol np = resp as NotifyProtocol;
-            if (np.result == 200)
+            if (np.result == ProtocolConsts_Fields.SUCCESS)
             {
                 GetGameRecordVideoResp result = np.getGameRecordVideoResp;
                 // The room state is recreated from the report so the level scene can run without a

@@ -2,6 +2,7 @@ using UnityEngine;
 using System.Collections.Generic;
 using System.Linq;
 using com.melretra.yangyang.protobuf;
+using com.melretra.server.yangyang.client;
 namespace Sky.Privirex
 {
     [System.Serializable]
@@ -397,7 +398,7 @@ namespace Sky.Privirex
         /// </summary>
         void SignInChallengeCallBack(int result, string msg)
         {
-            if (result == 200)
+            if (result == ProtocolConsts_Fields.SUCCESS)
 			{
 				
 			}

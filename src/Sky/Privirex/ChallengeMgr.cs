@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using QFramework;
 using System;
 using com.melretra.yangyang.protobuf;
+using com.melretra.server.yangyang.client;
 
 namespace Sky.Privirex
 {
@@ -80,7 +81,7 @@ namespace Sky.Privirex
         public bool receiveMyChallengeInfoResp(object resp)
         {	
 			NotifyProtocol nr = resp as NotifyProtocol;
-			if (nr.result == 200)
+			if (nr.result == ProtocolConsts_Fields.SUCCESS)
 			{
 				MyChallengeInfoResp att = nr.myChallengeInfoResp;
 
@@ -140,7 +141,7 @@ namespace Sky.Privirex
                 SignInChallengeCallBack(nr.result, nr.msg);//界面显示
 
             }
-			if (nr.result == 200)
+			if (nr.result == ProtocolConsts_Fields.SUCCESS)
 			{
                 // A successful sign-up does not carry the new status, so it is fetched again.
                 sendMyChallengeInfoReq();
@@ -165,7 +166,7 @@ namespace Sky.Privirex
         public bool receiveTakeChallengeRewardsResp(object resp)
         {	
 			NotifyProtocol nr = resp as NotifyProtocol;
-			if (nr.result == 200)
+			if (nr.result == ProtocolConsts_Fields.SUCCESS)
 			{
 				
 

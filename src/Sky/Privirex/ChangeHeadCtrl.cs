@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using com.melretra.server.yangyang.client;
 
 namespace Sky.Privirex
 {
@@ -160,7 +161,7 @@ namespace Sky.Privirex
 				com.melretra.yangyang.protobuf.NotifyProtocol notifyProtocol = notifyPro as com.melretra.yangyang.protobuf.NotifyProtocol;
 				// A result of 200 means success; any other value shows the server message in a
 				// tip.
-				if (notifyProtocol.result == 200)
+				if (notifyProtocol.result == ProtocolConsts_Fields.SUCCESS)
 				{
 					this.view.ShowFlyLbl("更换成功");
 					this.view.Exit();
@@ -193,7 +194,7 @@ namespace Sky.Privirex
 			else
 			{
 				com.melretra.yangyang.protobuf.NotifyProtocol notifyProtocol = notifyPro as com.melretra.yangyang.protobuf.NotifyProtocol;
-				if (notifyProtocol.result == 200)
+				if (notifyProtocol.result == ProtocolConsts_Fields.SUCCESS)
 				{
 					// On a successful purchase only the selected cell is refreshed, so curHead
 					// must be set before the buy resolves.

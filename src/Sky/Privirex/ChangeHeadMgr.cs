@@ -3,6 +3,7 @@ using QFramework;
 using UniEventDispatcher;
 using System;
 using com.melretra.yangyang.protobuf;
+using com.melretra.server.yangyang.client;
 
 namespace Sky.Privirex
 {
@@ -45,7 +46,7 @@ namespace Sky.Privirex
         private bool ChangeHeadResp(object notifyPro)
         {
             var netPro = notifyPro as NotifyProtocol;
-            if (netPro.result == 200)
+            if (netPro.result == ProtocolConsts_Fields.SUCCESS)
             {
             }
             if (Notify.ContainsKey(MgrNotify.ChangeHeadMgr_ChangeHead) 

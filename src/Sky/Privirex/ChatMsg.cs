@@ -2,6 +2,7 @@ using UnityEngine;
 using System.Collections.Generic;
 using com.melretra.yangyang.protobuf;
 using com.melretra.server.yangyang.pub.util.consts;
+using com.melretra.server.yangyang.client;
 
 namespace Sky.Privirex
 {
@@ -67,7 +68,7 @@ namespace Sky.Privirex
         private bool SendChatMsgResp(object notifyPro)
         {
             NotifyProtocol notifyProtocol = notifyPro as NotifyProtocol;
-            if (notifyProtocol.result == 200)
+            if (notifyProtocol.result == ProtocolConsts_Fields.SUCCESS)
             {
                 chatRespAct(notifyProtocol.sendChatMsgResp);
             }
@@ -85,7 +86,7 @@ namespace Sky.Privirex
         public bool SendChatMsgBDC(NotifyProtocol notifyPro)
         {
             NotifyProtocol notifyProtocol = notifyPro;
-            if (notifyProtocol.result == 200)
+            if (notifyProtocol.result == ProtocolConsts_Fields.SUCCESS)
             {
                 SendChatMsgBDC sendChatMsgBDC = notifyProtocol.sendChatMsgBDC;
                 if (sendChatMsgBDC.msg.target == Consts_Fields.CHAT_TARGET_PRIVATE)

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System;
 using com.melretra.yangyang.protobuf;
 using UnityEngine;
+using com.melretra.server.yangyang.client;
 
 namespace Sky.Privirex
 {
@@ -53,7 +54,7 @@ namespace Sky.Privirex
         {
 
             NotifyProtocol packet = notify as NotifyProtocol;
-            if (packet.result == 200)
+            if (packet.result == ProtocolConsts_Fields.SUCCESS)
             {
                 var resp = packet.getUserTreasureInfoResp;
                 if (ChestInfoDic == null)
@@ -83,7 +84,7 @@ namespace Sky.Privirex
         bool OpenChestResp(object notify)
         {
             NotifyProtocol packet = notify as NotifyProtocol;
-            if (packet.result == 200)
+            if (packet.result == ProtocolConsts_Fields.SUCCESS)
             {
                 var packetBox = packet.openTreasureBoxResp;
                 int ChestId = packetBox.treasureTypeId;
@@ -116,7 +117,7 @@ namespace Sky.Privirex
         {
             NotifyProtocol packet = notify as NotifyProtocol;
             DispachNotify(MgrNotify.ChestMgr_buyChest, notify);
-            if (packet.result == 200)
+            if (packet.result == ProtocolConsts_Fields.SUCCESS)
             {
                 Vector3 pos;
                 if (curChestID == 8001) {
@@ -135,7 +136,7 @@ namespace Sky.Privirex
         #region BDC
         bool GetNewChestBDC(NotifyProtocol notify)
         {
-            if (notify.result == 200)
+            if (notify.result == ProtocolConsts_Fields.SUCCESS)
             {
             }
 

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using QFramework;
 using com.melretra.yangyang.protobuf;
 using System;
+using com.melretra.server.yangyang.client;
 namespace Sky.Privirex
 {
     public class EmailManager : QSingleton<EmailManager>
@@ -52,7 +53,7 @@ namespace Sky.Privirex
             // and the next line throws.
             NotifyProtocol notifyProtocol = resp as NotifyProtocol;
 
-            if (notifyProtocol.result == 200)
+            if (notifyProtocol.result == ProtocolConsts_Fields.SUCCESS)
             {
                 //append or update email
                 for (int i = 0; i < notifyProtocol.EmailResp.email.Count; i++)
@@ -89,7 +90,7 @@ namespace Sky.Privirex
         {
             NotifyProtocol notifyProtocol = email as NotifyProtocol;
 
-            if (notifyProtocol.result == 200)
+            if (notifyProtocol.result == ProtocolConsts_Fields.SUCCESS)
             {
                 // Records the server's new-mail flag, then line 199 requests the full list to
                 // fetch it.
@@ -113,7 +114,7 @@ namespace Sky.Privirex
         {
             NotifyProtocol notifyProtocol = resp as NotifyProtocol;
 
-            if (notifyProtocol.result == 200)
+            if (notifyProtocol.result == ProtocolConsts_Fields.SUCCESS)
             {
                 //removed email
                 for (int i = 0; i < notifyProtocol.removeEmailResp.id.Count; i++)

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using com.melretra.yangyang.protobuf;
 using UnityEngine;
+using com.melretra.server.yangyang.client;
 
 namespace Sky.Privirex {
 
@@ -24,7 +25,7 @@ namespace Sky.Privirex {
 
         void GetUsingClothesAfterLogin(NotifyProtocol notify)
         {
-            if (notify.result == 200)
+            if (notify.result == ProtocolConsts_Fields.SUCCESS)
             {
                 GetUsingClothesReq();
             }
@@ -53,7 +54,7 @@ namespace Sky.Privirex {
         bool GetUsingClothesResp(System.Object notify)
         {
             NotifyProtocol packet = notify as NotifyProtocol;
-            if (packet.result == 200)
+            if (packet.result == ProtocolConsts_Fields.SUCCESS)
             {
                 var myPacket = packet.getMyUseingClothesResp;
 
@@ -95,7 +96,7 @@ namespace Sky.Privirex {
         {
 
             NotifyProtocol packet = notify as NotifyProtocol;
-            if (packet.result == 200)
+            if (packet.result == ProtocolConsts_Fields.SUCCESS)
             {
             }
 
@@ -110,7 +111,7 @@ namespace Sky.Privirex {
         bool UsingClothesRefreshedBDC(System.Object notify)
         {
             NotifyProtocol packet = notify as NotifyProtocol;
-            if (packet.result == 200)
+            if (packet.result == ProtocolConsts_Fields.SUCCESS)
             {
                 var pClothesRefrech = packet.changeMyClothesBDC;
                 int stype = (int)pClothesRefrech.playerClothesInfo.sheepType;

@@ -5,6 +5,7 @@ using UnityEngine;
 using UniEventDispatcher;
 using com.melretra.yangyang.protobuf;
 using yangyang.Type;
+using com.melretra.server.yangyang.client;
 namespace Sky.Privirex
 {
     //因为涉及关注，取关，选择性刷新数据，所以需要判断 且要保存当前页列表
@@ -373,7 +374,7 @@ namespace Sky.Privirex
         private bool receiveSearchFriendResp(object resp)
         {
             NotifyProtocol msg = resp as NotifyProtocol;
-            if (msg.result == 200)
+            if (msg.result == ProtocolConsts_Fields.SUCCESS)
             {
                 // Search results are cached before the page callback runs, then missing profiles
                 // are fetched. On failure the list is emptied so the callback shows an empty page.
@@ -410,7 +411,7 @@ namespace Sky.Privirex
         private bool receiveFriendListResp(object resp)
         {
             NotifyProtocol msg = resp as NotifyProtocol;
-            if (msg.result == 200)
+            if (msg.result == ProtocolConsts_Fields.SUCCESS)
             {
 
                 FriendListResp _resp = msg.friendListResp;
@@ -452,7 +453,7 @@ namespace Sky.Privirex
             // Pushes are accepted only for a registered protocol id and result 200. A false return
             // reports the push as unhandled.
             if (MSG_CommndManager.getInstance().commndType.ContainsKey(_msg.protocolId) &&
-                _msg.result == 200)
+                _msg.result == ProtocolConsts_Fields.SUCCESS)
             {
                 FriendInfoChangeBDC resp = _msg.friendInfoChangeBDC;
                 if (RefreshFriendInfoInMap(resp.friend))
@@ -477,7 +478,7 @@ namespace Sky.Privirex
         private bool receiveFollowResp(object resp)
         {
             NotifyProtocol msg = resp as NotifyProtocol;
-            if (msg.result == 200)
+            if (msg.result == ProtocolConsts_Fields.SUCCESS)
             {
                 FollowResp _resp = msg.followResp;
                 // No duplicate check is made here, unlike receiveFollowBDC. Following the same id
@@ -504,7 +505,7 @@ namespace Sky.Privirex
         private bool receiveFollowBDC(NotifyProtocol _msg)
         {
             if (MSG_CommndManager.getInstance().commndType.ContainsKey(_msg.protocolId) &&
-                _msg.result == 200)
+                _msg.result == ProtocolConsts_Fields.SUCCESS)
             {
                 FollowBDC resp = _msg.followBDC;
                 // A repeated push does not duplicate the id in fans. The FANS bit is OR-ed, so it
@@ -535,7 +536,7 @@ namespace Sky.Privirex
         private bool receiveCancelFollowResp(object resp)
         {
             NotifyProtocol msg = resp as NotifyProtocol;
-            if (msg.result == 200)
+            if (msg.result == ProtocolConsts_Fields.SUCCESS)
             {
                 CancelFollowResp _resp = msg.cancelFollowResp;
                 // The follower bit is toggled only after removal. The profile is then refetched
@@ -564,7 +565,7 @@ namespace Sky.Privirex
         private bool receiveCancelFollowBDC(NotifyProtocol _msg)
         {
             if (MSG_CommndManager.getInstance().commndType.ContainsKey(_msg.protocolId) &&
-                _msg.result == 200)
+                _msg.result == ProtocolConsts_Fields.SUCCESS)
             {
                 CancelFollowBDC resp = _msg.cancelFollowBDC;
                 Debuger.Log(resp.followUserid + "取消了对你关注");
@@ -612,7 +613,7 @@ namespace Sky.Privirex
         private bool receiveFriendInfoResp(object resp)
         {
             NotifyProtocol msg = resp as NotifyProtocol;
-            if (msg.result == 200)
+            if (msg.result == ProtocolConsts_Fields.SUCCESS)
             {
                 FriendInfoResp _resp = msg.friendInfoResp;
                 for (int i = 0; i < _resp.info.Count; i++)

@@ -3,6 +3,7 @@ using System.Net.Sockets;
 using System;
 using System.Net.NetworkInformation;
 using com.melretra.yangyang.protobuf;
+using com.melretra.server.yangyang.client;
 
 namespace Sky.Privirex
 {
@@ -70,7 +71,7 @@ public class GameMain : MonoBehaviour
 		int result = notifyPro.result;
 		switch (result)
 		{
-			case 200:
+			case ProtocolConsts_Fields.SUCCESS:
 				if (notifyPro.versionResp.bUpdate)
 				{
 					UpdateUrl = notifyPro.versionResp.url;

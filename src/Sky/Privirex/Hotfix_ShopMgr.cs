@@ -6,6 +6,7 @@ namespace Sky.Privirex {
     using QFramework;
     using UnityEngine;
     using XLua;
+    using com.melretra.server.yangyang.client;
     
     
     public partial class ShopMgr : IMgr {
@@ -355,7 +356,7 @@ namespace Sky.Privirex {
             }
             else {
                 // Broadcasts whose result is not 200 are ignored. True is returned either way.
-                if (notify.result == 200) {
+                if (notify.result == ProtocolConsts_Fields.SUCCESS) {
                     com.melretra.yangyang.protobuf.PropExpiredBDC temp;
                     ShopMgr.RenewItem rI;
                     temp = notify.propExpiredBDC;
@@ -433,7 +434,7 @@ namespace Sky.Privirex {
                             {
                                 com.melretra.yangyang.protobuf.NotifyProtocol tempNotify;
                                 tempNotify = notify as com.melretra.yangyang.protobuf.NotifyProtocol;
-                                if (tempNotify.result == 200) {
+                                if (tempNotify.result == ProtocolConsts_Fields.SUCCESS) {
                                     // This reuses the captured propIds array. Entries are cleared
                                     // only after the server answers 200, and the notice is sent
                                     // for any result.
@@ -553,7 +554,7 @@ namespace Sky.Privirex {
             com.melretra.yangyang.protobuf.NotifyProtocol tempNotify = notify as com.melretra.yangyang.protobuf.NotifyProtocol;
 			// On any result other than 200 nothing reaches the Android side, and the response
 			// still counts as handled.
-			if (tempNotify.result == 200) {
+			if (tempNotify.result == ProtocolConsts_Fields.SUCCESS) {
 				
 				var info = tempNotify.createOrderResp;
 

@@ -2,6 +2,7 @@ namespace Sky.Privirex
 {
     using System.Collections.Generic;
     using XLua;
+    using com.melretra.server.yangyang.client;
 
     /// <summary>
     /// 充值管理类
@@ -166,7 +167,7 @@ namespace Sky.Privirex
             com.melretra.yangyang.protobuf.NotifyProtocol notifyPro = notify as com.melretra.yangyang.protobuf.NotifyProtocol;
             // 200 is the only result treated as a successful buy. Any other code keeps the old row
             // and may show the shortage prompt.
-            if (notifyPro.result == 200)
+            if (notifyPro.result == ProtocolConsts_Fields.SUCCESS)
             {
                 view.PopupTips(string.Empty, "购买成功", "确定", null, null, null);
                 curIap.Refresh();

@@ -2,6 +2,7 @@ using System;
 using com.melretra.yangyang.protobuf;
 using UnityEngine;
 using XLua;
+using com.melretra.server.yangyang.client;
 
 namespace Sky.Privirex
 {
@@ -83,7 +84,7 @@ namespace Sky.Privirex
             Debuger.Log("LoginReponse errcode = " + errcode);
             // Any result other than 200 is a failure, and Loginmode falls back to empty before
             // FailedNotify fires.
-            if (200 != errcode)
+            if (ProtocolConsts_Fields.SUCCESS != errcode)
             {
                 Loginmode = LoginCtrl.LoginMode.empty;
                 LoginFailed(loginResq);
@@ -112,7 +113,7 @@ namespace Sky.Privirex
         {
             NotifyProtocol loginResq = resp as NotifyProtocol;
             int errcode = loginResq.result;
-            if (200 == errcode)
+            if (ProtocolConsts_Fields.SUCCESS == errcode)
             {
                 // Loginmode must be Third before the save below, because it becomes part of the
                 // PlayerPrefs key.
@@ -140,7 +141,7 @@ namespace Sky.Privirex
         {
             NotifyProtocol loginResq = resp as NotifyProtocol;
             int errcode = loginResq.result;
-            if (200 != errcode)
+            if (ProtocolConsts_Fields.SUCCESS != errcode)
             {
                 Loginmode = LoginCtrl.LoginMode.empty;
                 RegisterFailed(loginResq);

@@ -1,6 +1,7 @@
 using System;
 using com.melretra.yangyang.protobuf;
 using System.Reflection;
+using com.melretra.server.yangyang.client;
 namespace Sky.Privirex
 {
     /// <summary>
@@ -32,7 +33,7 @@ namespace Sky.Privirex
         {
             // Finds the NotifyProtocol property whose type matches the registered one and queues
             // its value, which may be null.
-            if (MSG_CommndManager.getInstance().commndType.ContainsKey(_msg.protocolId) && _msg.result == 200)
+            if (MSG_CommndManager.getInstance().commndType.ContainsKey(_msg.protocolId) && _msg.result == ProtocolConsts_Fields.SUCCESS)
             {
 
                 Type t = MSG_CommndManager.getInstance().commndType[_msg.protocolId];

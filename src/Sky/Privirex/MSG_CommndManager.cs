@@ -6,6 +6,7 @@ using Sky;
 using Object = UnityEngine.Object;
 using XLua;
 using QFramework;
+using com.melretra.server.yangyang.client;
 namespace Sky.Privirex
 {
     /// <summary>
@@ -56,7 +57,7 @@ namespace Sky.Privirex
                 {
                     // The handler registers itself, so ContainsKey is always true unless the id
                     // was unregistered later.
-                    if (getInstance().commndType.ContainsKey(_msg.protocolId) && _msg.result == 200)
+                    if (getInstance().commndType.ContainsKey(_msg.protocolId) && _msg.result == ProtocolConsts_Fields.SUCCESS)
                     {
                         // Marks the session for replay before the "返回" button calls replay, and
                         // the panel depth keeps the tip above other UI.
@@ -69,7 +70,7 @@ namespace Sky.Privirex
                 });
                 instance.registerCommndType(503, typeof(ResourceLoadBDC), (_msg) =>
                 {
-                    if (getInstance().commndType.ContainsKey(_msg.protocolId) && _msg.result == 200)
+                    if (getInstance().commndType.ContainsKey(_msg.protocolId) && _msg.result == ProtocolConsts_Fields.SUCCESS)
                     {
                         // Outside a room the broadcast is acknowledged but ignored.
                         if (RuntimeGameData.Room != null)
@@ -132,7 +133,7 @@ namespace Sky.Privirex
                 });
                 instance.registerCommndType(210, typeof(PlayerInfoChangeBDC), (_msg) =>
                 {
-                    if (getInstance().commndType.ContainsKey(_msg.protocolId) && _msg.result == 200)
+                    if (getInstance().commndType.ContainsKey(_msg.protocolId) && _msg.result == ProtocolConsts_Fields.SUCCESS)
                     {
                         PlayerInfoChangeBDC playerInfo = _msg.playerInfoChangeBDC;
                         if (playerInfo != null)
@@ -153,7 +154,7 @@ namespace Sky.Privirex
                 {
                     if (getInstance().commndType.ContainsKey(_msg.protocolId))
                     {
-                        if (_msg.result == 200)
+                        if (_msg.result == ProtocolConsts_Fields.SUCCESS)
                         {
                             PayResultBDC info = _msg.payResultBDC;
                             string str = string.Empty;
@@ -231,7 +232,7 @@ namespace Sky.Privirex
         {
             bool rel = false;
             var n = (notify as NotifyProtocol);
-            if(n.result == 200)
+            if(n.result == ProtocolConsts_Fields.SUCCESS)
             {
                 var resp = n.checkBindThirdIdResp;
                 rel = resp.binded;

@@ -147,7 +147,7 @@ namespace Sky.Privirex
         {
             NotifyProtocol notifyProtocol = (NotifyProtocol)notifyPro;
             int result = notifyProtocol.result;
-            if (result == 200)
+            if (result == ProtocolConsts_Fields.SUCCESS)
             {
                 setMatchState(MatchStateEnum.InTable);
                 var team1 = notifyProtocol.enterTableResp.team1;
@@ -184,7 +184,7 @@ namespace Sky.Privirex
             NotifyProtocol notifyProtocol = notifyPro as NotifyProtocol;
             //开锁
             view.SetExitBtnEnable(true);
-            if (notifyProtocol.result == 200)
+            if (notifyProtocol.result == ProtocolConsts_Fields.SUCCESS)
             {
                 Debug.Log("protocolId = " + notifyProtocol.protocolId);
                 // A broadcast only returns to the previous view when it is about the local player;
@@ -225,7 +225,7 @@ namespace Sky.Privirex
         void EnterTableBDC(object notifyPro)
         {
             NotifyProtocol notifyProtocol = notifyPro as NotifyProtocol;
-            if (notifyProtocol.result == 200)
+            if (notifyProtocol.result == ProtocolConsts_Fields.SUCCESS)
             {
                 // The same teammate refresh runs when someone else joins, so the panel follows the
                 // current ViceTeam.
@@ -250,7 +250,7 @@ namespace Sky.Privirex
         {
             NotifyProtocol notifyProtocol = notifyPro as NotifyProtocol;
             int result = notifyProtocol.result;
-            if (result == 200)
+            if (result == ProtocolConsts_Fields.SUCCESS)
             {
                 // Failing to get ready keeps the state InTable, and the popup button returns to
                 // the previous view.
@@ -286,7 +286,7 @@ namespace Sky.Privirex
             if (ViewManager.GetCurView().scene.Equals("level"))
                 return;
             NotifyProtocol notifyProtocol = notifyPro as NotifyProtocol;
-            if (notifyProtocol.result == 200)
+            if (notifyProtocol.result == ProtocolConsts_Fields.SUCCESS)
             {
                 //资源加载返回是设定可以重试
                 if (RuntimeGameData.RetryRoom!=null)
@@ -302,7 +302,7 @@ namespace Sky.Privirex
         void PropPrepareBDC(object notifyPro)
         {
             NotifyProtocol notifyProtocol = notifyPro as NotifyProtocol;
-            if (notifyProtocol.result == 200)
+            if (notifyProtocol.result == ProtocolConsts_Fields.SUCCESS)
             {
                 view.PropPrepareBDC();
             }

@@ -1,6 +1,7 @@
 using com.melretra.yangyang.protobuf;
 using System.Collections.Generic;
 using XLua;
+using com.melretra.server.yangyang.client;
 
 namespace Sky.Privirex
 {
@@ -30,7 +31,7 @@ namespace Sky.Privirex
             NotifyProtocol notify = notifyPro as NotifyProtocol;
             // On a failed enter, status goes back to free, undoing the matching set in
             // EnterTableReq(roomId, tableId).
-            if(notify.result == 200)
+            if(notify.result == ProtocolConsts_Fields.SUCCESS)
             {
                 RuntimeGameData.Room = notify.enterTableResp;
             }
@@ -53,14 +54,14 @@ namespace Sky.Privirex
             // only that player is removed from both teams.
             if (notify.exitTableBDC.playerId == NetworkGameData.Users.userId)
             {
-                if(notify.result == 200)
+                if(notify.result == ProtocolConsts_Fields.SUCCESS)
                 {
                     RuntimeGameData.Room = null;
                 }
             }
             else
             {
-                if(notify.result == 200)
+                if(notify.result == ProtocolConsts_Fields.SUCCESS)
                 {
                     lst = RuntimeGameData.Room.team2;
                     // If the player is not found, Find returns null and Remove(null) leaves the
@@ -79,7 +80,7 @@ namespace Sky.Privirex
         bool ExitTableResponse(object notifyPro)
         {
             NotifyProtocol notify = notifyPro as NotifyProtocol;
-            if( notify.result == 200 )
+            if( notify.result == ProtocolConsts_Fields.SUCCESS )
             {
                 RuntimeGameData.Room = null;
             }
@@ -92,7 +93,7 @@ namespace Sky.Privirex
         bool EnterTableBDC(NotifyProtocol notifyPro)
         {
             NotifyProtocol notify = notifyPro;
-            if(notify.result == 200)
+            if(notify.result == ProtocolConsts_Fields.SUCCESS)
             {
                 EnterTableBDC table = notify.enterTableBDC;
                 PlayerInGame newPlayer = table.newPlayer;
@@ -136,7 +137,7 @@ namespace Sky.Privirex
             NotifyProtocol notify = notifyPro;
             // Room is checked for null here only; the enter and exit broadcast handlers read Room
             // without this check.
-            if ((notify.result == 200) && RuntimeGameData.Room != null) {
+            if ((notify.result == ProtocolConsts_Fields.SUCCESS) && RuntimeGameData.Room != null) {
                 long userId = notifyPro.gamePrepareBDC.userId;
                 List<PlayerInGame> lst1 = RuntimeGameData.Room.team1;
                 List<PlayerInGame> lst2 = RuntimeGameData.Room.team2;
@@ -160,7 +161,7 @@ namespace Sky.Privirex
         }
         bool ResourceLoadBDC(NotifyProtocol notifyPro)
         {
-            if (notifyPro.result == 200)
+            if (notifyPro.result == ProtocolConsts_Fields.SUCCESS)
             {
                 // Resources loaded with 200 moves the user from matching to fighting.
                 NetworkGameData.userStatus = UserStatus.fighting;

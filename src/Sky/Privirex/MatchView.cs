@@ -10,6 +10,7 @@ using LuaCSFunction = XLua.LuaDLL.lua_CSFunction;
 
 using XLua;
 using System.Collections.Generic;
+using com.melretra.server.yangyang.client;
 
 namespace Sky.Privirex
 {
@@ -133,7 +134,7 @@ namespace Sky.Privirex
                 return;
             }
             com.melretra.yangyang.protobuf.NotifyProtocol notify = notifyPro as com.melretra.yangyang.protobuf.NotifyProtocol;
-            if (notify.result == 200) {
+            if (notify.result == ProtocolConsts_Fields.SUCCESS) {
                 ResourceLoadStart();
             } else {
                 PopupTips(string.Empty, notify.msg, null, null, null, null);

@@ -4,6 +4,7 @@ using UnityEngine;
 using QFramework;
 using UniEventDispatcher;
 using com.melretra.yangyang.protobuf;
+using com.melretra.server.yangyang.client;
 
 namespace Sky.Privirex
 {
@@ -99,7 +100,7 @@ namespace Sky.Privirex
             NotifyProtocol notify = resp as NotifyProtocol;
             // A status code of 200 means success; any other value is logged and the handler
             // returns false.
-            if (notify.result == 200)
+            if (notify.result == ProtocolConsts_Fields.SUCCESS)
             {
                 TakeMissionRewardsResp result = notify.takeMissionRewardsResp;
                 tbl_mission_info_Item mission = QSingleton<MissionMgr>.Instance.MissionList.RECORDS.Find(c => c.id == result.missionId);
@@ -148,7 +149,7 @@ namespace Sky.Privirex
             // event before the per-tab events.
             RedPoint = false;
             NotifyProtocol notify = resp as NotifyProtocol;
-            if (notify.result == 200)
+            if (notify.result == ProtocolConsts_Fields.SUCCESS)
             {
                 MyMissionStatusResp result = notify.myMissionStatusResp;
                 for (int i = 0; i < result.missionStatus.Count; i++)

@@ -1,6 +1,7 @@
 using QFramework;
 using System.Collections.Generic;
 using com.melretra.yangyang.protobuf;
+using com.melretra.server.yangyang.client;
 namespace Sky.Privirex
 {
     /// <summary>
@@ -42,7 +43,7 @@ namespace Sky.Privirex
         {
             NotifyProtocol notifyPro = obj as NotifyProtocol;
             int result = notifyPro.result;
-            if (result == 200)
+            if (result == ProtocolConsts_Fields.SUCCESS)
             {
                 // The list is stored before the callback runs, so callbacks can read ModeInfos.
                 List<ModeInfo> list = setModeInfo(notifyPro.modeResp.modeInfo);

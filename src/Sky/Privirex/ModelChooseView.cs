@@ -2,6 +2,7 @@ using System.Threading;
 using com.melretra.yangyang.protobuf;
 using System.Collections.Generic;
 using QFramework;
+using com.melretra.server.yangyang.client;
 
 namespace Sky.Privirex
 {
@@ -56,7 +57,7 @@ namespace Sky.Privirex
         {
             NotifyProtocol notifyPro = obj as NotifyProtocol;
             int result = notifyPro.result;
-            if (result == 200)
+            if (result == ProtocolConsts_Fields.SUCCESS)
             {
                 InitScene(notifyPro);
             }

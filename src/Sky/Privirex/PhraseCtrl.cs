@@ -4,6 +4,7 @@ using com.melretra.yangyang;
 using com.melretra.yangyang.protobuf;
 using UnityEngine;
 using Object = UnityEngine.Object;
+using com.melretra.server.yangyang.client;
 
 namespace Sky.Privirex
 {
@@ -125,7 +126,7 @@ namespace Sky.Privirex
         private void BuyPhraseResp( object notify )
         {
             NotifyProtocol protocol = notify as NotifyProtocol;
-            if ( protocol.result == 200 )
+            if ( protocol.result == ProtocolConsts_Fields.SUCCESS )
                 view.PopupTips(string.Empty, "购买成功", "确定", null , null , null);
             else
             {

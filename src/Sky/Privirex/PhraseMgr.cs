@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
+using com.melretra.server.yangyang.client;
 namespace Sky.Privirex {
 
     /// <summary>
@@ -137,7 +138,7 @@ namespace Sky.Privirex {
 
         private bool TalkResp(object notify) {
             com.melretra.yangyang.protobuf.NotifyProtocol notifyProtocol = notify as com.melretra.yangyang.protobuf.NotifyProtocol;
-            if (notifyProtocol.result == 200) {
+            if (notifyProtocol.result == ProtocolConsts_Fields.SUCCESS) {
             }
 
             // Listeners get the reply whatever its result code and must check result themselves.
@@ -147,7 +148,7 @@ namespace Sky.Privirex {
 
         private bool OppTalkBDC(com.melretra.yangyang.protobuf.NotifyProtocol notify) {
             Debug.Log("OppTalkBDC");
-            if (notify.result == 200) {
+            if (notify.result == ProtocolConsts_Fields.SUCCESS) {
             }
 
             DispachNotify(IMgr.MgrNotify.PhraseMgr_oppTalkBDC, notify);

@@ -2,6 +2,7 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 using com.melretra.yangyang.protobuf;
+using com.melretra.server.yangyang.client;
 
 namespace Sky.Privirex
 {
@@ -160,7 +161,7 @@ namespace Sky.Privirex
 
 		void TalkResp(object notify){
 			NotifyProtocol pro = notify as NotifyProtocol;
-			if (pro.result == 200) {
+			if (pro.result == ProtocolConsts_Fields.SUCCESS) {
 				Debug.Log ("Send Phrase Success");
 			} else {
 				PopupTips(string.Empty, pro.msg, "确定", null, null, null);
@@ -170,7 +171,7 @@ namespace Sky.Privirex
 		void TalkBDC(object notify){
 			Debug.Log ("TalkBDC");
 			NotifyProtocol pro = notify as NotifyProtocol;
-			if (pro.result == 200) {
+			if (pro.result == ProtocolConsts_Fields.SUCCESS) {
 				SendChatMsgBDC package = pro.sendChatMsgBDC;
 				string chatStr = package.msg.text;
 				long userId = package.msg.userid;

@@ -4,6 +4,7 @@ using com.melretra.yangyang.protobuf;
 
 using yangyang.Type;
 using NotifyProtocol = com.melretra.yangyang.protobuf.NotifyProtocol;
+using com.melretra.server.yangyang.client;
 
 namespace Sky.Privirex
 {
@@ -117,7 +118,7 @@ namespace Sky.Privirex
         private void InitDateResp(object notify)
         {
             var nf = notify as NotifyProtocol;
-            if (nf.result == 200)
+            if (nf.result == ProtocolConsts_Fields.SUCCESS)
             {
                 wrap.minIndex = 0;
                 // Equals the count, one past the last valid index; the init callback hides rows
@@ -176,7 +177,7 @@ namespace Sky.Privirex
         private void BuyPropResp(object notify)
         {
             var nf = notify as NotifyProtocol;
-            if (nf.result == 200)
+            if (nf.result == ProtocolConsts_Fields.SUCCESS)
             {
                 // Redraws only the selected row; throws if nothing was selected yet.
                 curImsg.Refresh();
@@ -241,7 +242,7 @@ namespace Sky.Privirex
         private void UnLockPropResp(object notify)
         {
             var nf = notify as NotifyProtocol;
-            if (nf.result == 200)
+            if (nf.result == ProtocolConsts_Fields.SUCCESS)
             {
                 curImsg.Refresh();
                 RefreshDesc();

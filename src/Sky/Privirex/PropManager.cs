@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using com.melretra.yangyang.protobuf;
 using QFramework;
 using UnityEngine;
+using com.melretra.server.yangyang.client;
 
 namespace Sky.Privirex
 {
@@ -234,7 +235,7 @@ namespace Sky.Privirex
             NetWorkManager.GetInstance().SendMessage(req, msg =>
             {
                 NotifyProtocol np = msg as NotifyProtocol;
-                if (np.result == 200)
+                if (np.result == ProtocolConsts_Fields.SUCCESS)
                     onOk(np);
                 return fun == null || fun(msg);
             });
@@ -246,7 +247,7 @@ namespace Sky.Privirex
 
         bool ChangePropBDC(NotifyProtocol np)
         {
-            if (np.result == 200)
+            if (np.result == ProtocolConsts_Fields.SUCCESS)
                 Notify(SetProps(np.changeUserPropBDC.props));
             return true;
         }
@@ -254,7 +255,7 @@ namespace Sky.Privirex
         bool ExpiredPropBDC(NotifyProtocol np)
         {
             PropInv prop;
-            if (np.result == 200 && PropsDic.TryGetValue(np.propExpiredBDC.propId, out prop))
+            if (np.result == ProtocolConsts_Fields.SUCCESS && PropsDic.TryGetValue(np.propExpiredBDC.propId, out prop))
             {
                 prop.Propnum = 0;
                 Notify(new List<PropInv> { prop });

@@ -3,6 +3,7 @@
  */
 using com.melretra.yangyang.protobuf;
 using yangyang.Type;
+using com.melretra.server.yangyang.client;
 
 namespace Sky.Privirex
 {
@@ -55,7 +56,7 @@ namespace Sky.Privirex
 			Debuger.Log("InitDataNotify");
 
 			NotifyProtocol resp = notifyPro as NotifyProtocol;
-			if(resp.result != 200) {
+			if(resp.result != ProtocolConsts_Fields.SUCCESS) {
 				string str = resp.msg;
 				view. PopupTips (string.Empty,str);
 			}
@@ -66,7 +67,7 @@ namespace Sky.Privirex
 		}
 		private void BuyPropNotify(object notifyProp){
 			NotifyProtocol resp = notifyProp as NotifyProtocol;
-			if (resp.result == 200) {
+			if (resp.result == ProtocolConsts_Fields.SUCCESS) {
 				// curProp is the row selected when the request was sent, so the result applies to
 				// that row.
 				curProp.Refresh();
@@ -77,7 +78,7 @@ namespace Sky.Privirex
 		}
 		private void UnLockPropNotify(object notifyProp){
 			NotifyProtocol respon = notifyProp as NotifyProtocol;
-			if (respon.result == 200) {
+			if (respon.result == ProtocolConsts_Fields.SUCCESS) {
 				curProp.Refresh();
 				// Reselecting switches the right panel from the unlock section to the buy section
 				// now that the item is unlocked.

@@ -3,6 +3,7 @@ using com.melretra.yangyang.protobuf;
 using QFramework;
 using UnityEngine;
 using XLua;
+using com.melretra.server.yangyang.client;
 
 namespace Sky.Privirex {
     /// <summary>
@@ -46,7 +47,7 @@ namespace Sky.Privirex {
 
         private bool PropBagsResp(object notifyPro) {
             NotifyProtocol notify = notifyPro as NotifyProtocol;
-            if (notify.result == 200) {
+            if (notify.result == ProtocolConsts_Fields.SUCCESS) {
                 if (m_PropList == null)
                     m_PropList = new List<PropInv>();
                 // The list is rebuilt only on result 200; on a failed reply it keeps the previous
@@ -65,7 +66,7 @@ namespace Sky.Privirex {
 
         private bool BuyPropResp(object notifyPro) {
             NotifyProtocol notify = notifyPro as NotifyProtocol;
-            if (notify.result == 200) {
+            if (notify.result == ProtocolConsts_Fields.SUCCESS) {
 
             }
 
@@ -75,7 +76,7 @@ namespace Sky.Privirex {
         }
         private bool UnlockPropResp(object notifyPro) {
             NotifyProtocol notify = notifyPro as NotifyProtocol;
-            if (notify.result == 200) {
+            if (notify.result == ProtocolConsts_Fields.SUCCESS) {
 
             }
 

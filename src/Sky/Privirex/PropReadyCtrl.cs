@@ -1,5 +1,6 @@
 using System;
 using yangyang.Type;
+using com.melretra.server.yangyang.client;
 
 namespace Sky.Privirex
 {
@@ -52,7 +53,7 @@ namespace Sky.Privirex
             com.melretra.yangyang.protobuf.NotifyProtocol notify = notifyPro as com.melretra.yangyang.protobuf.NotifyProtocol;
             // The server reports success as 200. Any other result shows the server's message and
             // leaves the view unchanged.
-            if (notify.result == 200)
+            if (notify.result == ProtocolConsts_Fields.SUCCESS)
             {
                 this.view.Show();
             }
@@ -64,7 +65,7 @@ namespace Sky.Privirex
         void OpenSlotResp(object notifyPro)
         {
             com.melretra.yangyang.protobuf.NotifyProtocol notify = notifyPro as com.melretra.yangyang.protobuf.NotifyProtocol;
-            if (notify.result == 200)
+            if (notify.result == ProtocolConsts_Fields.SUCCESS)
             {
                 // When the open succeeds, the newest unlocked slot becomes the current slot. This
                 // assumes slots unlock in order, so the last one unlocked is at unLockSlots - 1.
@@ -80,7 +81,7 @@ namespace Sky.Privirex
         void SaveSlotsResp(object notifyPro)
         {
             com.melretra.yangyang.protobuf.NotifyProtocol notify = notifyPro as com.melretra.yangyang.protobuf.NotifyProtocol;
-            if (notify.result == 200)
+            if (notify.result == ProtocolConsts_Fields.SUCCESS)
             {
                 // Matchmaking starts only after the server confirms the slots were saved.
                 ViewManager.JumpTo(MatchView.PrefabName, ViewType.slide);
@@ -93,7 +94,7 @@ namespace Sky.Privirex
         void BuyPropNotify(object notifyProp)
         {
             com.melretra.yangyang.protobuf.NotifyProtocol notify = notifyProp as com.melretra.yangyang.protobuf.NotifyProtocol;
-            if (notify.result == 200)
+            if (notify.result == ProtocolConsts_Fields.SUCCESS)
             {
                 // curImsg is still the item that opened the buy panel or the unlock prompt, so
                 // only that cell is redrawn.
@@ -109,7 +110,7 @@ namespace Sky.Privirex
         void UnLockPropNotify(object notifyProp)
         {
             com.melretra.yangyang.protobuf.NotifyProtocol notify = notifyProp as com.melretra.yangyang.protobuf.NotifyProtocol;
-            if (notify.result == 200)
+            if (notify.result == ProtocolConsts_Fields.SUCCESS)
             {
                 curImsg.Refresh();
                 this.view.PopupTips(string.Empty, "解锁成功", "确定", null);

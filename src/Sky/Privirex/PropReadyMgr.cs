@@ -4,6 +4,7 @@ using com.melretra.yangyang.protobuf;
 using QFramework;
 using System;
 using UniEventDispatcher;
+using com.melretra.server.yangyang.client;
 /**
  *道具装配管理
  * 保存临时装配在战斗道具槽内数据
@@ -222,7 +223,7 @@ namespace Sky.Privirex{
 			NotifyProtocol notify = notifyPro as NotifyProtocol;
 			// The local slots are rebuilt only on a 200 result; listeners are notified either way
 			// and get the raw reply.
-			if (notify.result == 200) {
+			if (notify.result == ProtocolConsts_Fields.SUCCESS) {
 				InitSlots ();
 				InitProps ();
 			}
@@ -247,7 +248,7 @@ namespace Sky.Privirex{
 		/// <param name="notifyPro">Notify pro.</param>
 		private bool BuyPropResp(object notifyPro){
 			NotifyProtocol notify = notifyPro as NotifyProtocol;
-			if (notify.result == 200) {
+			if (notify.result == ProtocolConsts_Fields.SUCCESS) {
 				PropInv prop;
 				PropInv prop_bag;
 				PropHole hole;
@@ -270,7 +271,7 @@ namespace Sky.Privirex{
 		/// <param name="notifyPro">Notify pro.</param>
 		private bool UnlockPropResp(object notifyPro){
 			NotifyProtocol notify = notifyPro as NotifyProtocol;
-			if (notify.result == 200) {
+			if (notify.result == ProtocolConsts_Fields.SUCCESS) {
 				PropInv prop;
 				PropInv prop_bag;
 				PropHole hole;

@@ -6,6 +6,7 @@ namespace Sky.Privirex
 	using UnityEngine;
 
 	using com.melretra.yangyang.protobuf;
+	using com.melretra.server.yangyang.client;
 
 	/// <summary>
 	/// 段位赛界面
@@ -153,7 +154,7 @@ namespace Sky.Privirex
 			NotifyProtocol notify = obj as NotifyProtocol;
 			// Only result 200 carries a response body; other results show the server message and
 			// keep the old data.
-			if (notify.result == 200)
+			if (notify.result == ProtocolConsts_Fields.SUCCESS)
 			{
 				GetMyMatchSeasonInfoResp resp = notify.getMyMatchSeasonInfoResp;
 				Info = resp.myMatchInfo;                // 数据层->视图层

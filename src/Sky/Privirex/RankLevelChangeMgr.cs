@@ -1,6 +1,7 @@
 using com.melretra.yangyang.protobuf;
 using UnityEngine;
 using UniEventDispatcher;
+using com.melretra.server.yangyang.client;
 
 namespace Sky.Privirex{
 	/// <summary>
@@ -28,7 +29,7 @@ namespace Sky.Privirex{
 		/// <param name="notify">Notify.</param>
 		private bool RankChangeBDC(NotifyProtocol notify){
 			Debug.Log ("RankChangeBDC");
-			if (notify.result == 200) {
+			if (notify.result == ProtocolConsts_Fields.SUCCESS) {
 				ChangePlayerMatchLevelBDC data = notify.changePlayerMatchLevelBDC;
 				lastScore = data.lastFightScore;
 				curScore = data.nowFightScore;

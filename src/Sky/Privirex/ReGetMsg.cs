@@ -2,6 +2,7 @@ using System;
 using com.melretra.yangyang.protobuf;
 
 using QFramework;
+using com.melretra.server.yangyang.client;
 
 namespace Sky.Privirex
 {
@@ -24,7 +25,7 @@ namespace Sky.Privirex
             NotifyProtocol temp = resp as NotifyProtocol;
             // Only a result of 200 counts as success; any other result just logs the server
             // message and drops the batch.
-            if (temp.result == 200)
+            if (temp.result == ProtocolConsts_Fields.SUCCESS)
             {
                 // If no command reader is registered yet, a successful reply is discarded without
                 // replaying anything.

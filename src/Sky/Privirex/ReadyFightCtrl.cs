@@ -3,6 +3,7 @@ namespace Sky.Privirex {
     using Sky;
     using System;
     using XLua;
+    using com.melretra.server.yangyang.client;
 
     /// <summary>
     /// Controller for the pre-match screen. It keeps the manager's slot and inventory lists in step
@@ -123,7 +124,7 @@ namespace Sky.Privirex {
             else
             {
                 NotifyProtocol protocol = notifyPro as NotifyProtocol;
-                if (protocol.result == 200)
+                if (protocol.result == ProtocolConsts_Fields.SUCCESS)
                 {
                     this.view.RefreshSlotItem(null);
                 }
@@ -167,7 +168,7 @@ namespace Sky.Privirex {
             else
             {
                 NotifyProtocol protocol = notifyPro as NotifyProtocol;
-                if (protocol.result == 200)
+                if (protocol.result == ProtocolConsts_Fields.SUCCESS)
                 {
                     this.InitView();
                 }
@@ -223,7 +224,7 @@ namespace Sky.Privirex {
             else
             {
                 NotifyProtocol protocol = notifyPro as NotifyProtocol;
-                if (protocol.result == 200)
+                if (protocol.result == ProtocolConsts_Fields.SUCCESS)
                 {
                     this.view.RefreshSlotItem(null);
                     this.view.RefreshPropItems();
@@ -361,7 +362,7 @@ namespace Sky.Privirex {
             else
             {
                 NotifyProtocol protocol = notifyPro as NotifyProtocol;
-                if (protocol.result == 200)
+                if (protocol.result == ProtocolConsts_Fields.SUCCESS)
                 {
                     this.view.activeReadyBtn(false);
                 }
@@ -419,7 +420,7 @@ namespace Sky.Privirex {
             else
             {
                 NotifyProtocol protocol = notifyPro as NotifyProtocol;
-                if (protocol.result == 200)
+                if (protocol.result == ProtocolConsts_Fields.SUCCESS)
                 {
                     ViewManager.BackView();
                 }

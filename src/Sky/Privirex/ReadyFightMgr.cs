@@ -5,6 +5,7 @@ using com.melretra.yangyang.protobuf;
 using QFramework;
 using System;
 using UniEventDispatcher;
+using com.melretra.server.yangyang.client;
 /**
  *道具装配管理
  * 保存临时装配在战斗道具槽内数据
@@ -162,7 +163,7 @@ namespace Sky.Privirex{
 		/// <returns></returns>
 		private bool OpenSlotResp(object notifyPro){
 			NotifyProtocol notify = notifyPro as NotifyProtocol;
-			if (notify.result == 200) {
+			if (notify.result == ProtocolConsts_Fields.SUCCESS) {
 				InitSlots ();
 				InitProps ();
 			}

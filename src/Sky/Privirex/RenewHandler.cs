@@ -6,6 +6,7 @@ namespace Sky.Privirex
 
 	using UnityEngine;
 	using com.melretra.yangyang.protobuf;
+	using com.melretra.server.yangyang.client;
 
 	/// <summary>
 	/// 续费界面
@@ -136,7 +137,7 @@ namespace Sky.Privirex
 			NotifyProtocol protocol = notify as NotifyProtocol;
 			if (protocol != null)
 			{
-				if (protocol.result == 200)
+				if (protocol.result == ProtocolConsts_Fields.SUCCESS)
 				{
 					RefreshWrapData();
 				}

@@ -5,6 +5,7 @@ namespace Sky.Privirex {
     using System;
     using UnityEngine;
     using XLua;
+    using com.melretra.server.yangyang.client;
 
     /// <summary>
     /// Controller for room selection. It routes room taps to the next screen and shows results for
@@ -188,7 +189,7 @@ namespace Sky.Privirex {
             {
                 NotifyProtocol protocol = notifyPro as NotifyProtocol;
                 // On success nothing is shown here. Only failures reach the user.
-                if (protocol.result == 200)
+                if (protocol.result == ProtocolConsts_Fields.SUCCESS)
                 {
                 }
                 else
@@ -269,7 +270,7 @@ namespace Sky.Privirex {
                 NotifyProtocol protocol = notifyPro as NotifyProtocol;
                 // Once the room list loads successfully, the game quick-starts straight into the
                 // first room. The user does not pick one.
-                if (protocol.result == 200)
+                if (protocol.result == ProtocolConsts_Fields.SUCCESS)
                 {
                     Debuger.Log("QuickStart");
                     this.QuickStartGame();
@@ -304,7 +305,7 @@ namespace Sky.Privirex {
             else
             {
                 NotifyProtocol protocol = notifyPro as NotifyProtocol;
-                if (protocol.result == 200)
+                if (protocol.result == ProtocolConsts_Fields.SUCCESS)
                 {
                     // A null check is needed because SignUpNotify can arrive without any item
                     // having been tapped first.

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using QFramework; 
 using XLua;
+using com.melretra.server.yangyang.client;
 namespace Sky.Privirex
 {
     /// <summary>
@@ -103,7 +104,7 @@ namespace Sky.Privirex
             NotifyProtocol resp = notifyPro as NotifyProtocol;
             // The room list is replaced only on result 200; on failure the previous list stays,
             // yet the view is still notified with the raw reply.
-            if (resp.result == 200)
+            if (resp.result == ProtocolConsts_Fields.SUCCESS)
                 m_Rooms = resp.roomResp.roomInfo;
 
             if (Notify.ContainsKey(MgrNotify.RoomChooseMgr_ShowView))
@@ -120,7 +121,7 @@ namespace Sky.Privirex
         private  bool EntryResp(object notifyPro)
         {
             NotifyProtocol resp = notifyPro as NotifyProtocol;
-            if (resp.result == 200)
+            if (resp.result == ProtocolConsts_Fields.SUCCESS)
             {
                 // Entry is flagged only when the current room is a match room (isMatchRoom == 1).
                 if (curRoom != null && curRoom.isMatchRoom == 1)

@@ -1,6 +1,7 @@
 using UnityEngine;
 using com.melretra.yangyang.protobuf;
 using QFramework;
+using com.melretra.server.yangyang.client;
 
 
 namespace Sky.Privirex
@@ -33,7 +34,7 @@ namespace Sky.Privirex
         {
             NotifyProtocol notifyPro = obj as NotifyProtocol;
             int result = notifyPro.result;
-            if (result == 200)
+            if (result == ProtocolConsts_Fields.SUCCESS)
             {
                 InitScene(notifyPro);
             }

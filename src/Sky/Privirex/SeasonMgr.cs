@@ -25,7 +25,7 @@ namespace Sky.Privirex
         private bool NewSeasonBDC(object notify)
         {
             NotifyProtocol _notify = notify as NotifyProtocol;
-            if (_notify.result == 200)
+            if (_notify.result == ProtocolConsts_Fields.SUCCESS)
             {
                 NewPlayerMatchSeasonBonusBDC data = _notify.newPlayerMatchSeasonBonusBDC;
                 isNew = true;

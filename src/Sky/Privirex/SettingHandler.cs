@@ -2,6 +2,7 @@ using com.melretra.yangyang.protobuf;
 using UnityEngine;
 using System.Collections.Generic;
 using QFramework;
+using com.melretra.server.yangyang.client;
 namespace Sky.Privirex
 {
     /// <summary>
@@ -93,7 +94,7 @@ namespace Sky.Privirex
 		    RefreshUI ();
 		    Vector3 beginPos = Vector3.zero;
 		    beginPos.y = 50;
-		    if (obj.result == 200)
+		    if (obj.result == ProtocolConsts_Fields.SUCCESS)
 		    {
 			    FlyLblCtrl.Show(localization.getValue(29),0.0f,1f,100f,beginPos,Vector3.one,Color.red,gameObject);
 		    }
@@ -292,7 +293,7 @@ namespace Sky.Privirex
 	    bool getSettingDataResp(object notify)
 	    {
 		    NotifyProtocol notifyPro = notify as NotifyProtocol;
-		    if (notifyPro.result == 200) 
+		    if (notifyPro.result == ProtocolConsts_Fields.SUCCESS) 
 		    {
 			    settingData = notifyPro.GetMyGameSettingResp;
 			    RefreshUI();
@@ -312,7 +313,7 @@ namespace Sky.Privirex
 	    bool changeSettingDataResp(object notify)
 	    {
 		    NotifyProtocol notifyPro = notify as NotifyProtocol;
-		    if (notifyPro.result == 200) 
+		    if (notifyPro.result == ProtocolConsts_Fields.SUCCESS) 
 		    {
                 Debug.Log("设置成功");
 		    }

@@ -1,6 +1,7 @@
 using com.melretra.yangyang.protobuf;
 using System;
 using UnityEngine;
+using com.melretra.server.yangyang.client;
 
 namespace Sky.Privirex
 {
@@ -65,7 +66,7 @@ namespace Sky.Privirex
         private bool getShareRewardInfoResp(object notifyPro)
         {
             NotifyProtocol notifyProtocol = notifyPro as NotifyProtocol;
-            if (notifyProtocol.result == 200)
+            if (notifyProtocol.result == ProtocolConsts_Fields.SUCCESS)
             {
                 // getShareInfo is invoked without a null check; it must be assigned before the
                 // request is sent.
@@ -91,7 +92,7 @@ namespace Sky.Privirex
         private bool TakeShareRewardResp(object notifyPro)
         {
             NotifyProtocol notifyProtocol = notifyPro as NotifyProtocol;
-            if (notifyProtocol.result == 200)
+            if (notifyProtocol.result == ProtocolConsts_Fields.SUCCESS)
             {
                 takeShare(notifyProtocol.takeShareRewardResp);
             }
@@ -108,7 +109,7 @@ namespace Sky.Privirex
         public bool ShareRewardInfoRefreshBDC(NotifyProtocol notifyPro)
         {
             NotifyProtocol notifyProtocol = notifyPro;
-            if (notifyProtocol.result == 200)
+            if (notifyProtocol.result == ProtocolConsts_Fields.SUCCESS)
             {
                 isRedPoint = true;
                 Debug.LogError("ShareRewardInfoRefreshBDC");

@@ -2,6 +2,7 @@ using UnityEngine;
 using System.Collections.Generic;
 using System.Linq;
 using com.melretra.yangyang.protobuf;
+using com.melretra.server.yangyang.client;
 
 namespace Sky.Privirex
 {
@@ -306,7 +307,7 @@ namespace Sky.Privirex
             }
             NotifyProtocol proto = notifyPro as NotifyProtocol;
             BuyMallPropResp response = proto.buyMallPropResp;
-            if (proto.result == 200)
+            if (proto.result == ProtocolConsts_Fields.SUCCESS)
             {
                 // On success, the first prop returned is equipped right away, so one tap both buys
                 // and wears the item.
@@ -356,7 +357,7 @@ namespace Sky.Privirex
             NotifyProtocol proto = notifyPro as NotifyProtocol;
             // A changeClothesResp payload means a skin change. clothesState 1 means equipped and 2
             // means taken off. A 200 result without that payload is the head change.
-            if (proto.result == 200 && proto.changeClothesResp != null)
+            if (proto.result == ProtocolConsts_Fields.SUCCESS && proto.changeClothesResp != null)
             {
                 if (proto.changeClothesResp.clothesState == 1)
                 {
@@ -367,7 +368,7 @@ namespace Sky.Privirex
                     Debug.Log("卸下成功");
                     view.ShowFlyLbl("卸下成功");
                 }
-            } else if (proto.result == 200)
+            } else if (proto.result == ProtocolConsts_Fields.SUCCESS)
             {
                 Debug.Log("装扮成功");
                 view.ShowFlyLbl("装扮成功");

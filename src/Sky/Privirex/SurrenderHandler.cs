@@ -1,4 +1,5 @@
 using com.melretra.yangyang.protobuf;
+using com.melretra.server.yangyang.client;
 
 
 namespace Sky.Privirex
@@ -111,7 +112,7 @@ namespace Sky.Privirex
         {
             NotifyProtocol respMsg = notifyPro as NotifyProtocol;
 
-            if (respMsg.result == 200)
+            if (respMsg.result == ProtocolConsts_Fields.SUCCESS)
             {
                 Exit();
             }

@@ -7,6 +7,7 @@ using com.melretra.yangyang.protobuf;
 using QFramework;
 using Sky.Privirex;
 using UniEventDispatcher;
+using com.melretra.server.yangyang.client;
 
 namespace Sky.Privirex
 {
@@ -145,7 +146,7 @@ public class gameManager : MonoBehaviour
 
     private bool ResourceLoadBDC(NotifyProtocol notifyPro)
     {
-        if (notifyPro.result == 200)
+        if (notifyPro.result == ProtocolConsts_Fields.SUCCESS)
         { 
             //加载资源完成通知
             if(Fsm.State != GameStates.NULL)
@@ -183,7 +184,7 @@ public class gameManager : MonoBehaviour
 
     bool receiveInvitemessageBDC(NotifyProtocol _msg)
     {
-        if (MSG_CommndManager.getInstance().commndType.ContainsKey(_msg.protocolId) && _msg.result == 200)
+        if (MSG_CommndManager.getInstance().commndType.ContainsKey(_msg.protocolId) && _msg.result == ProtocolConsts_Fields.SUCCESS)
         {
             InvitemessageBDC invitemessage = _msg.invitemessageBDC;
             int handleMsg = invitemessage.handleMsg;
@@ -690,7 +691,7 @@ public class gameManager : MonoBehaviour
 	public bool SettleRepot(NotifyProtocol notifyPro)
 	{
 		NotifyProtocol _msg = notifyPro;
-		if(_msg.result == 200)
+		if(_msg.result == ProtocolConsts_Fields.SUCCESS)
 			SettleRepot(_msg.settleRepotBDC);
 		return true;
 	}
@@ -950,7 +951,7 @@ public class gameManager : MonoBehaviour
     private bool receiveGameReGetCommndResq(System.Object notify)
     {
         NotifyProtocol notifyProtocol = notify as NotifyProtocol;
-        if (notifyProtocol.result == 200)
+        if (notifyProtocol.result == ProtocolConsts_Fields.SUCCESS)
         {
             List<NotifyProtocol> reGetCommnd = notifyProtocol.gameReGetCommndResp.notifyProtocol;
 
@@ -1085,7 +1086,7 @@ public class gameManager : MonoBehaviour
 
     public bool PlayerSurrender(PlayerGiveUpBDC msg)
     {
-        return PlayerSurrender(new NotifyProtocol { result = 200, playerGiveUpBDC = msg });
+        return PlayerSurrender(new NotifyProtocol { result = ProtocolConsts_Fields.SUCCESS, playerGiveUpBDC = msg });
     }
 
 
@@ -1093,7 +1094,7 @@ public class gameManager : MonoBehaviour
     public bool PlayerSurrender(NotifyProtocol notify)
     {
 
-        if (notify.result == 200)
+        if (notify.result == ProtocolConsts_Fields.SUCCESS)
         {
             PlayerGiveUpBDC msg = notify.playerGiveUpBDC;
             // The message is chosen by who surrendered: the local player gets their own text,

@@ -2,6 +2,7 @@
 using System.Collections.Generic;
 using QFramework;
 using com.melretra.yangyang.protobuf;
+using com.melretra.server.yangyang.client;
 
 namespace Sky.Privirex
 {
@@ -113,7 +114,7 @@ namespace Sky.Privirex
         private void BuyProductResp(object notify)
         {
             NotifyProtocol proto = notify as NotifyProtocol;
-            if (proto.result != 200)
+            if (proto.result != ProtocolConsts_Fields.SUCCESS)
                 view.PopupTips(string.Empty, proto.msg);
         }
     }
