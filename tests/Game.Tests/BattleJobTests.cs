@@ -347,7 +347,7 @@ namespace Game.Tests
 		public void Join(int room)
 		{
 			Send(P.PROTOCOL_ROOM_ENTER_ROOM_REQ, new ReqProtocol { enterTableReq = new EnterTableReq { roomType = room } });
-			Wait(np => np.enterTableResp != null && np.result == 200);
+			Wait(np => np.enterTableResp != null && np.result == P.SUCCESS);
 			lock (received) received.Clear();
 			Send(P.PROTOCOL_GAME_PREPARE_REQ, new ReqProtocol { gamePrepareReq = new GamePrepareReq() });
 		}

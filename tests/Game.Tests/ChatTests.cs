@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using com.melretra.server.yangyang.client;
 using com.melretra.server.yangyang.pub.util.consts;
 using com.melretra.yangyang.protobuf;
 using Sky.Privirex;
@@ -34,7 +35,7 @@ namespace Game.Tests
 		{
 			int before = ChatHandler.Instance.getHistoryWordsItemInfoList().Count;
 			SendChatMsgBDC bdc = new SendChatMsgBDC { msg = new ChatMsgInfo { userid = userId, text = text, target = Consts_Fields.CHAT_TARGET_PRIVATE } };
-			server.Send(new NotifyProtocol { protocolId = 609, messageId = -1, result = 200, sendChatMsgBDC = bdc });
+			server.Send(new NotifyProtocol { protocolId = ProtocolConsts_Fields.PROTOCOL_CHAT_MSG_BDC, messageId = -1, result = ProtocolConsts_Fields.SUCCESS, sendChatMsgBDC = bdc });
 			LoopbackServer.FramesUntil(() => ChatHandler.Instance.getHistoryWordsItemInfoList().Count > before);
 		}
 

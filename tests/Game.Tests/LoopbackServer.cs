@@ -3,6 +3,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using com.melretra.server.yangyang.client;
 using com.melretra.yangyang.protobuf;
 using Sky.Privirex;
 using UnityEngine;
@@ -43,9 +44,9 @@ namespace Game.Tests
 		// Sends msg as the answer to req: its response id and req's messageId, result 200.
 		public void Answer(ReqProtocol req, NotifyProtocol msg)
 		{
-			msg.protocolId = req.protocolId + 900000;
+			msg.protocolId = req.protocolId + ProtocolConsts_Fields.RESP_PROTOCOL_DT;
 			msg.messageId = req.messageId;
-			msg.result = 200;
+			msg.result = ProtocolConsts_Fields.SUCCESS;
 			Send(msg);
 		}
 

@@ -1,3 +1,4 @@
+using com.melretra.server.yangyang.client;
 using com.melretra.yangyang.protobuf;
 using Sky.Privirex;
 using UnityEngine;
@@ -38,10 +39,10 @@ namespace Game.Tests
 				ctrl.GetComponent<NetWorkManager>().SendMessage(new ModeReq(), msg => { answer = (NotifyProtocol)msg; return true; });
 				ReqProtocol req = server.Read();
 
-				NotifyProtocol resp = new NotifyProtocol { protocolId = req.protocolId + 900000, messageId = req.messageId, result = 200, modeResp = new ModeResp() };
+				NotifyProtocol resp = new NotifyProtocol { protocolId = req.protocolId + ProtocolConsts_Fields.RESP_PROTOCOL_DT, messageId = req.messageId, result = ProtocolConsts_Fields.SUCCESS, modeResp = new ModeResp() };
 				resp.modeResp.modeInfo.Add(new ModeInfo { id = 1, name = "classic", type = 1 });
 				PlayerInfo player = new PlayerInfo { userId = 77, nickName = "pushed", token = "t", gold = 5 };
-				NotifyProtocol push = new NotifyProtocol { protocolId = 210, messageId = -1, result = 200, playerInfoChangeBDC = new PlayerInfoChangeBDC { player = player } };
+				NotifyProtocol push = new NotifyProtocol { protocolId = ProtocolConsts_Fields.PROTOCOL_PLAYER_CHANGED_BDC, messageId = -1, result = ProtocolConsts_Fields.SUCCESS, playerInfoChangeBDC = new PlayerInfoChangeBDC { player = player } };
 				byte[] first = LoopbackServer.Frame(resp), second = LoopbackServer.Frame(push), both = new byte[first.Length + second.Length];
 				first.CopyTo(both, 0);
 				second.CopyTo(both, first.Length);

@@ -28,7 +28,7 @@ namespace Game.Tests
 		{
 			np.protocolId = protocolId;
 			np.messageId = -1;
-			np.result = 200;
+			np.result = ProtocolConsts_Fields.SUCCESS;
 			new MSG_CommndBDC(0).read(np);
 		}
 

@@ -1,4 +1,5 @@
 using System.IO;
+using com.melretra.server.yangyang.client;
 using com.melretra.yangyang.protobuf;
 using Xunit;
 
@@ -10,7 +11,7 @@ namespace Game.Tests
 		public void LoginRespSurvivesTheModelNetWorkManagerUses()
 		{
 			var ser = ProtoBuf.Meta.TypeModel.Create();
-			var sent = new NotifyProtocol { protocolId = 900201, messageId = 7, result = 200 };
+			var sent = new NotifyProtocol { protocolId = ProtocolConsts_Fields.PROTOCOL_LOGIN_RESP, messageId = 7, result = ProtocolConsts_Fields.SUCCESS };
 			sent.loginResp = new LoginResp
 			{
 				player = new PlayerInfo { userId = 42, nickName = "guest42", token = "t0k", gold = 1500, diamond = 20, exp = 3 },
@@ -22,9 +23,9 @@ namespace Game.Tests
 
 			var got = (NotifyProtocol)ser.Deserialize(stream, null, typeof(NotifyProtocol));
 
-			Assert.Equal(900201, got.protocolId);
+			Assert.Equal(ProtocolConsts_Fields.PROTOCOL_LOGIN_RESP, got.protocolId);
 			Assert.Equal(7, got.messageId);
-			Assert.Equal(200, got.result);
+			Assert.Equal(ProtocolConsts_Fields.SUCCESS, got.result);
 			Assert.Equal(42, got.loginResp.player.userId);
 			Assert.Equal("guest42", got.loginResp.player.nickName);
 			Assert.Equal("t0k", got.loginResp.player.token);
