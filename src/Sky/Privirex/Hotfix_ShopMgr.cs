@@ -7,6 +7,7 @@ namespace Sky.Privirex {
     using UnityEngine;
     using XLua;
     using com.melretra.server.yangyang.client;
+    using com.melretra.server.yangyang.pub.util.consts;
     
     
     public partial class ShopMgr : IMgr {
@@ -528,7 +529,7 @@ namespace Sky.Privirex {
                     // Price type 1003 goes through a paid order instead of a direct purchase. The
                     // method returns after the first such product, so any other ids in the same
                     // call are dropped, including the ones already added to req.
-                    if ((((int)((long)(shop[KEY_SHOP_PRICE_TYPE]))) == 1003)) {
+                    if ((((int)((long)(shop[KEY_SHOP_PRICE_TYPE]))) == Consts_Fields.RMB)) {
                         com.melretra.yangyang.protobuf.CreateOrderReq req1;
                         req1 = new com.melretra.yangyang.protobuf.CreateOrderReq();
                         req1.mallId = productId[i];

@@ -3,6 +3,7 @@ namespace Sky.Privirex
     using System.Collections.Generic;
     using XLua;
     using com.melretra.server.yangyang.client;
+    using com.melretra.server.yangyang.pub.util.consts;
 
     /// <summary>
     /// 充值管理类
@@ -179,7 +180,7 @@ namespace Sky.Privirex
                 int price_type = (int)(long)((IapList[curIndex] as Dictionary<string, object>)["price_type"]);
                 // Only price type 1002 gets the shortage prompt, with its share and store choices.
                 // Other failure codes show nothing.
-                if (price_type == 1002)
+                if (price_type == Consts_Fields.DIAMOND)
                 {
                     view.PopupTips("嫩草不足", "嫩草不足,商城购买\n也可分享获得免费嫩草", "前往分享", "前往商城", delegate()
                     {

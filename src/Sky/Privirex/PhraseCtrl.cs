@@ -5,6 +5,7 @@ using com.melretra.yangyang.protobuf;
 using UnityEngine;
 using Object = UnityEngine.Object;
 using com.melretra.server.yangyang.client;
+using com.melretra.server.yangyang.pub.util.consts;
 
 namespace Sky.Privirex
 {
@@ -136,14 +137,14 @@ namespace Sky.Privirex
                 int priceType = (int)(long)row [ "price_type" ];
                 // Each known price_type gets its own shortfall prompt with a shop or share jump.
                 // Any other value shows a generic failure.
-                if ( priceType == 1001 )
+                if ( priceType == Consts_Fields.GOLD )
                 {
                     view.PopupTips ( "金币不足" , string.Format ("对战结束会获得金币\n也可前往商店直接购买") , "前往商城" , null , () => {
                         ViewManager.JumpTo(IapShopView.PrefabName, ViewType.levitate);
                         IapShopView.Instance.onClickTab_Gold ();
                     } , null );
                 }
-                else if ( priceType == 1002 )
+                else if ( priceType == Consts_Fields.DIAMOND )
                 {
                     view.PopupTips ( "嫩草不足" , "嫩草不足,商城购买\n也可分享获得免费嫩草" , "前往分享" , "前往商城" ,
                         () => {

@@ -7,6 +7,7 @@ namespace Sky.Privirex
 
 	using com.melretra.yangyang.protobuf;
 	using com.melretra.server.yangyang.client;
+	using com.melretra.server.yangyang.pub.util.consts;
 
 	/// <summary>
 	/// 段位赛界面
@@ -241,9 +242,9 @@ namespace Sky.Privirex
 				icon_subsection[slotIndex].spriteName = this.subsecName[sectionIndex];
 			}
 			
-			icon_reward1.spriteName = SkyTools.getPropIcon(1001);
+			icon_reward1.spriteName = SkyTools.getPropIcon(Consts_Fields.GOLD);
 			lbl_reward1.text = rankInfo["gold"].ToString();
-			icon_reward2.spriteName = SkyTools.getPropIcon(1002);
+			icon_reward2.spriteName = SkyTools.getPropIcon(Consts_Fields.DIAMOND);
 			lbl_reward2.text = rankInfo["diamond"].ToString();
 		}
 

@@ -1,6 +1,7 @@
 // Replacement for the game's missing RenewItemMsg: one expired product in the renew list, with renew (Notify) and remove (RemoveNotify) taps.
 using System;
 using System.Collections.Generic;
+using com.melretra.server.yangyang.pub.util.consts;
 
 namespace Sky.Privirex
 {
@@ -34,7 +35,7 @@ namespace Sky.Privirex
             icon.spriteName = SkyTools.getPropImg((int)(long)product["prop_id"]);
             lbl_name.text = product["product_name"] as string;
             icon_price.spriteName = SkyTools.getPropIcon(priceType);
-            lbl_price.text = priceType == 1003 ? string.Format("{0:0.00}", price / 100.0) : price.ToString();
+            lbl_price.text = priceType == Consts_Fields.RMB ? string.Format("{0:0.00}", price / 100.0) : price.ToString();
         }
 
         public void onClickRemoveBtn()

@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 using System;
+using com.melretra.server.yangyang.pub.util.consts;
 
 namespace Sky.Privirex
 {
@@ -136,8 +137,8 @@ namespace Sky.Privirex
                 bgSp.spriteName = "rank_bg";
                 iconSp.spriteName = rank["image"] as string;
                 lbl_ranName.text = (rank["name"] as string) + (rank["lv"] as string);
-                reward1Sp.spriteName = SkyTools.getPropIcon(1001);
-                reward2Sp.spriteName = SkyTools.getPropIcon(1002);
+                reward1Sp.spriteName = SkyTools.getPropIcon(Consts_Fields.GOLD);
+                reward2Sp.spriteName = SkyTools.getPropIcon(Consts_Fields.DIAMOND);
                 lbl_reward1.text = "x" + rank["gold"].ToString();
                 lbl_reward2.text = "x" + rank["diamond"].ToString();
                 // t = i/length stays below 1, so the last cell never reaches maxHeight; e.g. with

@@ -4,6 +4,7 @@ using UnityEngine;
 using ZXing;
 using ZXing.Common;
 using com.melretra.yangyang.protobuf;
+using com.melretra.server.yangyang.pub.util.consts;
 
 namespace Sky.Privirex
 {
@@ -84,7 +85,7 @@ namespace Sky.Privirex
         }
         void TakeShareSuccess(TakeShareRewardResp shareInfo)
         {
-            getAwardsTip_View.ShowGetAwardsTip_View(new awards_Prop[] { new awards_Prop() { propId = 1002, count = shareInfo.takeCount } });
+            getAwardsTip_View.ShowGetAwardsTip_View(new awards_Prop[] { new awards_Prop() { propId = Consts_Fields.DIAMOND, count = shareInfo.takeCount } });
             shareMsg.getShareRewardInfoReq();
             int shareRedPoint = PlayerPrefsManager.getVal<int>("shareRedPoint", 0);
             PlayerPrefsManager.setVal("shareRedPoint", 0);

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using com.melretra.yangyang.protobuf;
 using com.melretra.server.yangyang.client;
+using com.melretra.server.yangyang.pub.util.consts;
 
 namespace Sky.Privirex
 {
@@ -323,14 +324,14 @@ namespace Sky.Privirex
                 // 1001 and 1002 are the price types that get their own top-up prompts. Any other
                 // price prop of prop_type 7 gets the chest prompt. For any other type, no popup is
                 // shown.
-                if (priceType == 1001)
+                if (priceType == Consts_Fields.GOLD)
                 {
                     view.PopupTips("金币不足", "对战结束会获得金币\n也可前往商店直接购买", "前往商城", null, delegate ()
                     {
                         ViewManager.JumpTo(IapShopView.PrefabName, ViewType.levitate);
                         IapShopView.Instance.onClickTab_Gold();
                     }, null);
-                } else if (priceType == 1002)
+                } else if (priceType == Consts_Fields.DIAMOND)
                 {
                     view.PopupTips("嫩草不足", "嫩草不足,商城购买\n也可分享获得免费嫩草", "前往分享", "前往商城", delegate ()
                     {
@@ -449,8 +450,8 @@ namespace Sky.Privirex
                     {
                         case ShopMgr.PopEnum.all: resNum = 0; break;
                         case ShopMgr.PopEnum.hav: resNum = -1; break;
-                        case ShopMgr.PopEnum.gold: resNum = allHavProductList.FindIndex(c => (int)(long)((c as Dictionary<string, object>)["price_type"]) == 1001); break;
-                        case ShopMgr.PopEnum.grass: resNum = allHavProductList.FindIndex(c => (int)(long)((c as Dictionary<string, object>)["price_type"]) == 1002); break;
+                        case ShopMgr.PopEnum.gold: resNum = allHavProductList.FindIndex(c => (int)(long)((c as Dictionary<string, object>)["price_type"]) == Consts_Fields.GOLD); break;
+                        case ShopMgr.PopEnum.grass: resNum = allHavProductList.FindIndex(c => (int)(long)((c as Dictionary<string, object>)["price_type"]) == Consts_Fields.DIAMOND); break;
                         case ShopMgr.PopEnum.pices: resNum = allHavProductList.FindIndex(c => (int)(long)PropHelper.Instance.GetPropInfoWithPropId((int)(long)((c as Dictionary<string, object>)["price_type"]))["prop_type"] == 7); break;
                         default: break;
                     }
@@ -577,8 +578,8 @@ namespace Sky.Privirex
                 case ShopMgr.PopEnum.all: productList = AllProductList; break;
                 // The "hav" filter leaves productList as it was from the previous build.
                 case ShopMgr.PopEnum.hav: break;
-                case ShopMgr.PopEnum.gold: productList = AllProductList.FindAll(c => (int)(long)((c as Dictionary<string, object>)["price_type"]) == 1001); break;
-                case ShopMgr.PopEnum.grass: productList = AllProductList.FindAll(c => (int)(long)((c as Dictionary<string, object>)["price_type"]) == 1002); break;
+                case ShopMgr.PopEnum.gold: productList = AllProductList.FindAll(c => (int)(long)((c as Dictionary<string, object>)["price_type"]) == Consts_Fields.GOLD); break;
+                case ShopMgr.PopEnum.grass: productList = AllProductList.FindAll(c => (int)(long)((c as Dictionary<string, object>)["price_type"]) == Consts_Fields.DIAMOND); break;
                 case ShopMgr.PopEnum.pices: productList = AllProductList.FindAll(c => (int)(long)PropHelper.Instance.GetPropInfoWithPropId((int)(long)((c as Dictionary<string, object>)["price_type"]))["prop_type"] == 7); break;
                 case ShopMgr.PopEnum.sheep_1: productList = AllProductList.FindAll(delegate(object c)
                 {

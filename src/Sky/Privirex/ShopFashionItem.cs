@@ -1,4 +1,5 @@
 using UnityEngine;
+using com.melretra.server.yangyang.pub.util.consts;
 
 namespace Sky.Privirex
 {
@@ -98,7 +99,7 @@ namespace Sky.Privirex
         private bool findLimitSheepFashionItem(sheepFashion c, LimitShopItem limit, bool isGlassExchange)
         {
 
-            bool t_isGlass = (c.price_type == 1002);
+            bool t_isGlass = (c.price_type == Consts_Fields.DIAMOND);
             if (t_isGlass != isGlassExchange)
             {
                 return false;
@@ -205,7 +206,7 @@ namespace Sky.Privirex
                         int hasMaterialNum = (PropManager.Instance.PropsDic.ContainsKey(this.cursheepFashion.price_type)) ? PropManager.Instance.PropsDic[this.cursheepFashion.price_type].Propnum : 0;
                         sheepFashionLabel.text = hasMaterialNum + "/" + this.cursheepFashion.price;
                     }
-                    else if (t_propId == 1003)
+                    else if (t_propId == Consts_Fields.RMB)
                     {
                         // This currency's price is stored in hundredths, e.g. 650 shows "6.50".
                         sheepFashionLabel.text = string.Format("{0:0.00}", this.cursheepFashion.price / 100.0);

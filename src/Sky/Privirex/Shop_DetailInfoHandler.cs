@@ -121,7 +121,7 @@ namespace Sky.Privirex
 			} 
 			else  
 			{
-				if(priceTypePropID == 1003)
+				if(priceTypePropID == Consts_Fields.RMB)
 				{
 					// Price type 1003 is stored in hundredths, so 1299 is displayed as 12.99.
 					lbl_price.text = string.Format("{0:0.00}",(int)(long)data ["price"]/100.0f);

@@ -2,6 +2,7 @@ using QFramework;
 using System;
 using System.Collections.Generic;
 using UnityEngine;
+using com.melretra.server.yangyang.pub.util.consts;
 
 namespace Sky.Privirex
 {
@@ -116,7 +117,7 @@ namespace Sky.Privirex
 					{
 						// Price type 1003 is stored in hundredths and shown with two decimals, so
 						// 1250 shows as "12.50".
-						if (price_id == 1003L)
+						if (price_id == Consts_Fields.RMB)
 						{
 							float price = (int)((long)info["price"]) / 100f;
 							this.lbl_price.text = string.Format("{0:0.00}", price);

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using com.melretra.server.yangyang.pub.util.consts;
 
 namespace Sky.Privirex
 {
@@ -79,7 +80,7 @@ namespace Sky.Privirex
 					int priceType = (int)((long)cfg["price_type"]);
 					// Price type 1003 is in hundredths and shows a 45x45 "RMB" icon, so 600 shows
 					// as "6.00"; other types show a whole number with a 66x66 currency icon.
-					if (priceType == 1003)
+					if (priceType == Consts_Fields.RMB)
 					{
 						price /= 100f;
 						this.lbl_price.text = string.Format("{0:0.00}", price);
