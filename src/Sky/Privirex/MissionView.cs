@@ -4,6 +4,7 @@ using System.Linq;
 using UnityEngine;
 using QFramework;
 using com.melretra.yangyang.protobuf;
+using client.util.consts;
 
 namespace Sky.Privirex
 {
@@ -270,7 +271,7 @@ namespace Sky.Privirex
 				// The mission's activity score is shown as an extra reward entry alongside its
 				// props.
 				awards_Prop add_alive = new awards_Prop {
-					propId = 1004,
+					propId = Consts_Fields_Client.PROP_ACTIVE,
 					count = item.alive_score
 				};
 				tip.Props.Add (add_alive);

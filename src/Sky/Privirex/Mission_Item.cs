@@ -2,6 +2,7 @@ using UnityEngine;
 using Sky.Privirex;
 using UniEventDispatcher;
 using QFramework;
+using client.util.consts;
 
 namespace Sky.Privirex
 {
@@ -80,7 +81,7 @@ namespace Sky.Privirex
                     // Slot 0 is reserved for the alive-score reward and always shows prop id 1004;
                     // prop rewards start at slot 1.
                     GameObject go = award[0];
-                    go.GetComponent<propInfoIcon>().Id = 1004;
+                    go.GetComponent<propInfoIcon>().Id = Consts_Fields_Client.PROP_ACTIVE;
                     go.transform.GetChild(0).GetComponent<UILabel>().text = "+" + item.alive_score;
                     go.SetActive(true);
                 }
