@@ -3,6 +3,7 @@ using System;
 using com.melretra.yangyang.protobuf;
 using UnityEngine;
 using com.melretra.server.yangyang.client;
+using com.melretra.server.yangyang.pub.util.consts;
 
 namespace Sky.Privirex
 {
@@ -161,7 +162,7 @@ namespace Sky.Privirex
             {
                 var prop = kv.Value;
                 var prop_info = PropHelper.Instance.GetPropInfoWithPropId(prop.PropId);
-                if ((int)(long)prop_info["prop_type"] == 8)
+                if ((int)(long)prop_info["prop_type"] == Consts_Fields.PROP_TYPE_TREASURE)
                     ChestList.Add(prop);
             }
         }

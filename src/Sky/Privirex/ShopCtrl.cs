@@ -216,7 +216,7 @@ namespace Sky.Privirex
             // prop_type 6 is a head item. CheckExpire returning true is treated as "not owned", so
             // the item is bought. Otherwise it is equipped directly. Other types open the detail
             // panel instead.
-            if (propType == 6)
+            if (propType == Consts_Fields.PROP_TYPE_HEAD)
             {
                 if (propMgr.CheckExpire(propId))
                 {
@@ -246,7 +246,7 @@ namespace Sky.Privirex
 
             int propType = (int)(long)PropHelper.Instance.GetPropInfoWithPropId(prop.PropId)["prop_type"];
 
-            if (propType == 6)
+            if (propType == Consts_Fields.PROP_TYPE_HEAD)
             {
                 if (propMgr.CheckExpire(prop.PropId))
                 {
@@ -286,12 +286,12 @@ namespace Sky.Privirex
             Dictionary<string, object> prop = PropHelper.Instance.GetPropInfoWithPropId(propId);
             int propType = (int)(long)prop["prop_type"];
 
-            if (propType == 6)
+            if (propType == Consts_Fields.PROP_TYPE_HEAD)
             {
                 //头像
                 ChangeHeadMgr.Instance.ChangeHeadReq(propId);
             }
-            else if (propType == 5)
+            else if (propType == Consts_Fields.PROP_TYPE_SKIN)
             {
                 //皮肤
                 FashionMgr.Instance.UseOrUnUseClothes(propId);
@@ -341,7 +341,7 @@ namespace Sky.Privirex
                         ViewManager.JumpTo(IapShopView.PrefabName, ViewType.levitate);
                         IapShopView.Instance.onClickTab_Diamond();
                     });
-                } else if ((int)(long)propDic["prop_type"] == 7)
+                } else if ((int)(long)propDic["prop_type"] == Consts_Fields.PROP_TYPE_PIECE)
                 {
                     view.PopupTips("碎片不足", "获取途径\n宝箱开碎片，战斗可掉落", "去开宝箱", null, delegate ()
                     {
@@ -452,7 +452,7 @@ namespace Sky.Privirex
                         case ShopMgr.PopEnum.hav: resNum = -1; break;
                         case ShopMgr.PopEnum.gold: resNum = allHavProductList.FindIndex(c => (int)(long)((c as Dictionary<string, object>)["price_type"]) == Consts_Fields.GOLD); break;
                         case ShopMgr.PopEnum.grass: resNum = allHavProductList.FindIndex(c => (int)(long)((c as Dictionary<string, object>)["price_type"]) == Consts_Fields.DIAMOND); break;
-                        case ShopMgr.PopEnum.pices: resNum = allHavProductList.FindIndex(c => (int)(long)PropHelper.Instance.GetPropInfoWithPropId((int)(long)((c as Dictionary<string, object>)["price_type"]))["prop_type"] == 7); break;
+                        case ShopMgr.PopEnum.pices: resNum = allHavProductList.FindIndex(c => (int)(long)PropHelper.Instance.GetPropInfoWithPropId((int)(long)((c as Dictionary<string, object>)["price_type"]))["prop_type"] == Consts_Fields.PROP_TYPE_PIECE); break;
                         default: break;
                     }
                 } else
@@ -580,7 +580,7 @@ namespace Sky.Privirex
                 case ShopMgr.PopEnum.hav: break;
                 case ShopMgr.PopEnum.gold: productList = AllProductList.FindAll(c => (int)(long)((c as Dictionary<string, object>)["price_type"]) == Consts_Fields.GOLD); break;
                 case ShopMgr.PopEnum.grass: productList = AllProductList.FindAll(c => (int)(long)((c as Dictionary<string, object>)["price_type"]) == Consts_Fields.DIAMOND); break;
-                case ShopMgr.PopEnum.pices: productList = AllProductList.FindAll(c => (int)(long)PropHelper.Instance.GetPropInfoWithPropId((int)(long)((c as Dictionary<string, object>)["price_type"]))["prop_type"] == 7); break;
+                case ShopMgr.PopEnum.pices: productList = AllProductList.FindAll(c => (int)(long)PropHelper.Instance.GetPropInfoWithPropId((int)(long)((c as Dictionary<string, object>)["price_type"]))["prop_type"] == Consts_Fields.PROP_TYPE_PIECE); break;
                 case ShopMgr.PopEnum.sheep_1: productList = AllProductList.FindAll(delegate(object c)
                 {
                     int prop_id = (int)(long)((c as Dictionary<string, object>)["prop_id"]);

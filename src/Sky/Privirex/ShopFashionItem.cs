@@ -199,7 +199,7 @@ namespace Sky.Privirex
                     var propConfigInfo = PropHelper.Instance.GetPropInfoWithPropId(t_propId);
                     // prop_type 7 is priced in a material, shown as owned/required, e.g. 4 owned
                     // of 12 shows "4/12".
-                    if ((int)(long)propConfigInfo["prop_type"] == 7)
+                    if ((int)(long)propConfigInfo["prop_type"] == Consts_Fields.PROP_TYPE_PIECE)
                     {
                         // A material not in the inventory counts as 0 rather than failing the
                         // lookup.

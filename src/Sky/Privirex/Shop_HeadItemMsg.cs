@@ -108,7 +108,7 @@ namespace Sky.Privirex
 					Dictionary<string, object> price_info = PropHelper.Instance.GetPropInfoWithPropId((int)price_id);
 					// For price props of type 7 the label shows "owned/needed", and an unowned
 					// price prop counts as 0.
-					if ((int)((long)price_info["prop_type"]) == 7)
+					if ((int)((long)price_info["prop_type"]) == Consts_Fields.PROP_TYPE_PIECE)
 					{
 						int cur_major_num = (!QSingleton<PropManager>.Instance.PropsDic.ContainsKey(price_id)) ? 0 : QSingleton<PropManager>.Instance.PropsDic[price_id].Propnum;
 						this.lbl_price.text = cur_major_num + "/" + info["price"].ToString();
@@ -141,7 +141,7 @@ namespace Sky.Privirex
 					bool hasHead = false;
 					// Type 6 props are avatars, equipped when they match the user's head id; every
 					// other type is checked against the fashion in use.
-					if ((int)((long)head["prop_type"]) == 6)
+					if ((int)((long)head["prop_type"]) == Consts_Fields.PROP_TYPE_HEAD)
 					{
 						hasHead = (prop.PropId == NetworkGameData.Users.headId);
 					}
@@ -233,7 +233,7 @@ namespace Sky.Privirex
 					int type = (int)((long)head["prop_type"]);
 					// Type 5 cells stay clickable as a whole, and the equipped badge offers to
 					// take the costume off.
-					if (type == 5)
+					if (type == Consts_Fields.PROP_TYPE_SKIN)
 					{
 						UIButton ib = base.gameObject.GetComponent<UIButton>();
 						ib.enabled = true;
@@ -244,7 +244,7 @@ namespace Sky.Privirex
 					}
 					// Type 6 cells turn off the whole-cell click, and the equipped badge is made
 					// unclickable by disabling its button state and collider.
-					if (type == 6)
+					if (type == Consts_Fields.PROP_TYPE_HEAD)
 					{
 						UIButton ib2 = base.gameObject.GetComponent<UIButton>();
 						ib2.enabled = false;

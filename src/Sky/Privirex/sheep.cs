@@ -4,6 +4,7 @@ using UniEventDispatcher;
 using com.melretra.yangyang.protobuf;
 using QFramework;
 using MonsterLove.StateMachine;
+using com.melretra.server.yangyang.pub.util.consts;
 
 namespace Sky.Privirex
 {
@@ -271,7 +272,7 @@ namespace Sky.Privirex
                 _sheepinfo.kg = sInf.weight;
                 _sheepinfo.velocity = sInf.speed;
                 // Uses only the first skin id returned for this sheep type.
-                SKIN_id = FashionMgr.GetUsingFashion( ( SheepType )sheepTyp, 5, se )[0];
+                SKIN_id = FashionMgr.GetUsingFashion( ( SheepType )sheepTyp, Consts_Fields.PROP_TYPE_SKIN, se )[0];
 
                 Debuger.Log( "SKIN_id = " + SKIN_id );
                 gameObject.GetComponent<UISprite>().atlas = GameUtil.getSheepAtlas( ( int )SKIN_id );
