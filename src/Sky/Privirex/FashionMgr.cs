@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using com.melretra.yangyang.protobuf;
 using UnityEngine;
 using com.melretra.server.yangyang.client;
+using com.melretra.server.yangyang.pub.util.consts;
 
 namespace Sky.Privirex {
 
@@ -82,7 +83,7 @@ namespace Sky.Privirex {
                     break;
             }
 
-            unusing = unusing < 0 ? 1 : 2;
+            unusing = unusing < 0 ? Consts_Fields.CLOTHES_STATE_DRESS : Consts_Fields.CLOTHES_STATE_UNLOAD;
 
             ChangeClothesReq req = new ChangeClothesReq()
             {

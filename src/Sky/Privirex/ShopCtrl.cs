@@ -360,11 +360,11 @@ namespace Sky.Privirex
             // means taken off. A 200 result without that payload is the head change.
             if (proto.result == ProtocolConsts_Fields.SUCCESS && proto.changeClothesResp != null)
             {
-                if (proto.changeClothesResp.clothesState == 1)
+                if (proto.changeClothesResp.clothesState == Consts_Fields.CLOTHES_STATE_DRESS)
                 {
                     Debug.Log("装扮成功");
                     view.ShowFlyLbl("装扮成功");
-                } else if (proto.changeClothesResp.clothesState == 2)
+                } else if (proto.changeClothesResp.clothesState == Consts_Fields.CLOTHES_STATE_UNLOAD)
                 {
                     Debug.Log("卸下成功");
                     view.ShowFlyLbl("卸下成功");
