@@ -3,6 +3,7 @@ using com.melretra.yangyang.protobuf;
 using UnityEngine;
 using XLua;
 using com.melretra.server.yangyang.client;
+using com.melretra.server.yangyang.pub.util.consts;
 
 namespace Sky.Privirex
 {
@@ -94,7 +95,7 @@ namespace Sky.Privirex
                 Debug.LogError("LoginReponse");
                 // isBindThirdId 1 means guest; every other value, including 0, is treated as
                 // third-party.
-                if (loginResq.loginResp.player.isBindThirdId == 1)
+                if (loginResq.loginResp.player.isBindThirdId == Consts_Fields.NOT_BIND_THIRDID)
                 {
                     Loginmode = LoginCtrl.LoginMode.guest;
                 }
@@ -124,7 +125,7 @@ namespace Sky.Privirex
                 PlayerPrefs.SetString("Token" + LoginCtrl.LoginMode.guest, "");
                 // 2 matches the "not 1" branch of the login checks, so the stored player now reads
                 // as third-party.
-                NetworkGameData.Users.isBindThirdId = 2;
+                NetworkGameData.Users.isBindThirdId = Consts_Fields.BIND_THIRDID;
                 
                 PlayerPrefs.SetString("UserID" + Loginmode, NetworkGameData.Users.userId.ToString());
                 PlayerPrefs.SetString("Token" + Loginmode, NetworkGameData.Users.token);
@@ -149,7 +150,7 @@ namespace Sky.Privirex
             else
             {
                 // Same rule as the login reply: only 1 counts as guest.
-                if (loginResq.registerResp.player.isBindThirdId == 1)
+                if (loginResq.registerResp.player.isBindThirdId == Consts_Fields.NOT_BIND_THIRDID)
                 {
                     Loginmode = LoginCtrl.LoginMode.guest;
                 }

@@ -3,6 +3,7 @@ using UnityEngine;
 using System.Collections.Generic;
 using QFramework;
 using com.melretra.server.yangyang.client;
+using com.melretra.server.yangyang.pub.util.consts;
 namespace Sky.Privirex
 {
     /// <summary>
@@ -158,7 +159,7 @@ namespace Sky.Privirex
 	    	
 
             // A value of 2 disables the bind button; no other value does.
-            if (NetworkGameData.Users.isBindThirdId == 2)
+            if (NetworkGameData.Users.isBindThirdId == Consts_Fields.BIND_THIRDID)
             {
                 btn_bindWeChat.isEnabled = false;
 			}
