@@ -5,6 +5,7 @@ using QFramework;
 using UniEventDispatcher;
 using com.melretra.yangyang.protobuf;
 using com.melretra.server.yangyang.client;
+using com.melretra.server.yangyang.pub.util.consts;
 
 namespace Sky.Privirex
 {
@@ -200,12 +201,12 @@ namespace Sky.Privirex
 
                     // effec_type 2 marks the lifetime achievements tab and 1 marks the daily tab;
                     // these drive the per-tab red dots.
-                    if (mission.effec_type == 2 && mission.state == 2)
+                    if (mission.effec_type == Consts_Fields.MISSION_EFFECT_TYPE_FOREVER && mission.state == 2)
                     {
                         RedPoint = true;
                         NotificationCenter.GetInstance().DispatchEvent(MissionEvent.missonEvent_RedPoint_FOREVER.ToString(), null);
                     }
-                    else if (mission.effec_type == 1 && mission.state == 2)
+                    else if (mission.effec_type == Consts_Fields.MISSION_EFFECT_TYPE_DAILY && mission.state == 2)
                     {
                         RedPoint = true;
                         NotificationCenter.GetInstance().DispatchEvent(MissionEvent.missonEvent_RedPoint_EVERYDAY.ToString(), null);

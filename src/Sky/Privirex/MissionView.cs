@@ -5,6 +5,7 @@ using UnityEngine;
 using QFramework;
 using com.melretra.yangyang.protobuf;
 using client.util.consts;
+using com.melretra.server.yangyang.pub.util.consts;
 
 namespace Sky.Privirex
 {
@@ -409,7 +410,7 @@ namespace Sky.Privirex
 					break;
 				}
 			}
-			temp_tbl_mission_info_Item = (QSingleton<MissionMgr>.Instance.MissionList.RECORDS.FindAll (c =>{return c.mission_type != 1 && c.effec_type == 1;}));
+			temp_tbl_mission_info_Item = (QSingleton<MissionMgr>.Instance.MissionList.RECORDS.FindAll (c =>{return c.mission_type != 1 && c.effec_type == Consts_Fields.MISSION_EFFECT_TYPE_DAILY;}));
 
 			temp_tbl_mission_info_Item.Sort (SortMissionState);
 			Debuger.Log ("Refesh_EVERYDAY "+ temp_tbl_mission_info_Item.Count);
@@ -429,7 +430,7 @@ namespace Sky.Privirex
 
 		void Refesh_ACHIEVEMENT ()
 		{
-			temp_tbl_mission_info_Item = (QSingleton<MissionMgr>.Instance.MissionList.RECORDS.FindAll (c => {return c.mission_type != 1 && c.effec_type == 2;}));
+			temp_tbl_mission_info_Item = (QSingleton<MissionMgr>.Instance.MissionList.RECORDS.FindAll (c => {return c.mission_type != 1 && c.effec_type == Consts_Fields.MISSION_EFFECT_TYPE_FOREVER;}));
 
 			temp_tbl_mission_info_Item.Sort (SortMissionState);
 
