@@ -1,6 +1,7 @@
 using QFramework;
 using UnityEngine;
 using UniEventDispatcher;
+using com.melretra.server.yangyang.pub.util.consts;
 namespace Sky.Privirex
 {
     public class BattleReport_Item : MonoBehaviour
@@ -48,13 +49,13 @@ namespace Sky.Privirex
                 // gamemodeText, so it must be 0 to 3, or an exception is thrown.
                 switch (data.gameMode)
                 {
-                    case 900:
+                    case Consts_Fields.ROOM_TYPE_GUIDE:
                         gamemode.text = localization.getValue(23);
                         break;
-                    case 5:
+                    case Consts_Fields.ROOM_TYPE_CHALLENGE:
                         gamemode.text = localization.getValue(21);
                         break;
-                    case 4:
+                    case Consts_Fields.ROOM_TYPE_INVITE:
                         gamemode.text = localization.getValue(22);
                         break;
                     default:

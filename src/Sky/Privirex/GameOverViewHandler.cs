@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using MonsterLove.StateMachine;
 using com.melretra.yangyang.protobuf;
+using com.melretra.server.yangyang.pub.util.consts;
 
 namespace Sky.Privirex {
     public class GameOverViewHandler : IView {
@@ -80,7 +81,7 @@ namespace Sky.Privirex {
             // winning score of 0 or more then counts as a knockout, so the 300 and 500 defaults
             // never survive a failed parse.
             int koBase = 300;
-            if (RuntimeGameData.Room.roomType == 2)
+            if (RuntimeGameData.Room.roomType == Consts_Fields.ROOM_TYPE_GRASS)
             {
                 koBase = 500;
                 int.TryParse(SysConfigHelper.Instance.getValue("game.over.ko.grass"), out koBase);
@@ -255,7 +256,7 @@ namespace Sky.Privirex {
                 // because FindChild would return null the second time.
                 if (userAnalysesEnu.Equals("propnum"))
                 {
-                    if (RoomChooseMgr.Instance.CurRoom.id == 3)
+                    if (RoomChooseMgr.Instance.CurRoom.id == Consts_Fields.ROOM_TYPE_PROP)
                     {
                         continue;
                     }
@@ -272,7 +273,7 @@ namespace Sky.Privirex {
                 else if (System.Enum.GetNames(typeof(ENUM_UserAnalysesObj))[i]=="foodnum")
 
                 {
-                    if (RoomChooseMgr.Instance.CurRoom.id == 2)
+                    if (RoomChooseMgr.Instance.CurRoom.id == Consts_Fields.ROOM_TYPE_GRASS)
                     {
                         continue;
                     }
@@ -358,7 +359,7 @@ namespace Sky.Privirex {
             RuntimeGameData.ClearRunTimeData();
 
             //跳转到游戏界面,发送匹配请求
-            if (RoomChooseMgr.Instance.curRoom.id == 3)
+            if (RoomChooseMgr.Instance.curRoom.id == Consts_Fields.ROOM_TYPE_PROP)
             {
                 ViewManager.JumpTo("start", PropReadyView.PrefabName);
             }
@@ -447,19 +448,19 @@ namespace Sky.Privirex {
 			// Room types 4, 900 and 5 have no rematch. The back button is moved to the centre, and
 			// these rooms also hide the rank change in Refresh.
 			switch (RuntimeGameData.Room.roomType) {
-            case 4:
+            case Consts_Fields.ROOM_TYPE_INVITE:
                 reMatch.isEnabled = false;
                 reMatch.gameObject.SetActive(false);
                 goBack.transform.localPosition = new Vector3(0, -450, 0);
                 reMatch.transform.parent.GetComponent<UIGrid>().Reposition();
                 break;
-            case 900:
+            case Consts_Fields.ROOM_TYPE_GUIDE:
                 reMatch.isEnabled = false;
                 reMatch.gameObject.SetActive(false);
                 goBack.transform.localPosition = new Vector3(0, -450, 0);
                 reMatch.transform.parent.GetComponent<UIGrid>().Reposition();
                 break;
-            case 5:
+            case Consts_Fields.ROOM_TYPE_CHALLENGE:
                 reMatch.isEnabled = false;
                 reMatch.gameObject.SetActive(false);
                 goBack.transform.localPosition = new Vector3(0, -450, 0);
@@ -588,9 +589,9 @@ namespace Sky.Privirex {
             // The rank object is hidden before the Destroy calls below. In a room with no settle
             // info it is also destroyed.
             switch (RuntimeGameData.Room.roomType) {
-            case 4:
-            case 5:
-            case 900:
+            case Consts_Fields.ROOM_TYPE_INVITE:
+            case Consts_Fields.ROOM_TYPE_CHALLENGE:
+            case Consts_Fields.ROOM_TYPE_GUIDE:
                 rank.SetActive(false);
                 rank.transform.parent.GetComponent<UIGrid>().Reposition();
                 break;

@@ -1,4 +1,5 @@
 using UnityEngine;
+using com.melretra.server.yangyang.pub.util.consts;
 
 namespace Sky.Privirex
 {
@@ -24,19 +25,19 @@ namespace Sky.Privirex
         {
             // Room 5 shows the challenge sprite, room 4 the invite sprite, room 900 leaves all
             // three mode sprites as they were, and any other room shows a numbered pattern.
-            if (RoomChooseMgr.Instance.CurRoom.id == 5)
+            if (RoomChooseMgr.Instance.CurRoom.id == Consts_Fields.ROOM_TYPE_CHALLENGE)
             {
                 modelChallenge.transform.gameObject.SetActive(true);
                 modelInvite.transform.gameObject.SetActive(false);
                 lbl_model.transform.gameObject.SetActive(false);
             }
-            else if (RoomChooseMgr.Instance.CurRoom.id == 4)
+            else if (RoomChooseMgr.Instance.CurRoom.id == Consts_Fields.ROOM_TYPE_INVITE)
             {
                 modelChallenge.transform.gameObject.SetActive(false);
                 modelInvite.transform.gameObject.SetActive(true);
                 lbl_model.transform.gameObject.SetActive(false);
             }
-            else if (RoomChooseMgr.Instance.CurRoom.id != 900)
+            else if (RoomChooseMgr.Instance.CurRoom.id != Consts_Fields.ROOM_TYPE_GUIDE)
             {
                 modelChallenge.transform.gameObject.SetActive(false);
                 modelInvite.transform.gameObject.SetActive(false);

@@ -11,6 +11,7 @@ using LuaCSFunction = XLua.LuaDLL.lua_CSFunction;
 using XLua;
 using System.Collections.Generic;
 using com.melretra.server.yangyang.client;
+using com.melretra.server.yangyang.pub.util.consts;
 
 namespace Sky.Privirex
 {
@@ -197,7 +198,7 @@ namespace Sky.Privirex
                 return;
             }
             Debuger.Log("EnterRoom RuntimeGameData.Room.roomType = " + RuntimeGameData.Room.roomType);
-            if (RuntimeGameData.Room.roomType == 900 || RuntimeGameData.Room.roomType == 4) {
+            if (RuntimeGameData.Room.roomType == Consts_Fields.ROOM_TYPE_GUIDE || RuntimeGameData.Room.roomType == Consts_Fields.ROOM_TYPE_INVITE) {
                 SetExitBtnEnable(false);
             }
         }

@@ -8,6 +8,7 @@ using QFramework;
 using Sky.Privirex;
 using UniEventDispatcher;
 using com.melretra.server.yangyang.client;
+using com.melretra.server.yangyang.pub.util.consts;
 
 namespace Sky.Privirex
 {
@@ -661,7 +662,7 @@ public class gameManager : MonoBehaviour
     {
         if (gameStartBDC != null)
         {
-            if(RoomChooseMgr.Instance.curRoom.id == 3)
+            if(RoomChooseMgr.Instance.curRoom.id == Consts_Fields.ROOM_TYPE_PROP)
             {
                 PropBag.SetActive(true);
             }
