@@ -189,7 +189,7 @@ namespace Sky.Privirex
                 Debug.Log("protocolId = " + notifyProtocol.protocolId);
                 // A broadcast only returns to the previous view when it is about the local player;
                 // when another player leaves, only the teammate panel is emptied.
-                if (notifyProtocol.protocolId == 306)
+                if (notifyProtocol.protocolId == ProtocolConsts_Fields.PROTOCOL_ROOM_EXIT_ROOM_BDC)
                 {
                     if (notifyProtocol.exitTableBDC.playerId == NetworkGameData.Users.userId)
                     {
