@@ -22,13 +22,6 @@ namespace Game.Tests
 		const string Level = "UI Root/LevelUI/";
 		const string Over = Level + "GameOver/";
 
-		// No tutorial left half-way by an earlier test (its state is static).
-		public BattleJobTests()
-		{
-			Guide.bGuideLevel = false;
-			IngameGuide.curGuideId = 0;
-		}
-
 		// Logged in, from the main menu to the mode list, with the mode guide switched off (its "don't show again").
 		static void Modes(GameSession game)
 		{

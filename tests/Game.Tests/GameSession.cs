@@ -26,6 +26,8 @@ namespace Game.Tests
 			// What a new process starts with, where an earlier session in this one left other values.
 			NetworkGameData.userStatus = UserStatus.free;
 			LoginMgr.Instance.Loginmode = LoginCtrl.LoginMode.empty;
+			Guide.bGuideLevel = false;
+			IngameGuide.curGuideId = 0;
 			Server = new Stubs.GameServer(TcpPort, HttpPort, null, serverVersion);
 			Server.Start();
 			Environment.SetEnvironmentVariable("http_proxy", "http://127.0.0.1:" + HttpPort);
