@@ -58,7 +58,6 @@ namespace Sky.Privirex{
 				clon_prop.isLock = prop.Value.isLock;
 				clon_prop.Name = prop.Value.Name;
 				clon_prop.PropId = prop.Value.PropId;
-				PropHole hole = m_slots.Find (c => c.propId == clon_prop.PropId);
 				// Bag count minus what is already in the slots, so an item is never counted both in
 				// the list and in a slot. Example: 5 owned, 2 in a slot, 3 shown.
 				clon_prop.Propnum = prop.Value.Propnum - SlottedNum (clon_prop.PropId);
@@ -251,10 +250,8 @@ namespace Sky.Privirex{
 			if (notify.result == ProtocolConsts_Fields.SUCCESS) {
 				PropInv prop;
 				PropInv prop_bag;
-				PropHole hole;
 				if(curPropId != null && PropManager.Instance.myPropBag.TryGetValue(curPropId.Value,out prop)){
 					prop_bag = m_Props.Find (c => c.PropId == curPropId);
-					hole = m_slots.Find (c => c.propId == curPropId);
 					// After a buy the free count is recomputed from the updated bag minus what the
 					// slots hold, the same rule InitProps uses.
 					prop_bag.Propnum = prop.Propnum - SlottedNum (curPropId.Value);
@@ -274,10 +271,8 @@ namespace Sky.Privirex{
 			if (notify.result == ProtocolConsts_Fields.SUCCESS) {
 				PropInv prop;
 				PropInv prop_bag;
-				PropHole hole;
 				if(curPropId != null && PropManager.Instance.myPropBag.TryGetValue(curPropId.Value,out prop)){
 					prop_bag = m_Props.Find (c => c.PropId == curPropId);
-					hole = m_slots.Find (c => c.propId == curPropId);
 					prop_bag.Propnum = prop.Propnum - SlottedNum (curPropId.Value);
 					// Lock state is copied from the bag so the entry shows as unlocked without
 					// rebuilding the whole list.
