@@ -270,7 +270,7 @@ namespace Sky.Privirex{
             addlink("BuyMallPropResp", ProtocolConsts_Fields.PROTOCOL_PROP_BUY_MALL_PROP_RESP);
 
             addlink("MyMissionStatusReq", (int)ProtocolConsts.PROTOCOL_GET_MY_MISSION_STATUS_REQ);
-            addlink("ChangeHeadResp", ProtocolConsts_Fields.PROTOCOL_GET_MY_MISSION_STATUS_RESP);
+            addlink("MyMissionStatusResp", ProtocolConsts_Fields.PROTOCOL_GET_MY_MISSION_STATUS_RESP);
 
             addlink("TakeMissionRewardsReq", (int)ProtocolConsts.PROTOCOL_TAKE_MISSION_REWARDS_REQ);
             addlink("TakeMissionRewardsResp", ProtocolConsts_Fields.PROTOCOL_TAKE_MISSION_REWARDS_RESP);
