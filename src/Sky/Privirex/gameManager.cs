@@ -555,7 +555,7 @@ public class gameManager : MonoBehaviour
             for (int i = 0; i < msg.groundProps.Count; i++)
             {
                 Debuger.Log("生成陷阱" + msg.groundProps[i].objectId);
-                PropObjectManager.GetInstance().creatPropFromGroundProp(msg.groundProps, msg.userId);
+                PropObjectManager.GetInstance().creatPropFromGroundProp(msg.groundProps.GetRange(i, 1), msg.userId);
             }
             return true;
         });
